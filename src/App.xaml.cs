@@ -1,0 +1,77 @@
+using Microsoft.Win32;
+using System;
+using System.Windows;
+
+namespace WelvaVia
+{
+    public partial class App : Application
+    {
+        /// <summary>
+        /// Window state restored from the per-user registry key at startup; read by code elsewhere.
+        /// </summary>
+        public static int in_x;
+        public static int in_y;
+        public static bool in_l;
+
+        public static int in_simulationWindow_x;
+        public static int in_simulationWindow_y;
+
+        public static int in_window_width;
+        public static int in_window_height;
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            FileLog.setCaption("<<<<<<<<<<<<<<<<<<<<<<<<< Application started >>>>>>>>>>>>>>>>>>>>>>>>>");
+            FileLog.setMessage("OnStartup");
+
+            var reg = Registry.CurrentUser.OpenSubKey("Software\\TALBEVAN\\WelvaVia");
+
+            if (reg == null)
+            {
+                MessageBox.Show("1 - Sample MessageBox:", "Sample");
+
+                // Defaults are written only when the key is absent, so a key missing single values
+                // is not repaired.
+                reg = Registry.CurrentUser.CreateSubKey("Software\\TALBEVAN\\WelvaVia");
+
+                reg.SetValue("x", 0);
+                reg.SetValue("y", 0);
+                reg.SetValue("l", false);
+
+                reg.SetValue("s_x", 0);
+                reg.SetValue("s_y", 0);
+
+                reg.SetValue("window_width", 0);
+                reg.SetValue("window_height", 0);
+            }
+
+            // The int casts rely on the values being stored as DWORDs; a missing value returns
+            // null and the cast throws.
+            in_x = (int)reg.GetValue("x");
+            in_y = (int)reg.GetValue("y");
+            // Convert.ToBoolean accepts the stored string, since SetValue saves a bool as its
+            // text.
+            in_l = Convert.ToBoolean(reg.GetValue("l"));
+
+            in_simulationWindow_x = (int)reg.GetValue("s_x");
+            in_simulationWindow_y = (int)reg.GetValue("s_y");
+
+            in_window_width = (int)reg.GetValue("window_width");
+            in_window_height = (int)reg.GetValue("window_height");
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            FileLog.setMessage("OnExit");
+
+            base.OnExit(e);
+        }
+
+        protected override void OnSessionEnding(SessionEndingCancelEventArgs e)
+        {
+            FileLog.setMessage("OnSessionEnding");
+
+            base.OnSessionEnding(e);
+        }
+    }
+}
