@@ -38,3 +38,4 @@ using System.Runtime.InteropServices;
         System.Windows.ResourceDictionaryLocation.None,                //テーマ別リソースの場所　リソースがページや他のテーマのアセンブリに存在しないので、物理的な場所無し
         System.Windows.ResourceDictionaryLocation.ExternalAssembly       //汎用リソースの場所　generic.xaml があるリソースの場所
 )]
+[assembly: InternalsVisibleTo("WelvaVia.Tests")]
