@@ -11,7 +11,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Windows.Controls;
 using WelvaVia.Forms;
-using WelvaVia.Common;
+using static WelvaVia.Common;
 
 namespace WelvaVia
 {
@@ -135,7 +135,7 @@ namespace WelvaVia
             MainWindow.m_CommonData.monitorData.RESET = strData[0].Substring(251, 1);
             MainWindow.m_CommonData.monitorData.TPDATE = strData[0].Substring(252, 8);
             int n;
-            for (n = 0; n < Common.Common.OUT_NUM; n++)
+            for (n = 0; n < Common.OUT_NUM; n++)
             {
                 // Every count and timer is 4 hex characters. For example, "00FF" becomes 255.
                 strRead = strData[1].Substring(n * 4, 4);
@@ -162,14 +162,14 @@ namespace WelvaVia
             }
             cnt = 238;
             pos = 0;
-            while (cnt < Common.Common.FLG_NUM)
+            while (cnt < Common.FLG_NUM)
             {
                 strRead = strData[3].Substring(pos * 4, 4);
                 MainWindow.m_CommonData.FLAGMonitorIO[cnt].Count = Convert.ToInt32(strRead, 16);
                 cnt++;
                 pos++;
             }
-            for (n = 0; n < Common.Common.OUT_NUM; n++)
+            for (n = 0; n < Common.OUT_NUM; n++)
             {
                 // Output ON timers sit in block 3 after the flag counts at offset 72. The timer
                 // value is in tenths of a second, so 0x0064 (100) becomes 10.0.
@@ -194,14 +194,14 @@ namespace WelvaVia
             }
             cnt = 220;
             pos = 0;
-            while (cnt < Common.Common.FLG_NUM)
+            while (cnt < Common.FLG_NUM)
             {
                 strRead = strData[5].Substring(pos * 4, 4);
                 MainWindow.m_CommonData.FLAGMonitorIO[cnt].ONTimer = Convert.ToInt32(strRead, 16) / 10.0;
                 cnt++;
                 pos++;
             }
-            for (n = 0; n < Common.Common.OUT_NUM; n++)
+            for (n = 0; n < Common.OUT_NUM; n++)
             {
                 strRead = strData[5].Substring(n * 4 + 144, 4);
                 // The OFFTimer1 layout follows the same pattern. Outputs are at offset 144 of
@@ -224,7 +224,7 @@ namespace WelvaVia
             }
             cnt = 202;
             pos = 0;
-            while (cnt < Common.Common.FLG_NUM)
+            while (cnt < Common.FLG_NUM)
             {
                 strRead = strData[7].Substring(pos * 4, 4);
                 MainWindow.m_CommonData.FLAGMonitorIO[cnt].OFFTimer1 = Convert.ToInt32(strRead, 16) / 10.0;
@@ -233,7 +233,7 @@ namespace WelvaVia
             }
             // Debug trace of the first output's raw OFFTimer2 field.
             Console.WriteLine(strData[7].Substring(216, 4));
-            for (n = 0; n < Common.Common.OUT_NUM; n++)
+            for (n = 0; n < Common.OUT_NUM; n++)
             {
                 // The OFFTimer2 layout is: outputs at offset 216 of block 7, then flags across
                 // blocks 7, 8 and 9.
@@ -256,7 +256,7 @@ namespace WelvaVia
             }
             cnt = 184;
             pos = 0;
-            while (cnt < Common.Common.FLG_NUM)
+            while (cnt < Common.FLG_NUM)
             {
                 strRead = strData[9].Substring(pos * 4, 4);
                 MainWindow.m_CommonData.FLAGMonitorIO[cnt].OFFTimer2 = Convert.ToInt32(strRead, 16) / 10.0;
@@ -273,14 +273,14 @@ namespace WelvaVia
             }
             cnt = 43;
             pos = 0;
-            while (cnt < Common.Common.Tima_NUM)
+            while (cnt < Common.Tima_NUM)
             {
                 strRead = strData[10].Substring(pos * 5, 5);
                 MainWindow.m_CommonData.TimerMonitor[cnt].Timer = Convert.ToInt32(strRead, 16) / 10.0;
                 cnt++;
                 pos++;
             }
-            for (n = 0; n < Common.Common.Tima_NUM; n++)
+            for (n = 0; n < Common.Tima_NUM; n++)
             {
                 // Block 21 holds one character per timer, and only "1" counts as running.
                 strRead = strData[21].Substring(n, 1);
@@ -294,7 +294,7 @@ namespace WelvaVia
                 }
                 
             }
-            for (n = 0; n < Common.Common.Counta_NUM; n++)
+            for (n = 0; n < Common.Counta_NUM; n++)
             {
                 // Counters also use 5 hex characters and follow the timers in block 10 at offset
                 // 105.
@@ -302,11 +302,11 @@ namespace WelvaVia
                 MainWindow.m_CommonData.CountMonitor[n].Count = Convert.ToInt32(strRead, 16);
             }
 
-            for (int i_2 = 0; i_2 < Common.Common.g_Func_Barcode.CutDatas.Count; i_2++)
+            for (int i_2 = 0; i_2 < Common.g_Func_Barcode.CutDatas.Count; i_2++)
             {
                 // Controllers before version 1.3 report only the first barcode set, so the other
                 // sets are skipped.
-                if (i_2 != 0 && 1.3 > Common.Common.g_CTVer[0])
+                if (i_2 != 0 && 1.3 > Common.g_CTVer[0])
                 {
                     break;
                 }
@@ -322,7 +322,7 @@ namespace WelvaVia
                     // The check is per byte, so with Bar_NUM not a multiple of 8 the last byte
                     // still writes all 8 flags past Bar_NUM. barList must therefore be at least
                     // the rounded-up size.
-                    if (n < Common.Common.Bar_NUM)
+                    if (n < Common.Bar_NUM)
                     {
                         // A byte that fails to parse leaves i at 0, so all 8 flags from that byte
                         // are cleared rather than throwing.
@@ -365,7 +365,7 @@ namespace WelvaVia
             DataIn_0MF(strEdit);
             MainWindow.m_CommonData.monitorData.BarcodeData[0] = strData[16].Substring(0, 50).Replace("\0", "");
             // The second barcode reading exists only from controller version 1.3.
-            if (1.3<= Common.Common.g_CTVer[0])
+            if (1.3<= Common.g_CTVer[0])
             {
                 MainWindow.m_CommonData.monitorData.BarcodeData[1] = strData[13].Substring(0, 50).Replace("\0", ""); 
             }
@@ -381,7 +381,7 @@ namespace WelvaVia
             MainWindow.m_CommonData.monitorData.SerialSendData = strData[16].Substring(62, 50).Replace("\0", "");
             // Before version 1.2, the receive data shares offset 112 with SerialString. Later
             // versions do not refresh SerialReciveData here.
-            if (Common.Common.g_CTVer[0] < 1.2)
+            if (Common.g_CTVer[0] < 1.2)
             {
                 MainWindow.m_CommonData.monitorData.SerialReciveData = strData[16].Substring(112, 50).Replace("\0", "");
             }
@@ -395,9 +395,9 @@ namespace WelvaVia
             MainWindow.m_CommonData.monitorData.SerialDecimal = Convert.ToInt32(strData[16].Substring(168, 5), 16); 
             // An out-of-range machine index leaves SerialDevice unchanged. SerialDevice is
             // overwritten again below when block 16 is longer than 192 characters.
-            if (Convert.ToInt32(strData[16].Substring(173, 2), 16) < Common.Common.Machine_lst.Count)
+            if (Convert.ToInt32(strData[16].Substring(173, 2), 16) < Common.Machine_lst.Count)
             {
-                MainWindow.m_CommonData.monitorData.SerialDevice = Common.Common.Machine_lst[Convert.ToInt32(strData[16].Substring(173, 2), 16)].Name;
+                MainWindow.m_CommonData.monitorData.SerialDevice = Common.Machine_lst[Convert.ToInt32(strData[16].Substring(173, 2), 16)].Name;
             }
             //Barcode通信成功
             MainWindow.m_CommonData.monitorData.BarcodeConnect = strData[16].Substring(175, 1);
@@ -439,7 +439,7 @@ namespace WelvaVia
             {
                 // The log status character exists only from controller version 1.2, and it stays 0
                 // otherwise.
-                if (1.2 <= Common.Common.g_CTVer[0])
+                if (1.2 <= Common.g_CTVer[0])
                 { LogOpen = Convert.ToInt32(strData[16].Substring(190, 1), 16); }
             }
             catch (Exception ex)
@@ -460,7 +460,7 @@ namespace WelvaVia
                     }
                     // Readings whose RecBaseData is 3 are left untouched here. Their text form is
                     // handled separately.
-                    if (Common.Common.g_Func_Serial[i].RecBaseData != 3)
+                    if (Common.g_Func_Serial[i].RecBaseData != 3)
                     {
                         // The fraction counts in 1/100000 units. For example, integer 0x0000A and
                         // fraction 0x01388 give 10 + 5000/100000 = 10.05.
@@ -488,7 +488,7 @@ namespace WelvaVia
                     }
                     
                     i++;
-                    if (i == Common.Common.Serial_NUM)
+                    if (i == Common.Serial_NUM)
                     {
                         break;
                     }
@@ -765,14 +765,14 @@ namespace WelvaVia
             MainWindow.m_CommonData.LogErrMonitorIO.IO_State = Convert.ToBoolean(LogOpen & 1);
             // Lists the registered barcodes whose data equals the current reading. An empty result
             // leaves the window's previous list in place.
-            for (int j = 0; j < Common.Common.g_Func_Barcode.CutDatas.Count; j++)
+            for (int j = 0; j < Common.g_Func_Barcode.CutDatas.Count; j++)
             {
                 System.Collections.ObjectModel.ObservableCollection<MonitorBarcodeWin.BarcodeList> tList = new System.Collections.ObjectModel.ObservableCollection<MonitorBarcodeWin.BarcodeList>();
-                for (int i2 = 0; i2 < Common.Common.Bar_NUM; i2++)
+                for (int i2 = 0; i2 < Common.Bar_NUM; i2++)
                 {
-                    if (MainWindow.m_CommonData.monitorData.BarcodeData[j] == Common.Common.g_Func_Barcode.Data[i2].Barcode_Data)
+                    if (MainWindow.m_CommonData.monitorData.BarcodeData[j] == Common.g_Func_Barcode.Data[i2].Barcode_Data)
                     {
-                        tList.Add(new MonitorBarcodeWin.BarcodeList() { No = i2+1, Value = Common.Common.g_Func_Barcode.Data[i2].Barcode_Data });
+                        tList.Add(new MonitorBarcodeWin.BarcodeList() { No = i2+1, Value = Common.g_Func_Barcode.Data[i2].Barcode_Data });
                     }
                 }
                 if (tList.Count != 0)
@@ -788,7 +788,7 @@ namespace WelvaVia
             {
                 // The trimming text follows the current serial setting: numeric readings use the
                 // sign character, and text readings show the string or "-" when empty.
-                if(Common.Common.g_Func_Serial[MainWindow.m_CommonData.monitorData.SerialNow-1].RecBaseData != 3)
+                if(Common.g_Func_Serial[MainWindow.m_CommonData.monitorData.SerialNow-1].RecBaseData != 3)
                 {
                     if (strData[16].Substring(162, 1) == "0")
                     {
@@ -816,7 +816,7 @@ namespace WelvaVia
             date = "";
             if (flag)
             {
-                if (Common.Common.g_Func_Serial_Set.Mode_index == 0)
+                if (Common.g_Func_Serial_Set.Mode_index == 0)
                 {
                     // The send line is logged only when the serial mode index is 0.
                     date = "【Send】:" + MainWindow.m_CommonData.monitorData.SerialSendData + "\n";
@@ -873,9 +873,9 @@ namespace WelvaVia
                     {
                         // A serial number above Serial_NUM skips evaluation, so that condition's
                         // monitor state is left unchanged.
-                        if (Convert.ToInt32(pData.selItemOnItem1.signalitem.strNo) <= Common.Common.Serial_NUM)
+                        if (Convert.ToInt32(pData.selItemOnItem1.signalitem.strNo) <= Common.Serial_NUM)
                         {
-                            if (Common.Common.g_Func_Serial[Convert.ToInt32(pData.selItemOnItem1.signalitem.strNo) - 1].RecBaseData != 3)
+                            if (Common.g_Func_Serial[Convert.ToInt32(pData.selItemOnItem1.signalitem.strNo) - 1].RecBaseData != 3)
                             {
                                 ValueCalculation(pData, pMonitorIO);
                             }
@@ -936,7 +936,7 @@ namespace WelvaVia
                 // later. A failure there aborts the whole read. It also logs the step timing.
                 if (j % 100 == 0)
                 {
-                    if (1.2 <= Common.Common.g_CTVer[0] && !Common.Common.ctrlUsbDevice.Read_0MF())
+                    if (1.2 <= Common.g_CTVer[0] && !Common.ctrlUsbDevice.Read_0MF())
                     {
                         flg = false;
                         return flg;

@@ -1,14 +1,4 @@
-using Common;
-using IniFile;
-using ModbusEtherTCP;
-using ModbusEtherUDP;
-using ModbusTCP;
-using ModbusTCPClient;
-using ModbusUDP;
-using ModbusUDPClient;
-using ModbusUSB_FxHost;
-using ModbusUSBHIDHost;
-using Basic_Screen_Top_icon_btn;
+using static WelvaVia.Common;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;

@@ -7,7 +7,6 @@ using System.Windows.Interop;
 using System.Windows.Media;
 
 //ｷｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ ALDEREL_1030 : s ｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ
-using static WelvaVia.UserControls.Mulchi;
 using System.Windows.Threading;
 //ｷｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ ALDEREL_1030 : e ｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ
 

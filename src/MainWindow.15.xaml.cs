@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Collections.Generic;
-using AssemblyTL;
 using System.Windows;
 using System.Windows.Media.Effects;
 using System.Windows.Controls;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Windows.Documents;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using WelvaVia.Properties;
 
 namespace WelvaVia
 {

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Net.NetworkInformation;
 using System.Net.Mail;
 using System.Net.Sockets;
-using WelvaVia.ViewModel;
 
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Json;

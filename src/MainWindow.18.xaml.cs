@@ -17,9 +17,7 @@ using System.Net.NetworkInformation;
 
 using System.Windows.Documents;
 using static WelvaVia.Common;
-using static WelvaVia.News_Diff_window;
 
-using static WelvaVia.Template_Chack;
 
 namespace WelvaVia
 {

@@ -6,16 +6,12 @@ using System.Windows.Documents;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 using WelvaVia.UserControls;
-using Common;
-using WinComu.Setting.Log;
-using HarmonicProTool;
+using static WelvaVia.Common;
 using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms.Integration;
 using System.Diagnostics;
 using Control = System.Windows.Forms.Control;
-using Ellipse = WinComu_Winform.Ellipse;
 using System.Windows.Controls;
-using WinComu_Select;
 using System.Threading.Tasks;
 using System.Security.AccessControl;
 using System.Windows.Shell;
@@ -90,7 +86,7 @@ namespace WelvaVia
                         // variable reference, which must be an index below TP_HENSU_NUM.
                         if(v_item.Type==0)
                         {
-                            if (v_item.Value >= Common.Common.D_MIN_SHUKITIME && v_item.Value <= Common.Common.D_MAX_SHUKITIME)
+                            if (v_item.Value >= Common.D_MIN_SHUKITIME && v_item.Value <= Common.D_MAX_SHUKITIME)
                             {
                                 bb = true;
                             }
@@ -192,7 +188,7 @@ namespace WelvaVia
 
                         if (v_item.Type==0)
                         {
-                            if (v_item.Value >= Common.Common.D_MIN_SHUKITIME && v_item.Value <= Common.Common.D_MAX_SHUKITIME)
+                            if (v_item.Value >= Common.D_MIN_SHUKITIME && v_item.Value <= Common.D_MAX_SHUKITIME)
                             {
                                 bb = true;
                             }
@@ -228,7 +224,7 @@ namespace WelvaVia
                     }
                 }
                 //log　設定1
-                if (m_CommonData.LogParaData.Byte < Common.Common.D_MIN_BYTE || m_CommonData.LogParaData.Byte > Common.Common.D_MAX_BYTE)
+                if (m_CommonData.LogParaData.Byte < Common.D_MIN_BYTE || m_CommonData.LogParaData.Byte > Common.D_MAX_BYTE)
                 {
 
                     G_Err_Func_Err_Class err = new G_Err_Func_Err_Class();
@@ -389,19 +385,19 @@ namespace WelvaVia
                 {
                     // The device is opened only to test that it is present, and the handle is
                     // closed again straight away. ReadtoNext opens it again when it needs it.
-                    if (!Common.Common.ctrlUsbDevice.Ready_USB(Common.Common.main.Handle))
+                    if (!Common.ctrlUsbDevice.Ready_USB(Common.main.Handle))
                     {
                         usbAble = false;
                         // If the user cancelled the monitor while the USB check failed, the whole
                         // main window closes.
-                        if (Common.Common.MonitorCancel)
+                        if (Common.MonitorCancel)
                         {
-                            Common.Common.MonitorCancel = false;
+                            Common.MonitorCancel = false;
                             this.Close();
                         }
                         return;
                     }
-                    Common.Common.ctrlUsbDevice.CloseDeviceHandle();
+                    Common.ctrlUsbDevice.CloseDeviceHandle();
                     usbAble = true;
                 }
 #region progressbar更新
@@ -463,9 +459,9 @@ namespace WelvaVia
 
 #region バーコードリストで選択時ファンクションリストから遷移してきた場合の戻る処理を無効にする
                     // This reset runs whether or not the monitor opened.
-                    for (i = 0; i < Common.Common.Bar_NUM; i++)
+                    for (i = 0; i < Common.Bar_NUM; i++)
                     {
-                        Common.Common.viewItems_barcode_lst[i].Func_barcode_lst_Row = true;
+                        Common.viewItems_barcode_lst[i].Func_barcode_lst_Row = true;
                     }
 #endregion
 
@@ -480,8 +476,8 @@ namespace WelvaVia
                             CF_section.pnl_UserControl_Chenge.Children.RemoveAt(0);
                         }
                         CF_section.Disp_Tree_Chenge();
-                        Common.Common.g_Func_SelectItem[0] = 0;
-                        Common.Common.g_Func_SelectItem[1] = 0;
+                        Common.g_Func_SelectItem[0] = 0;
+                        Common.g_Func_SelectItem[1] = 0;
                     }
                     #endregion
 
@@ -513,10 +509,10 @@ namespace WelvaVia
                 {
                     // Stored in a shared static field so that StopRUN, StartRUN and ReadtoNext can
                     // close it when they finish.
-                    Common.Common.windowPrg = new WindowPrg(txt);
-                    Common.Common.windowPrg.DataContext = this.DataContext;
-                    Common.Common.windowPrg.Owner = this;
-                    Common.Common.windowPrg.Show();
+                    Common.windowPrg = new WindowPrg(txt);
+                    Common.windowPrg.DataContext = this.DataContext;
+                    Common.windowPrg.Owner = this;
+                    Common.windowPrg.Show();
                 }));
                 
             }
@@ -536,7 +532,7 @@ namespace WelvaVia
                         // The result of Ready_USB is overwritten right after. bRet and usbAble
                         // both end up true whatever the check returned, so the stop command is
                         // sent anyway.
-                        if (!Common.Common.ctrlUsbDevice.Ready_USB(Common.Common.main.Handle))
+                        if (!Common.ctrlUsbDevice.Ready_USB(Common.main.Handle))
                         {
                             bRet = false;
                             usbAble = false;
@@ -552,7 +548,7 @@ namespace WelvaVia
                         // ForceOutput_0RS(true) forces the outputs off. After that, the loop polls
                         // IsRun until the controller reports state 0 or 2, an IsRun call fails, or
                         // 3000 ms pass.
-                        if (Common.Common.ctrlUsbDevice.ForceOutput_0RS(true))
+                        if (Common.ctrlUsbDevice.ForceOutput_0RS(true))
                         {
                             sw.Start();
                             // This loop runs inside Dispatcher.Invoke, so the UI thread is blocked
@@ -560,7 +556,7 @@ namespace WelvaVia
                             while (true)
                             {
                                 bool bRun = false;
-                                if (!Common.Common.ctrlUsbDevice.IsRun(out bRun, out nNum))
+                                if (!Common.ctrlUsbDevice.IsRun(out bRun, out nNum))
                                 {
                                     bRet = false;
                                     break;
@@ -599,16 +595,16 @@ namespace WelvaVia
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
-                            Common.Common.ctrlUsbDevice.CloseDeviceHandle();
+                            Common.ctrlUsbDevice.CloseDeviceHandle();
                         }));
                         usbAble = false;
                     }
 
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
-                        if (Common.Common.windowPrg != null)
+                        if (Common.windowPrg != null)
                         {
-                            Common.Common.windowPrg.Close();
+                            Common.windowPrg.Close();
                             m_CommonData.Stop = false;
                         }
                     }));
@@ -626,7 +622,7 @@ namespace WelvaVia
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
 
-                        if (!Common.Common.ctrlUsbDevice.Ready_USB(Common.Common.main.Handle))
+                        if (!Common.ctrlUsbDevice.Ready_USB(Common.main.Handle))
                         {
                             bRet = false;
                             usbAble = false;
@@ -640,7 +636,7 @@ namespace WelvaVia
 #region  Startコマンド送信処理
                         // ForceOutput_0RS(false) turns forced output off again. This method does
                         // not wait for the controller to confirm the change.
-                        if(!Common.Common.ctrlUsbDevice.ForceOutput_0RS(false))
+                        if(!Common.ctrlUsbDevice.ForceOutput_0RS(false))
                         {
                             bRet = false;
                             // This return leaves only the dispatcher lambda. The finally block
@@ -661,16 +657,16 @@ namespace WelvaVia
                     {
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
-                            Common.Common.ctrlUsbDevice.CloseDeviceHandle();
+                            Common.ctrlUsbDevice.CloseDeviceHandle();
                         }));
                         usbAble = false;
                     }
 
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
-                        if (Common.Common.windowPrg != null)
+                        if (Common.windowPrg != null)
                         {
-                            Common.Common.windowPrg.Close();
+                            Common.windowPrg.Close();
                             m_CommonData.Stop = false;
                         }
                     }));
@@ -703,7 +699,7 @@ namespace WelvaVia
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         //CPU 選択コマンド送信処理  USBカーソル処理
-                        if (!Common.Common.ctrlUsbDevice.Ready_USB(Handle))
+                        if (!Common.ctrlUsbDevice.Ready_USB(Handle))
                         {
                             m_CommonData.StatusBarMsg = this.FindResource("通信に失敗しました。").ToString();
                             _ret = false;
@@ -716,21 +712,21 @@ namespace WelvaVia
                         {
 
                             m_CommonData.StatusBarMsg = this.FindResource("書込みに失敗しました。").ToString();
-                            Common.Common.ctrlUsbDevice.CloseDeviceHandle();
+                            Common.ctrlUsbDevice.CloseDeviceHandle();
                             _ret = false;
                         }
-                        if (!Common.Common.ctrlUsbDevice.Read_0RD())
+                        if (!Common.ctrlUsbDevice.Read_0RD())
                         {
 
                             m_CommonData.StatusBarMsg = this.FindResource("書込みに失敗しました。").ToString();
-                            Common.Common.ctrlUsbDevice.CloseDeviceHandle();
+                            Common.ctrlUsbDevice.CloseDeviceHandle();
                             _ret = false;
                         }
                         // Clears the status bar even after a failure, so the failure message just
                         // set above does not stay visible.
                         m_CommonData.StatusBarMsg = "";
 
-                        Common.Common.ctrlUsbDevice.CloseDeviceHandle();
+                        Common.ctrlUsbDevice.CloseDeviceHandle();
                     }));
 
                     // Stops before any area is read if device selection failed. The finally block
@@ -825,9 +821,9 @@ namespace WelvaVia
                 {
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
-                        if (Common.Common.windowPrg != null)
+                        if (Common.windowPrg != null)
                         {
-                            Common.Common.windowPrg.Close();
+                            Common.windowPrg.Close();
                             m_CommonData.Stop = false;
                         }
 
@@ -844,9 +840,9 @@ namespace WelvaVia
 
 
 #region バーコードリストで選択時ファンクションリストから遷移してきた場合の戻る処理を無効にする
-                        for (int i = 0; i < Common.Common.Bar_NUM; i++)
+                        for (int i = 0; i < Common.Bar_NUM; i++)
                         {
-                            Common.Common.viewItems_barcode_lst[i].Func_barcode_lst_Row = true;
+                            Common.viewItems_barcode_lst[i].Func_barcode_lst_Row = true;
                         }
 #endregion
 

@@ -12,7 +12,7 @@ using System.Windows.Threading;
 using WelvaVia.Forms;
 using WelvaVia.UserControls;
 using System.Runtime.InteropServices;
-using WinComu_Select_Detail;
+using static WelvaVia.WinComu_Select_Detail;
 using System.Globalization;
 
 namespace WelvaVia

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Controls.Primitives;
 using System.IO.Ports;
-using ProgrammerP;
-using ProgrammerP.UI.Xaml.ProgressBar;
 
 namespace WelvaVia
 {

@@ -14,7 +14,6 @@ using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Xml.Linq;
-using WelvaVia.Logfunction;
 using WelvaVia.UserControls;
 using WinForm = System.Windows.Forms;
 using WinFormInt = System.Windows.Forms.Integration;

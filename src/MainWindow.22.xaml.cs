@@ -1,4 +1,3 @@
-using WelvaVia.Design;
 using WelvaVia.DesignControl;
 using System;
 using System.Threading;
@@ -10,7 +9,6 @@ using System.Windows.Markup;
 using System.Diagnostics;
 using System.Linq;
 using System.Security.Cryptography;
-using Serializer;
 using System.Security.Permissions;
 using System.IO.Ports;
 

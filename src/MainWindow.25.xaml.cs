@@ -8,7 +8,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.ComponentModel;
 
-using Solvania.Ixsavex.Library;
 
 ///<summary>
 /// Title=Ｓｉ－ＯＸ専用プログラマソフト

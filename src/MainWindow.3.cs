@@ -2,9 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Common;
+using static WelvaVia.Common;
 using System.Collections.Generic;
-using Microsoft.Windows.Controls.Ribbon;
 using Microsoft.Win32;
 
 using System.Linq;
@@ -18,7 +17,6 @@ using System.Windows.Media.Animation;
 using System.Printing;
 using System.Windows.Interop;
 
-using Ionic.Zip;
 using WinForms = System.Windows.Forms;
 using A = System.Drawing;
 using System.Net.NetworkInformation;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.Drawing.Printing;
-using UsbDriverControl;
 
 namespace WelvaVia {
     public partial class MainWindow : Window {

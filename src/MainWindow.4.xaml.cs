@@ -8,7 +8,6 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using System.Windows.Input;
 using System.Text.RegularExpressions;
-using CSV_Class;
 using System.IO;
 using System.Windows.Interop;
 

@@ -10,10 +10,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Interop;
-using WinComu_Select;
-using Common_func;
-using Control;
-using static Control.NativeMethods;
 
 namespace WelvaVia
 {

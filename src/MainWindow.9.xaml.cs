@@ -8,8 +8,6 @@ using System.Runtime.Remoting.Contexts;
 using System.Media;
 using System.Windows.Interop;
 using Microsoft.Win32;
-using WinComu_Select;
-using SiOXData;
 
 
 namespace WelvaVia

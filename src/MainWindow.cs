@@ -8,7 +8,6 @@ using System.Windows.Forms.Integration;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Globalization; //For CultureInfo
-using Common;
 using System.CodeDom;
 
 namespace WelvaVia

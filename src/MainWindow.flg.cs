@@ -7,7 +7,6 @@ using System.Windows.Shell;
 using WelvaVia.UserControls;
 using Microsoft.Win32;
 using System.Runtime.Remoting.Messaging;
-using WelvaVia.Data.BaseClasses;
 using System.Windows.Threading;
 
 namespace WelvaVia

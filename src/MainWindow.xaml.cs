@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
-using WelvaVia.UserControls.Func_Serial_Set;
+using static WelvaVia.UserControls.Func_Serial_Set;
 
 namespace WelvaVia
 {

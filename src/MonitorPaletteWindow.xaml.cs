@@ -8,7 +8,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using WelvaVia.CommonExpand;
 
 
 namespace WelvaVia

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Data;
-using static WelvaVia.Common_format;
 
 namespace WelvaVia
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Data;
-using static WelvaVia.Common_format;
 
 namespace WelvaVia
 {

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using WelvaVia.UserControls;
-using CtlLib;
-using NvLib;
 using System.Collections.Generic;    // IEnumerableインターフェース利用のため
 using System.ComponentModel;        // ICollectionViewのため
 using System.Diagnostics;           // Processのため

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Ink;
-using WelvaVia.Common_Source;
 using System.Collections.ObjectModel;
 using static WelvaVia.MainWindow;
 using static WelvaVia.Common;

@@ -1,4 +1,3 @@
-using CommonData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,7 +16,6 @@ using CheckBox = System.Windows.Controls.CheckBox;
 using MenuItem = System.Windows.Controls.MenuItem;
 using TabControl = System.Windows.Controls.TabControl;
 using TextBox = System.Windows.Controls.TextBox;
-using Common = CommonData.Common;
 using Timer = System.Windows.Forms.Timer;
 
 namespace WelvaVia

@@ -1,10 +1,7 @@
 namespace WelvaVia
 {
     using System.Windows;
-    using WelvaVia.Helper;
     using System.Windows.Threading;
-    using PresentationLibrary;
-    using WelvaVia.UserControls.LogicOperations;
     using System.Threading.Tasks;
     using System.IO.Ports;
 

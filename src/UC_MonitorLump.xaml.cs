@@ -1,5 +1,4 @@
 using WelvaVia.Forms;
-using WelvaVia.UserControls.USERCD;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using KeyDown_Hook;
 using WelvaVia.Forms;
-using WelvaVia.Forms.WinSigSelect_Func;
+using static WelvaVia.Forms.WinSigSelect_Func;
 using WelvaVia.Flash;
 
 namespace WelvaVia.UserControls

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using WelvaVia.UserControls;
-using WelvaVia.Common;
 
 namespace WelvaVia.UserControls
 {

@@ -1,4 +1,3 @@
-using WelvaVia.ClassLibrary;
 using System;
 using System.Diagnostics;
 using System.Linq;

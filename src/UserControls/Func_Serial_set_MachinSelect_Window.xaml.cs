@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using WelvaVia.Forms.SerialMachineExport;
+using static WelvaVia.Forms.SerialMachineExport;
 
 namespace WelvaVia.UserControls
 {

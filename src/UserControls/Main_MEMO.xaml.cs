@@ -1,4 +1,3 @@
-using WelvaVia.UserControls.ViewModel;
 using System;
 using System.IO.Ports;
 using System.Text.RegularExpressions;
