@@ -21,6 +21,8 @@ namespace WelvaVia
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            // A file given at start (e.g. by double-clicking it) is opened by the MainWindow constructor.
+            if (e.Args.Length > 0) Common.sioFilePass = e.Args[0];
             FileLog.setCaption("<<<<<<<<<<<<<<<<<<<<<<<<< Application started >>>>>>>>>>>>>>>>>>>>>>>>>");
             FileLog.setMessage("OnStartup");
 

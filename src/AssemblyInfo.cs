@@ -36,6 +36,6 @@ using System.Runtime.InteropServices;
 [assembly: System.Windows.ThemeInfo(
 
         System.Windows.ResourceDictionaryLocation.None,                //テーマ別リソースの場所　リソースがページや他のテーマのアセンブリに存在しないので、物理的な場所無し
-        System.Windows.ResourceDictionaryLocation.ExternalAssembly       //汎用リソースの場所　generic.xaml があるリソースの場所
+        System.Windows.ResourceDictionaryLocation.SourceAssembly       //汎用リソースの場所　このアセンブリの Themes/Generic.xaml
 )]
 [assembly: InternalsVisibleTo("WelvaVia.Tests")]

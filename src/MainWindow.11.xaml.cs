@@ -204,13 +204,13 @@ namespace WelvaVia
                                 switch (j)
                                 {
                                     case 0:
-                                        Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = (uint)COUNTA_INDEC.IN;
+                                        Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = (int)COUNTA_INDEC.IN;
                                         break;
                                     case 1:
-                                        Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = (uint)COUNTA_INDEC.DEC;
+                                        Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = (int)COUNTA_INDEC.DEC;
                                         break;
                                     case 2:
-                                        Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = (uint)COUNTA_INDEC.IN;
+                                        Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = (int)COUNTA_INDEC.IN;
                                         break;
                                     case 3:
                                         Common.g_Func_Counta[i].INDEC_Data[j].INorDEC = 1;
@@ -533,24 +533,24 @@ namespace WelvaVia
                         {
                             // Sets the MyYear and MyMonth flags from the calendar type; an unknown
                             // type leaves the values from Clock_Reset.
-                            case (uint)CLOCK_TYPE.MONTH_DAY:
-                                Common.g_Func_Clock[i].Calender_Data.MyYear = (uint)MYYEAR_MYMONTH.DONTCARE;
-                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (uint)MYYEAR_MYMONTH.DONTCARE;
+                            case (int)CLOCK_TYPE.MONTH_DAY:
+                                Common.g_Func_Clock[i].Calender_Data.MyYear = (int)MYYEAR_MYMONTH.DONTCARE;
+                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (int)MYYEAR_MYMONTH.DONTCARE;
                                 break;
 
-                            case (uint)CLOCK_TYPE.MONTH_DAY_EVERY:
-                                Common.g_Func_Clock[i].Calender_Data.MyYear = (uint)MYYEAR_MYMONTH.USE;
-                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (uint)MYYEAR_MYMONTH.DONTCARE;
+                            case (int)CLOCK_TYPE.MONTH_DAY_EVERY:
+                                Common.g_Func_Clock[i].Calender_Data.MyYear = (int)MYYEAR_MYMONTH.USE;
+                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (int)MYYEAR_MYMONTH.DONTCARE;
                                 break;
 
-                            case (uint)CLOCK_TYPE.TIME:
-                                Common.g_Func_Clock[i].Calender_Data.MyYear = (uint)MYYEAR_MYMONTH.DONTCARE;
-                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (uint)MYYEAR_MYMONTH.USE;
+                            case (int)CLOCK_TYPE.TIME:
+                                Common.g_Func_Clock[i].Calender_Data.MyYear = (int)MYYEAR_MYMONTH.DONTCARE;
+                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (int)MYYEAR_MYMONTH.USE;
                                 break;
 
-                            case (uint)CLOCK_TYPE.WDAY:
-                                Common.g_Func_Clock[i].Calender_Data.MyYear = (uint)MYYEAR_MYMONTH.USE;
-                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (uint)MYYEAR_MYMONTH.USE;
+                            case (int)CLOCK_TYPE.WDAY:
+                                Common.g_Func_Clock[i].Calender_Data.MyYear = (int)MYYEAR_MYMONTH.USE;
+                                Common.g_Func_Clock[i].Calender_Data.MyMonth = (int)MYYEAR_MYMONTH.USE;
                                 break;
 
                         }

@@ -27,20 +27,7 @@ namespace WelvaVia
     public partial class MainWindow : Window
     {
        
-        public static CommonData m_CommonData;
         private static bool usbAble;
-
-        /// <summary>
-        /// A new interop helper is created on every read. The handle is zero until the window's
-        /// source has been created.
-        /// </summary>
-        public IntPtr Handle
-        {
-            get
-            {
-                return new System.Windows.Interop.WindowInteropHelper(this).Handle;
-            }
-        }
 
         /// <summary>
         /// A tag above 9000 (the default is 9999) rebuilds every serial channel; any other value

@@ -1,4 +1,3 @@
-using WelvaVia.DesignControl;
 using System;
 using System.Threading;
 using System.Windows;

@@ -15,15 +15,7 @@ namespace WelvaVia
     /// </summary>
     public partial class MainWindow : Window
     {
-        CustomInputBox item;
-
-        public static CommonData m_CommonData;
         public static int Now_Langage = 0;
-        static bool usbAble = false;
-
-
-
-        public IntPtr Handle { get; }
 
 
         /// <summary>

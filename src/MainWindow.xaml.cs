@@ -21,7 +21,7 @@ namespace WelvaVia
         /// Registration reads the channel memos from this, so it must be set before
         /// UserMashine_Edit is called with type 0.
         /// </summary>
-        public static CommonData m_CommonData;
+        public static CommonData m_CommonData = new CommonData();
 
         #region 機種登録ボタンクリック
 
@@ -30,12 +30,12 @@ namespace WelvaVia
         /// maker (0), kind (1) or model (2) for deleting and renaming. ChangeName is used only when
         /// renaming, and machineAddClass only when registering.
         /// </summary>
-        public void UserMashine_Edit(Forms.SerialMachineExport.MachineClass serialMachineExport, int nEditType, int nListNo, string ChangeName, MachineAddClass machineAddClass)
+        public void UserMashine_Edit(Forms.SerialMachineExport.MachineClass serialMachineExport, int nEditType, int nListNo, string ChangeName, MachineAddClass machineAddClass = null)
         {
             // 0…新規登録　1…削除　2…名称変更　4　…新規機種簡易型登録
             string xmlPath = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-            xmlPath = xmlPath + @"\SUS\SiOX_Programmer\" + Common.D_XML_MASHINE_FOLDER;
+            xmlPath = xmlPath + @"\EVRELIO\SiOX_Programmer\" + Common.D_XML_MASHINE_FOLDER;
 
             //機種情報登録
             if (System.IO.File.Exists(xmlPath + @"\" + Common.D_XML_MASHINE) == false)
@@ -211,7 +211,6 @@ namespace WelvaVia
                         new XElement("ParityCheck", machineAddClass.Parity),
                         new XElement("StopBitLength", machineAddClass.Stopbit),
                         new XElement("ExitCode", machineAddClass.ExitCode),
-                        new XElement("EndCode", machineAddClass.EndCode),
                         new XElement("ReceiveMode", machineAddClass.Mode_index),
                         new XElement("EndCode_Ene", machineAddClass.EndCode_Ene),
                         new XElement("EndCode", ASCII_Chenge2(machineAddClass.EndCode)),

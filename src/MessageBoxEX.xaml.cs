@@ -21,7 +21,8 @@ namespace WelvaVia
         {
             Info,
             Warning,
-            Err
+            Err,
+            none            //アイコンなし
         }
         /// <summary>
         /// Button layouts. Message_class.OKCancel_Type holds the int value of these members, so

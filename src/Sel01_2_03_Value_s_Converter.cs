@@ -56,7 +56,7 @@ namespace WelvaVia
                 }
 
                 // Both outcomes are empty, so Plus and Plus2 add nothing to the text as written.
-                Plus = ((ValueData)selectedItem.nData).Value1.Plus ? "" : "";
+                Plus = ((ValueData)selectedItem.nData).Value1.Plus == 2 ? "" : "";
                 if (((ValueData)selectedItem.nData).Value1.Type == 0)
                 {
                     // The format is "F" plus Digit, so Digit 2 shows 3.5 as "3.50". Signal types
@@ -81,7 +81,7 @@ namespace WelvaVia
                 {
                     return Value_v;
                 }
-                Plus2 = ((ValueData)selectedItem.nData).Value2.Plus ? "" : "";
+                Plus2 = ((ValueData)selectedItem.nData).Value2.Plus == 2 ? "" : "";
                 if (((ValueData)selectedItem.nData).Value2.Type == 0)
                 {
                     Value2 += ((ValueData)selectedItem.nData).Value2.Value.ToString("F" + ((ValueData)selectedItem.nData).Value2.Digit);

@@ -1474,7 +1474,7 @@ namespace WelvaVia
 				SelectedIndexDisplay();
 				if (m_ConstFlg)
 				{
-					Common.m_nTab_Selection = (tabSelection)tabAll.SelectedIndex;
+					Common.m_nTab_Selection = tabAll.SelectedIndex;
 				}
 			}
 		}

@@ -455,7 +455,7 @@ namespace WelvaVia
                 Grid targetPanel = new Grid();
                 Grid.SetColumn(targetPanel, m_lstSelection[i]);
 
-                int num = m_lstSelection_b[i];
+                bool num = m_lstSelection_b[i];
             }
         }
         /// <summary>

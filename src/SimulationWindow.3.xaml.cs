@@ -110,31 +110,31 @@ namespace WelvaVia
             SimOperation.Close();
 
             //接続ポートのリセット
-            for (Int32 i = 0; i < CommonData.CommonData.SERIAL_NUM; i++)
+            for (Int32 i = 0; i < CommonData.SERIAL_NUM; i++)
             {
-                CommonData.Common.seriOpen[i] = false;
+                Common.seriOpen[i] = false;
             }
-            for (Int32 i = 0; i < CommonData.CommonData.TIMER_NUM; i++)
+            for (Int32 i = 0; i < CommonData.TIMER_NUM; i++)
             {
-                CommonData.Common.TimOpen[i] = false;
+                Common.TimOpen[i] = false;
             }
-            for (Int32 i = 0; i < CommonData.CommonData.COUNTER_NUM; i++)
+            for (Int32 i = 0; i < CommonData.COUNTER_NUM; i++)
             {
-                CommonData.Common.CountOpen[i] = false;
+                Common.CountOpen[i] = false;
             }
-            for (Int32 i = 0; i < CommonData.CommonData.MULTI_BIT_NUM; i++)
+            for (Int32 i = 0; i < CommonData.MULTI_BIT_NUM; i++)
             {
-                CommonData.Common.MultiOpen[i] = false;
+                Common.MultiOpen[i] = false;
             }
-            for (Int32 i = 0; i < CommonData.CommonData.FREE_NUM; i++)
+            for (Int32 i = 0; i < CommonData.FREE_NUM; i++)
             {
-                CommonData.Common.FreeOpen[i] = false;
+                Common.FreeOpen[i] = false;
             }
-            for (Int32 i = 0; i < CommonData.CommonData.JIKOKU_NUM; i++)
+            for (Int32 i = 0; i < CommonData.JIKOKU_NUM; i++)
             {
-                CommonData.Common.JikokuOpen[i] = false;
+                Common.JikokuOpen[i] = false;
             }
-            CommonData.Common.BarOpen = false;
+            Common.BarOpen = false;
             GC.Collect(); //最後はゴミ集め
         }
 

@@ -30,7 +30,7 @@ namespace WelvaVia
         private void IO_Display()
         {
             Runflg = Convert.ToInt32(MainWindow.m_CommonData.RUNMonitorIO.IO_State);
-            IN_ST = BoolToByte(MainWindow.m_CommonData.INMonitorIO, 0, Common.IN_NUM);
+            IN_ST = (int)BoolToByte(MainWindow.m_CommonData.INMonitorIO, 0, Common.IN_NUM);
 
             for (int i = 0; i < CommonData.COUNTER_NUM; i++)
             {
@@ -989,7 +989,7 @@ namespace WelvaVia
                     {
                         // The number is 1-based. A value of 0 underflows the uint and indexes out
                         // of range.
-                        chkNo = PRG_Wait_TP_No[i] - 1;
+                        chkNo = (uint)(PRG_Wait_TP_No[i] - 1);
                         // The panel value is split into a whole part (TP_Val2) and a fraction
                         // scaled by 100000 (TP_Val3). For example, Val2 = 2 and Val3 = 50000 give
                         // (20 + 5) * 10 = 250, i.e. 2.5 s. If the arithmetic is integral, digits
@@ -998,7 +998,7 @@ namespace WelvaVia
                     }
                     else if (PRG_Wait_TP[i] == 4)// ETHER-INT
                     {
-                        chkNo = PRG_Wait_TP_No[i] - 1;
+                        chkNo = (uint)(PRG_Wait_TP_No[i] - 1);
                         chkTime = (ulong)((Ether_Val2[chkNo] * 10 + Ether_Val3[chkNo] / 10000) * 10);
                        
                     }
@@ -1045,12 +1045,12 @@ namespace WelvaVia
                         {
                             if (PRG_OFF1_TIM_TP[i] == 2) // tp
                             {
-                                chkNo = PRG_OFF1_TIM_TP_No[i] - 1;
+                                chkNo = (uint)(PRG_OFF1_TIM_TP_No[i] - 1);
                                 chkTime = (ulong)((TP_Val2[chkNo] * 10 + TP_Val3[chkNo] / 10000) * 10);
                             }
                             else if (PRG_OFF1_TIM_TP[i] == 4)
                             {
-                                chkNo = PRG_OFF1_TIM_TP_No[i] - 1;
+                                chkNo = (uint)(PRG_OFF1_TIM_TP_No[i] - 1);
                                 chkTime = (ulong)((Ether_Val2[chkNo] * 10 + Ether_Val3[chkNo] / 10000) * 10);
                             }
                             else
@@ -1108,12 +1108,12 @@ namespace WelvaVia
                         {
                             if (PRG_OFF1_TIM_TP[i] == 2) // tp
                             {
-                                chkNo = PRG_OFF2_TIM_TP_No[i] - 1;
+                                chkNo = (uint)(PRG_OFF2_TIM_TP_No[i] - 1);
                                 chkTime = (ulong)((TP_Val2[chkNo] * 10 + TP_Val3[chkNo] / 10000) * 10);
                             }
                             else if (PRG_OFF1_TIM_TP[i] == 4)
                             {
-                                chkNo = PRG_OFF2_TIM_TP_No[i] - 1;
+                                chkNo = (uint)(PRG_OFF2_TIM_TP_No[i] - 1);
                                 chkTime = (ulong)((Ether_Val2[chkNo] * 10 + Ether_Val3[chkNo] / 10000) * 10);
                             }
                             else

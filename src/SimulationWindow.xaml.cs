@@ -13,11 +13,11 @@ namespace WelvaVia
         #region ***************************************** FIELDS ******************************************
 
         // ********************************** 共通変数 **********************************
-        private SimOperation _SimOperation = new SimOperation();
+        private SimOperation _SimOperation;
 
         /// <summary>
-        /// The backing field starts with a new SimOperation, but the setter has no null check, so
-        /// callers may replace it with null.
+        /// The backing field is set by the constructor to the SimOperation it creates for this
+        /// window. The setter has no null check, so callers may replace it with null.
         /// </summary>
         public SimOperation SimOperation
         {

@@ -149,7 +149,7 @@ namespace WelvaVia
             // リストなし
             if(strReceiveData.Count == 0)
             {
-                MessageBox_Ex_Window((int)MainWindow.OKCancel_Type.OK, (int)MainWindow.Err_Type.Err, this.FindResource("読込みデータがありません。").ToString());
+                MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, this.FindResource("読込みデータがありません。").ToString());
 
                 // 終了
                 return;
@@ -166,7 +166,7 @@ namespace WelvaVia
                 //ファイルへ出力
                 WriteCsv(dialog.FileName, strReceiveData);
 
-                MessageBox_Ex_Window((int)MainWindow.OKCancel_Type.OK, (int)MainWindow.Err_Type.none, this.FindResource("保存を完了しました。").ToString());
+                MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.none, this.FindResource("保存を完了しました。").ToString());
             }
 
         } // private void btnSave_Click(object sender, MouseButtonEventArgs e)
@@ -239,7 +239,7 @@ namespace WelvaVia
                 // box, still fails to parse here.
                 if (int.TryParse(txtNo1.Text, out iNo1) == false)
                 {
-                    MessageBox_Ex_Window((int)MainWindow.OKCancel_Type.OK, (int)MainWindow.Err_Type.Err, this.FindResource("読み込みNo.1の設定を確認してください。").ToString());
+                    MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, this.FindResource("読み込みNo.1の設定を確認してください。").ToString());
 
                     return;
                 } // if(int.TryParse(txtNo1.Text, out iNo1) == false)
@@ -250,7 +250,7 @@ namespace WelvaVia
                     // 数値確認(2)
                     if (int.TryParse(txtNo2.Text, out iNo2) == false)
                     {
-                        MessageBox_Ex_Window((int)MainWindow.OKCancel_Type.OK, (int)MainWindow.Err_Type.Err, this.FindResource("読み込みNo.2の設定を確認してください。").ToString());
+                        MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, this.FindResource("読み込みNo.2の設定を確認してください。").ToString());
 
                         return;
                     } // if (int.TryParse(txtNo2.Text, out iNo2) == false)
@@ -258,7 +258,7 @@ namespace WelvaVia
                     // 記録開始終了設定正常性チェック
                     if (iNo1 > iNo2)
                     {
-                        MessageBox_Ex_Window((int)MainWindow.OKCancel_Type.OK, (int)MainWindow.Err_Type.Err, this.FindResource("読み込みNo.2がNo.1よりも大きくなるよう設定してください。").ToString());
+                        MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, this.FindResource("読み込みNo.2がNo.1よりも大きくなるよう設定してください。").ToString());
 
                         return;
                     } // if(iNo1 > iNo2)

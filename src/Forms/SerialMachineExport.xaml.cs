@@ -46,6 +46,16 @@ namespace WelvaVia.Forms
                 get { return _Model; }
             }
             #endregion
+
+            /// <summary>
+            /// 名前を変える階層（Func_Serial_set_MachinSelect_Window の Flag: 0 メーカー, 1 種別, 2 機器名）
+            /// </summary>
+            public enum Change_Class_Type
+            {
+                Maker = 0,
+                Kind = 1,
+                Model = 2,
+            }
         }
 
         /// <summary>

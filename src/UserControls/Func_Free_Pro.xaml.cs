@@ -758,7 +758,7 @@ namespace WelvaVia.UserControls
                 // offered.
                 if (lst_tag_IN_out4.Count > 0)
                 {
-                    Common.main.MessageBox_Ex_Window((int)res.UAge.Cancel, (int)res.MessageBox_Image.Clear, FindResource("カッコ()を跨ぐカッコ()は付けられません").ToString());
+                    Common.main.MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.none, FindResource("カッコ()を跨ぐカッコ()は付けられません").ToString());
                     Shift_Ene_True(false);
                     return;
                 }
@@ -1037,7 +1037,7 @@ namespace WelvaVia.UserControls
 
                 if (lst_tag_IN_out4.Count > 0)
                 {
-                    Common.main.MessageBox_Ex_Window((int)res.UAge.Cancel, (int)res.MessageBox_Image.Clear, FindResource("カッコ()を跨ぐカッコ()は付けられません").ToString());
+                    Common.main.MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.none, FindResource("カッコ()を跨ぐカッコ()は付けられません").ToString());
                     Shift_Ene_True(false);
                     return;
                 }
@@ -1894,13 +1894,13 @@ namespace WelvaVia.UserControls
                     // empty trailing steps are then dropped to make room.
                     if (pnl_check.Children.Count < 3)
                     {
-                        mainFunc.mainwindow.MessageBox_Ex_Window((int)res.UAge.Cancel, (int)res.MessageBox_Image.Error, FindResource("末尾行のプログラムが少ないので挿入できません").ToString() + "\r"+ FindResource("改行を戻して下さい").ToString());
+                        mainFunc.mainwindow.MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, FindResource("末尾行のプログラムが少ないので挿入できません").ToString() + "\r"+ FindResource("改行を戻して下さい").ToString());
                         return;
                     }
 
                     if (((Button)pnl_check.Children[pnl_check.Children.Count - 3]).Content.ToString() != "-")
                     {
-                        mainFunc.mainwindow.MessageBox_Ex_Window((int)res.UAge.Cancel, (int)res.MessageBox_Image.Error, FindResource("末尾にプログラムが入っています").ToString() + "\r"+ FindResource("挿入できません").ToString());
+                        mainFunc.mainwindow.MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, FindResource("末尾にプログラムが入っています").ToString() + "\r"+ FindResource("挿入できません").ToString());
                         return;
                     }
 
@@ -3133,11 +3133,11 @@ namespace WelvaVia.UserControls
                     message = message + "・" + a[i] + "\n";
                 }
 
-                mainFunc.mainwindow.MessageBox_Ex_Window((int)res.UAge.Cancel, (int)res.MessageBox_Image.Error, FindResource("以下の問題があります").ToString() + "\n\n" + message);
+                mainFunc.mainwindow.MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.Err, FindResource("以下の問題があります").ToString() + "\n\n" + message);
                 return;
             }
 
-            mainFunc.mainwindow.MessageBox_Ex_Window((int)res.UAge.Cancel, (int)res.MessageBox_Image.Clear, FindResource("問題はありませんでした").ToString());
+            mainFunc.mainwindow.MessageBox_Ex_Window((int)MessageBoxEX.OKCancel_Type.OK, (int)MessageBoxEX.Err_Type.none, FindResource("問題はありませんでした").ToString());
         }
 
         /// <summary>
@@ -3154,7 +3154,7 @@ namespace WelvaVia.UserControls
             if (!(Indention_Count(out lst_tag_Other2, Common.g_Func_SelectItem[1] - 1, 1)))
             {
 
-                Common.G_Err_Func_Err_Class free_err = new Common.G_Err_Func_Err_Class() { Err_No = (int)procumode.Free_a312, Err_Messege = FindResource("改行が33回以上使用されています").ToString() };
+                Common.G_Err_Func_Err_Class free_err = new Common.G_Err_Func_Err_Class() { Err_No = 312, Err_Messege = FindResource("改行が33回以上使用されています").ToString() };
                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[0].Err.err.Add(free_err);
 
                 for (int i = 0; i < lst_tag_Other2.Count; i++)
@@ -3168,7 +3168,7 @@ namespace WelvaVia.UserControls
             lst_tag_Other2.Clear();
             if (!(KAKKO_Count(out lst_tag_Other2, Common.g_Func_SelectItem[1] - 1, 1)))
             {
-                Common.G_Err_Func_Err_Class free_err = new Common.G_Err_Func_Err_Class() { Err_No = (int)procumode.Free_a312, Err_Messege = FindResource("カッコ()が31回以上使用されています").ToString() };
+                Common.G_Err_Func_Err_Class free_err = new Common.G_Err_Func_Err_Class() { Err_No = 312, Err_Messege = FindResource("カッコ()が31回以上使用されています").ToString() };
                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[0].Err.err.Add(free_err);
 
                 for (int i = 0; i < lst_tag_Other2.Count; i++)

@@ -916,7 +916,7 @@ namespace WelvaVia.UserControls
         {
             // mainwindow is dereferenced here without a check. The resource key is the message
             // text itself.
-            if (false == mainwindow.MessageBox_Ex_Window(1, MainWindow.ErrType.Normal, this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()))
+            if (false == mainwindow.MessageBox_Ex_Window(1, (int)MessageBoxEX.Err_Type.none, this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()))
             {
                 return;
             }

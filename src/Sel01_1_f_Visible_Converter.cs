@@ -1,0 +1,36 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace WelvaVia
+{
+    /// <summary>
+    /// 自由入力（free, type 12）のパネル（Sel01_9_00）の表示。
+    /// </summary>
+    public class Sel01_1_f_Visible_Converter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            SelectedItem selItem = value as SelectedItem;
+            // A missing item shows nothing.
+            if (selItem == null)
+            {
+                return Visibility.Collapsed;
+            }
+            if (selItem.nType == 12)
+            {
+                return Visibility.Visible;
+            }
+            return Visibility.Collapsed;
+        }
+
+        /// <summary>
+        /// Display only: ConvertBack returns the converter parameter.
+        /// </summary>
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return parameter;
+        }
+    }
+}
