@@ -32,8 +32,12 @@ namespace WelvaVia
 
         /// <summary>Inputs (count up/down conditions) of one counter.</summary>
         public const int Counta_Data = 4;
-        /// <summary>Elements of a new free-logic expression: one row of three; the editor inserts further rows.</summary>
-        public const int Free_free_Num = 3;
+        /// <summary>
+        /// Steps of one free-logic expression (signal, ON/OFF, AND/OR per signal). The editor keeps
+        /// the list at this length and the file and device reads overwrite it in place, so it holds
+        /// the longest expression: 60 signals of 8 characters each fill the 500-character 0XF frame.
+        /// </summary>
+        public const int Free_free_Num = 60 * 3;
 
         // Values the TP and Ether sides can supply. Timer and counter values are the TP/Ether
         // variables (ids below TP_HENSU_NUM / ETHER_HENSU_NUM); the barcode texts are the 32 TP

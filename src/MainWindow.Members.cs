@@ -530,7 +530,14 @@ namespace WelvaVia
         /// <summary>言語の設定ファイル（ユーザーの機種リストと同じフォルダ）</summary>
         private static string IniFilePath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EVRELIO\SiOX_Programmer\WelvaVia.ini";
+            return Path.GetDirectoryName(UserMachineFolder()) + @"\WelvaVia.ini";
+        }
+
+        /// <summary>ユーザーの機種リストのフォルダ（Read_File_User_SerialMachines・SerialMachineExport と同じ）</summary>
+        private static string UserMachineFolder()
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
+                + @"\EVRELIO\SiOX_Programmer\" + Common.D_XML_MASHINE_FOLDER;
         }
 
         /// <summary>
@@ -1118,8 +1125,7 @@ namespace WelvaVia
         {
             try
             {
-                string xmlFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-                    + @"\EVRELIO\SiOX_Programmer\" + Common.D_XML_MASHINE_FOLDER;
+                string xmlFolder = UserMachineFolder();
                 string xmlPath = xmlFolder + @"\" + Common.D_XML_MASHINE;
                 if (!File.Exists(xmlPath))
                 {

@@ -1329,15 +1329,15 @@ namespace WelvaVia
                                     {
                                         if ((m_CommonData.programOutData[j].selItemOnItem1.nType == 14) && (m_CommonData.programOutData[j].selItemOnItem1.nID == i))
                                         {
-                                            m_CommonData.programOutData[j].selItemOnItem1.Clock.SetMain_str(Common.g_Func_Clock[j].Set_Text.Main_str);
+                                            m_CommonData.programOutData[j].selItemOnItem1.Clock.SetMain_str(Common.g_Func_Clock[i].Set_Text.Main_str);
                                         }
                                         if ((m_CommonData.programOutData[j].selItemOffItem1.nType == 14) && (m_CommonData.programOutData[j].selItemOffItem1.nID == i))
                                         {
-                                            m_CommonData.programOutData[j].selItemOffItem1.Clock.SetMain_str(Common.g_Func_Clock[j].Set_Text.Main_str);
+                                            m_CommonData.programOutData[j].selItemOffItem1.Clock.SetMain_str(Common.g_Func_Clock[i].Set_Text.Main_str);
                                         }
                                         if ((m_CommonData.programOutData[j].selItemOffItem2.nType == 14) && (m_CommonData.programOutData[j].selItemOffItem2.nID == i))
                                         {
-                                            m_CommonData.programOutData[j].selItemOffItem2.Clock.SetMain_str(Common.g_Func_Clock[j].Set_Text.Main_str);
+                                            m_CommonData.programOutData[j].selItemOffItem2.Clock.SetMain_str(Common.g_Func_Clock[i].Set_Text.Main_str);
                                         }
                                     }
 
@@ -1346,15 +1346,15 @@ namespace WelvaVia
                                     {
                                         if ((m_CommonData.programFlgData[j].selItemOnItem1.nType == 14) && (m_CommonData.programFlgData[j].selItemOnItem1.nID == i))
                                         {
-                                            m_CommonData.programFlgData[j].selItemOnItem1.Clock.SetMain_str(Common.g_Func_Clock[j].Set_Text.Main_str);
+                                            m_CommonData.programFlgData[j].selItemOnItem1.Clock.SetMain_str(Common.g_Func_Clock[i].Set_Text.Main_str);
                                         }
                                         if ((m_CommonData.programFlgData[j].selItemOffItem1.nType == 14) && (m_CommonData.programFlgData[j].selItemOffItem1.nID == i))
                                         {
-                                            m_CommonData.programFlgData[j].selItemOffItem1.Clock.SetMain_str(Common.g_Func_Clock[j].Set_Text.Main_str);
+                                            m_CommonData.programFlgData[j].selItemOffItem1.Clock.SetMain_str(Common.g_Func_Clock[i].Set_Text.Main_str);
                                         }
                                         if ((m_CommonData.programFlgData[j].selItemOffItem2.nType == 14) && (m_CommonData.programFlgData[j].selItemOffItem2.nID == i))
                                         {
-                                            m_CommonData.programFlgData[j].selItemOffItem2.Clock.SetMain_str(Common.g_Func_Clock[j].Set_Text.Main_str);
+                                            m_CommonData.programFlgData[j].selItemOffItem2.Clock.SetMain_str(Common.g_Func_Clock[i].Set_Text.Main_str);
                                         }
                                     }
                                 }
