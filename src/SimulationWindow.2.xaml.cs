@@ -698,8 +698,8 @@ namespace WelvaVia {
 
             // The operation window takes the main window's resources, so the FindResource lookups
             // and styles resolve the same way in both windows.
-            SimOperation simOperation = new SimOperation(this);
             base.Resources = mainWindow.Resources;
+            SimOperation simOperation = new SimOperation(this);
             simOperation.Resources = mainWindow.Resources;
             _SimOperation = simOperation;
             
