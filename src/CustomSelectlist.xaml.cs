@@ -161,7 +161,8 @@ namespace WelvaVia
         private void Star_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             Window win = Window.GetWindow(this);
-            int group = GroupOf(ContentLabel);
+            // The off-condition window numbers its columns like its lists (ItemListCount).
+            int group = (win is SelItemWindow_off) ? ItemListCount : GroupOf(ContentLabel);
             if (group < 0)
             {
                 return;

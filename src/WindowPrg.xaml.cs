@@ -27,6 +27,11 @@ namespace WelvaVia
         public WindowPrg(string txt)
         {
             InitializeComponent();
+            // 表示中の言語の文字にする（他のダイアログと同じ）
+            if (Common.main != null)
+            {
+                this.Resources = Common.main.Resources;
+            }
             lblTitle.Text = txt;
             this.Title = txt;
         }

@@ -20,6 +20,11 @@ namespace WelvaVia.UserControls
         public Func_Name_Win(string str)
         {
             InitializeComponent();
+            // 表示中の言語の文字にする（他のダイアログと同じ）
+            if (Common.main != null)
+            {
+                this.Resources = Common.main.Resources;
+            }
             if (str == null)
             {
                 str = "";

@@ -58,10 +58,11 @@ namespace WelvaVia.UserControls
 
         private string ResText(string key)
         {
-            object o = TryFindResource(key);
-            if (o == null && Common.main != null)
+            // コンストラクタ中はまだ画面に入っていないので、表示中の言語はメイン画面の辞書から引く
+            object o = (Common.main != null) ? Common.main.TryFindResource(key) : null;
+            if (o == null)
             {
-                o = Common.main.TryFindResource(key);
+                o = TryFindResource(key);
             }
             return (o != null) ? o.ToString() : key;
         }

@@ -613,7 +613,7 @@ namespace WelvaVia.UserControls
             for (i = 0; i < Common.Clock_NUM; i++)
             {
                 //カレンダー毎年
-                Common.g_Func_Clock[i].Set_Text.Calender_EveryYear = FindResource("毎年").ToString() + Common.g_Func_Clock[i].Calender_Data.Month.ToString() + FindResource("Sunday").ToString() + Common.g_Func_Clock[i].Calender_Data.Day.ToString() + FindResource("日").ToString();
+                Common.g_Func_Clock[i].Set_Text.Calender_EveryYear = FindResource("毎年").ToString() + Common.g_Func_Clock[i].Calender_Data.Month.ToString() + FindResource("月").ToString() + Common.g_Func_Clock[i].Calender_Data.Day.ToString() + FindResource("日").ToString();
                 //カレンダー毎月
                 Common.g_Func_Clock[i].Set_Text.Calender_EveryMonth = Common.g_Func_Clock[i].Calender_Data.Year.ToString() + FindResource("毎月").ToString() + Common.g_Func_Clock[i].Calender_Data.Day.ToString() + FindResource("日").ToString();
                 //カレンダー毎年毎月
