@@ -1,36 +1,9 @@
-using System;
-using System.Globalization;
-using System.Windows;
-using System.Windows.Data;
-
 namespace WelvaVia
 {
     /// <summary>
     /// オフ条件の時刻パネル（Sel03_8_00 / Sel03_12_00）の表示: type 14 (clock).
     /// </summary>
-    public class Sel03_2_02_TIME_Visible_Converter : IValueConverter
+    public class Sel03_2_02_TIME_Visible_Converter : Sel01_1_t_Visible_Converter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            SelectedItem selItem = value as SelectedItem;
-            // A missing item shows nothing.
-            if (selItem == null)
-            {
-                return Visibility.Collapsed;
-            }
-            if (selItem.nType == 14)
-            {
-                return Visibility.Visible;
-            }
-            return Visibility.Collapsed;
-        }
-
-        /// <summary>
-        /// Display only: ConvertBack returns the converter parameter.
-        /// </summary>
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return parameter;
-        }
     }
 }
