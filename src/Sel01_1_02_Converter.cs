@@ -10,6 +10,12 @@ namespace WelvaVia
     /// </summary>
     public class Sel01_1_02_Converter : IValueConverter
     {
+        /// <summary>The ON/OFF list this part of the row picks from.</summary>
+        protected virtual SelectItem[] Switches
+        {
+            get { return MainWindow.m_CommonData.selItemOnSwitch1; }
+        }
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             SelectedItem selItem = value as SelectedItem;
@@ -18,13 +24,13 @@ namespace WelvaVia
             {
                 return setItemValue;
             }
-            // nData holds the index into the selItemOnSwitch1 list: 1 = ON, 2 = OFF. Other data types show nothing.
+            // nData holds the index into the switch list (Switches): 1 = ON, 2 = OFF. Other data types show nothing.
             if (selItem.nData is int)
             {
                 int n = (int)selItem.nData;
-                if (n >= 0 && n < MainWindow.m_CommonData.selItemOnSwitch1.Length)
+                if (n >= 0 && n < Switches.Length)
                 {
-                    setItemValue = MainWindow.m_CommonData.selItemOnSwitch1[n].strName[0];
+                    setItemValue = Switches[n].strName[0];
                 }
             }
             return setItemValue;

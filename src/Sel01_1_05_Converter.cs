@@ -1,41 +1,13 @@
-using System;
-using System.Globalization;
-using System.Windows;
-using System.Windows.Data;
-
 namespace WelvaVia
 {
     /// <summary>
     /// 起動条件２の ON/OFF 表示（Sel01_8_02）。
     /// </summary>
-    public class Sel01_1_05_Converter : IValueConverter
+    public class Sel01_1_05_Converter : Sel01_1_02_Converter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        protected override SelectItem[] Switches
         {
-            SelectedItem selItem = value as SelectedItem;
-            string setItemValue = "";
-            if (selItem == null || selItem.nData == null)
-            {
-                return setItemValue;
-            }
-            // nData holds the index into the selItemOnSwitch2 list: 1 = ON, 2 = OFF. Other data types show nothing.
-            if (selItem.nData is int)
-            {
-                int n = (int)selItem.nData;
-                if (n >= 0 && n < MainWindow.m_CommonData.selItemOnSwitch2.Length)
-                {
-                    setItemValue = MainWindow.m_CommonData.selItemOnSwitch2[n].strName[0];
-                }
-            }
-            return setItemValue;
-        }
-
-        /// <summary>
-        /// Display only: ConvertBack returns the converter parameter.
-        /// </summary>
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return parameter;
+            get { return MainWindow.m_CommonData.selItemOnSwitch2; }
         }
     }
 }
