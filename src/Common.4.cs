@@ -235,7 +235,8 @@ namespace WelvaVia
             public G_Func_Clock_Text Set_Text { get; set; } = new G_Func_Clock_Text();
             public int Type { get; set; }
             public int EneDisa { get; set; }
-            public int ONaccept { get; set; }
+            /// <summary>Starts at one minute: Clock_Reset (MainWindow.13) sets the end one minute after the start, and Func_Clock_Pro.ONtime_Pro derives the end from ONaccept.</summary>
+            public int ONaccept { get; set; } = 1;
             public int MyHour { get; set; }
         }
         #endregion
@@ -322,13 +323,14 @@ namespace WelvaVia
             public string Send_Command_Disp { get { return _Send_Command_Disp; } set { Set(ref _Send_Command_Disp, value, "Send_Command_Disp"); } }
             private int _RecBaseData;
             public int RecBaseData { get { return _RecBaseData; } set { Set(ref _RecBaseData, value, "RecBaseData"); } }
-            private int _Clip_Ene;
+            // Clip_Ene 1 and RecNum 5 are the defaults the serial model export skips (MainWindow.xaml.cs, "RecNum != 5 || ... Clip_Ene != 1").
+            private int _Clip_Ene = 1;
             public int Clip_Ene { get { return _Clip_Ene; } set { Set(ref _Clip_Ene, value, "Clip_Ene"); } }
             private int _Clip_Start = 1;
             public int Clip_Start { get { return _Clip_Start; } set { Set(ref _Clip_Start, value, "Clip_Start"); } }
             private int _Clip_End = 1;
             public int Clip_End { get { return _Clip_End; } set { Set(ref _Clip_End, value, "Clip_End"); } }
-            private int _RecNum;
+            private int _RecNum = 5;
             public int RecNum { get { return _RecNum; } set { Set(ref _RecNum, value, "RecNum"); } }
             private int _Cut_Start_How = 1;
             public int Cut_Start_How { get { return _Cut_Start_How; } set { Set(ref _Cut_Start_How, value, "Cut_Start_How"); } }

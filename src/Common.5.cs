@@ -64,23 +64,31 @@ namespace WelvaVia
         #region 入力範囲（最小・最大・初期値）
         public const double D_MIN_TIMER = 0.0;
         public const double D_MAX_TIMER = 9999.9;
+        // The wait time (dTime1), the OFF times (dTime2/3) and the count (nCountNum) of a program
+        // row go in four-hex-digit fields, the times in tenths (CommandConvert_Write
+        // TimeCommand_Status / ONCommand_Joutai "X4"; SimulationWindow.2 reads them with
+        // AtoH_4digits), so each maximum is the largest value the field holds.
         public const double D_MIN_OFFTIME = 0.0;
-        public const double D_MAX_OFFTIME = 9999.9;
+        public const double D_MAX_OFFTIME = 6553.5;
         public const double D_MIN_WAITTIME = 0.0;
-        public const double D_MAX_WAITTIME = 9999.9;
+        public const double D_MAX_WAITTIME = 6553.5;
         public const int D_MIN_COUNTER = 0;
         public const int D_MAX_COUNTER = 99999;
         public const int D_MIN_COUNT = 1;
-        public const int D_MAX_COUNT = 99999;
+        public const int D_MAX_COUNT = 65535;
         /// <summary>Serial values carry a sign and five digits on each side of the point.</summary>
         public const double D_MIN_SERIAL = -99999.99999;
         public const double D_MAX_SERIAL = 99999.99999;
         /// <summary>Barcode values are character positions in the 50-character barcode.</summary>
         public const int D_MIN_BARCODE = 1;
         public const int D_MAX_BARCODE = 50;
-        /// <summary>Log period in seconds (not implied by the callers; one second to 9999 seconds).</summary>
+        /// <summary>
+        /// Log period in seconds. It is sent in tenths as four hex digits (CommandConvert_Write,
+        /// log condition 16: Value * 10 "X4"), so at most 6553 whole seconds; the minimum is
+        /// not implied by the callers.
+        /// </summary>
         public const int D_MIN_SHUKITIME = 1;
-        public const int D_MAX_SHUKITIME = 9999;
+        public const int D_MAX_SHUKITIME = 6553;
 
         /// <summary>
         /// Repeat cycles of the parameter page in seconds. They are sent as hundredths in three hex
@@ -105,9 +113,9 @@ namespace WelvaVia
         /// <summary>Received characters of one serial value (the reply field is 50 characters).</summary>
         public const int D_MIN_SERI_REC_NUM = 1;
         public const int D_MAX_SERI_REC_NUM = 50;
-        /// <summary>Characters per log line.</summary>
-        public const int D_MIN_BYTE = 1;
-        public const int D_MAX_BYTE = 9999;
+        /// <summary>Characters per log line: 30 to 3000, as the check's message says (MainWindow.19 "バイト数は30～3000のみ設定できます。").</summary>
+        public const int D_MIN_BYTE = 30;
+        public const int D_MAX_BYTE = 3000;
 
         // Network parameters.
         public const int D_MIN_MyIP = 0;
@@ -118,11 +126,16 @@ namespace WelvaVia
         public const int D_MAX_Min = 59;
         public const int D_MIN_Sec = 0;
         public const int D_MAX_Sec = 59;
-        /// <summary>The whole timeout (minutes * 60 + seconds) must be at least one second.</summary>
+        /// <summary>
+        /// The whole timeout (minutes * 60 + seconds): one second to one hour. The controller
+        /// reports one hour as 60 minutes (CtrlUsbDevice.6, "t.Hours == 1" gives Timeout_Min 60),
+        /// so the minutes box takes 60 and the total check (MainWindow.16 "全体☆新設上限")
+        /// bounds the sum.
+        /// </summary>
         public const int D_MIN_TimeOutSec = 1;
-        public const int D_MAX_TimeOutSec = 59 * 60 + 59;
+        public const int D_MAX_TimeOutSec = 60 * 60;
         public const int D_MIN_TimeOutMini_Ether = 0;
-        public const int D_MAX_TimeOutMini_Ether = 59;
+        public const int D_MAX_TimeOutMini_Ether = 60;
         public const int D_MIN_TimeOutSec_Ether_Setting = 0;
         public const int D_MAX_TimeOutSec_Ether = 59;
         /// <summary>Project and controller names (sent in fields of 50 and 20 characters).</summary>

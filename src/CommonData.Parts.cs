@@ -212,11 +212,12 @@ namespace WelvaVia
     [Serializable]
     public class CycleData : CommonDataNotify
     {
-        private double _Timer;
-        private double _Counter;
-        private double _Serial;
-        private double _Barcode;
-        private double _SD;
+        // Start values as CycleClear / EtherPameterClear (MainWindow.13) set them.
+        private double _Timer = 1;
+        private double _Counter = 1;
+        private double _Serial = Common.D_DEF_CYCLE;
+        private double _Barcode = Common.D_DEF_CYCLE;
+        private double _SD = Common.D_DEF_CYCLE;
 
         public double Timer { get { return _Timer; } set { Set(ref _Timer, value, "Timer"); } }
         public double Counter { get { return _Counter; } set { Set(ref _Counter, value, "Counter"); } }
