@@ -193,7 +193,10 @@ namespace WelvaVia
 			return lines;
 		}
 
-		// メモ: per signal group a marker line, the count, and one memo per signal.
+		// メモ: per signal group a marker line, the count, and one memo per signal. The serial
+		// group goes last: ReadFileHex keeps serial memos only up to line Serial_NUM + 1175 of
+		// the section, which is where the last one falls when the other groups come first
+		// (1174 lines of them, then the serial marker and count).
 		private List<string> MemoLines(CommonData data)
 		{
 			List<string> lines = new List<string>();
@@ -206,9 +209,9 @@ namespace WelvaVia
 			AddMemo(lines, "MEMO_FREE", data.signalFREE);
 			AddMemo(lines, "MEMO_COUNTER", data.signalCOUNTER);
 			AddMemo(lines, "MEMO_TIMER", data.signalTIMER);
-			AddMemo(lines, "MEMO_SERIAL", data.signalSERIAL);
 			AddMemo(lines, "MEMO_JIKOKU", data.signalJIKOKU);
 			AddMemo(lines, "MEMO_TPJIKOKU", data.signalTPJIKOKU);
+			AddMemo(lines, "MEMO_SERIAL", data.signalSERIAL);
 			return lines;
 		}
 
