@@ -209,7 +209,8 @@ namespace WelvaVia
         ///  3 位置指定: 2 hex digits, the 1-based position, then the text (or a reference);
         ///  6 英数字（文字数）: position and count (2 hex digits each), then four '0'/'1' flags
         ///    for lower case, upper case, digits and other characters allowed in that section;
-        ///  7 英数字（以降）: position and the four flags; the section runs to the end of the data.
+        ///  7 末尾文字種一致: a count (2 hex digits) and the four flags; the section is the last
+        ///    count characters of the data (the list shows it as "末尾から N 文字").
         /// </summary>
         private void Regex(int No, int Mode)
         {
@@ -266,10 +267,10 @@ namespace WelvaVia
                     }
                     break;
                 case 7:
-                    nPos = Bar_Hex2(strReg, 0);
-                    if ((nPos >= 1) && (strData.Length >= nPos))
+                    nCount = Bar_Hex2(strReg, 0);
+                    if ((nCount >= 1) && (strData.Length >= nCount))
                     {
-                        bMatch = Bar_CharClass(strData.Substring(nPos - 1), strReg, 2);
+                        bMatch = Bar_CharClass(strData.Substring(strData.Length - nCount), strReg, 2);
                     }
                     break;
             }
@@ -535,8 +536,47 @@ namespace WelvaVia
 
         #region タイマ・カウンタ・シリアル（cmt_cb から RUN 中に周期実行）
 
-        /// <summary>Counter inputs seen on the previous cycle, [input 0..3, counter] (edge detection).</summary>
+        /// <summary>
+        /// Signal state of each counter input seen on the previous cycle, [input 0..3, counter],
+        /// for the kinds that Signal_trigger_Check gives no edge for.
+        /// </summary>
         private bool[,] Cnt_Input_memo = new bool[4, 64];
+
+        /// <summary>
+        /// True on the cycle where a counter input's signal changes the way it wants: turns on
+        /// for ONOFF 1, off for ONOFF 2. IN, OUT, FLAG, Ether and TP use the edges that
+        /// Signal_trigger_Check has just set for this tick (Signal_trigger_OFF clears them after
+        /// the counters ran), so a signal already on when RUN starts is not counted; the other
+        /// kinds compare with the state of the previous cycle.
+        /// </summary>
+        private bool Cnt_Input_Edge(int nKind, int nNo, int nONOFF, int k, int j)
+        {
+            bool bNow = Sig_State(nKind, nNo);
+            bool bOld = Cnt_Input_memo[k, j];
+            Cnt_Input_memo[k, j] = bNow;
+            if ((nKind == 0) || ((nONOFF != 1) && (nONOFF != 2)))
+            {
+                return false;
+            }
+
+            int n = nNo - 1;
+            bool bON = (nONOFF == 1);
+            switch (nKind)
+            {
+                case 1:
+                    return (n >= 0) && (n < 64) && (((bON ? IN_ON_Edge : IN_OFF_Edge) >> n) & 1) != 0;
+                case 2:
+                    return (n >= 0) && (n < 64) && (((bON ? OUT_ON_Edge : OUT_OFF_Edge) >> n) & 1) != 0;
+                case 3:
+                    return (n >= 0) && (n < 256) && (((bON ? Relay_ON_Edge[n / 64] : Relay_OFF_Edge[n / 64]) >> (n % 64)) & 1) != 0;
+                case 4:
+                    return (n >= 0) && (n < 64) && (((bON ? Ether_ON_Edge : Ether_OFF_Edge) >> n) & 1) != 0;
+                case 5:
+                    return (n >= 0) && (n < 256) && (((bON ? TP_IN_ON_Edge[n / 64] : TP_IN_OFF_Edge[n / 64]) >> (n % 64)) & 1) != 0;
+                default:
+                    return bON ? (bNow && !bOld) : (!bNow && bOld);
+            }
+        }
 
         /// <summary>
         /// Timers: TIM_match tells cmt_1ms how to count (1 up, 2 down, 0 stop). A timer counts
@@ -575,7 +615,7 @@ namespace WelvaVia
 
         /// <summary>
         /// Counters: each of the four inputs (CNT_inc_1 kind, _2 number, _ONOFF 1 ON / 2 OFF)
-        /// counts once when its condition starts to hold: Inc_or_Dec 1 adds, 2 subtracts the step
+        /// counts once on its edge (Cnt_Input_Edge): Inc_or_Dec 1 adds, 2 subtracts the step
         /// CNT_inc_3, kept within 0 to 99999. While the reset condition (CNT_RES_*) holds the
         /// counter stands at the reset value CNT_RES_3.
         /// </summary>
@@ -590,9 +630,7 @@ namespace WelvaVia
                 bool bReset = Sig_Cond(CNT_RES_1[j], CNT_RES_2[j], CNT_RES_ONOFF[j]);
                 for (int k = 0; k < 4; k++)
                 {
-                    bool bNow = Sig_Cond(CNT_inc_1[k, j], CNT_inc_2[k, j], CNT_inc_ONOFF[k, j]);
-                    bool bEdge = bNow && !Cnt_Input_memo[k, j];
-                    Cnt_Input_memo[k, j] = bNow;
+                    bool bEdge = Cnt_Input_Edge(CNT_inc_1[k, j], CNT_inc_2[k, j], CNT_inc_ONOFF[k, j], k, j);
                     if (!bEdge || bReset)
                     {
                         continue;
