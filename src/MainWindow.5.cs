@@ -2052,11 +2052,11 @@ namespace WelvaVia
                                             // above and differ only in the mode label added here.
                                             if (Common.g_Func_Barcode.Data[SignItem_start].Regex_Check == 5)
                                             {
-                                                txt_output += " ( " + this.FindResource("ICCHI_Before").ToString() + " ) ";
+                                                txt_output += " ( " + this.FindResource("ICCHI_After").ToString() + " ) ";
                                             }
                                             else if (Common.g_Func_Barcode.Data[SignItem_start].Regex_Check == 4)
                                             {
-                                                txt_output += " ( " + this.FindResource("ICCHI_After").ToString() + " ) ";
+                                                txt_output += " ( " + this.FindResource("ICCHI_Before").ToString() + " ) ";
                                             }
                                             else if (Common.g_Func_Barcode.Data[SignItem_start].Regex_Check == 1)
                                             {

@@ -523,9 +523,9 @@ namespace WelvaVia
             TP_Clock_result_OK = BoolToByte(MainWindow.m_CommonData.TPJikokuMonitorIO, 0, CommonData.TPJIKOKU_NUM);
 
 
-            // Func_TIM counts in 100 ms ticks. Unit 0 is shown in seconds, Unit 1 as ticks divided
-            // by 10, and any other unit in hours. For example, 25 ticks gives 2.5 s, and 36000
-            // ticks gives 1.0 h.
+            // Func_TIM counts tenths of the timer's unit (PROGRAM ticks it every 0.1 s, 6 s or
+            // 6 min). Unit 0 is shown in seconds, the other units as ticks divided by 10. For
+            // example, 25 ticks gives 2.5 s, and 10 ticks of unit 2 gives 1.0 h.
             for (int i = 0; i < CommonData.TIMER_NUM; i++)
             {
                 if(Common.g_Func_Tima[i].Unit == 0)
@@ -542,10 +542,7 @@ namespace WelvaVia
  				}
                 else
                 {
- 					if (Ex_France.TryParseFloat(TimeSpan.FromMilliseconds(Func_TIM[i] * 100).TotalHours.ToString("F1"), out double v))
-                        MainWindow.m_CommonData.TimerMonitor[i].Timer = v;   
-
-
+                    MainWindow.m_CommonData.TimerMonitor[i].Timer = (double)Func_TIM[i] / 10.0;
 				}
 			}
 
