@@ -256,31 +256,6 @@ namespace WelvaVia
             IconWarning_PIC,
             IconQuestion_PIC,
         }
-
-        /// <summary>MessageBox_Ex_Window(int, int, string) の第1引数（MessageBoxEX.OKCancel_Type と同じ値）</summary>
-        public enum OKCancel_Type
-        {
-            OK = (int)MessageBoxEX.OKCancel_Type.OK,
-            OKCancel = (int)MessageBoxEX.OKCancel_Type.OKCancel,
-            WaitEnd = (int)MessageBoxEX.OKCancel_Type.WaitEnd,
-            Next = (int)MessageBoxEX.OKCancel_Type.Next,
-        }
-
-        /// <summary>MessageBox_Ex_Window(int, int, string) の第2引数（MessageBoxEX.Err_Type と同じ値、none は情報）</summary>
-        public enum Err_Type
-        {
-            none = (int)MessageBoxEX.Err_Type.Info,
-            Warning = (int)MessageBoxEX.Err_Type.Warning,
-            Err = (int)MessageBoxEX.Err_Type.Err,
-        }
-
-        /// <summary>MessageBox_Ex_Window(int, int, string) の第2引数を int のまま渡すための定数</summary>
-        public static class ErrType
-        {
-            public const int Normal = (int)MessageBoxEX.Err_Type.Info;
-            public const int Warning = (int)MessageBoxEX.Err_Type.Warning;
-            public const int Err = (int)MessageBoxEX.Err_Type.Err;
-        }
         #endregion
 
         #region フィールド
