@@ -40,8 +40,8 @@ namespace WelvaVia
         public const int BARCODE_SET_NUM = 2;
         /// <summary>0EG/0EH carry ten write entries of 7 characters.</summary>
         public const int BARCODE_WRITE_NUM = 10;
-        /// <summary>The log mask of barcode texts is four hex characters (16 bits).</summary>
-        public const int BARCODETEXT_NUM = 16;
+        /// <summary>Barcode texts: one per write entry (the ten write targets).</summary>
+        public const int BARCODETEXT_NUM = 10;
         /// <summary>Same count under the spelling the monitor code uses.</summary>
         public const int BACODETEXT_NUM = BARCODETEXT_NUM;
         /// <summary>The log setting holds a single free-text selection bit.</summary>

@@ -326,8 +326,8 @@ namespace WelvaVia
 
                 // The write entries are read from cnt onward. Each entry takes 10 characters: kind
                 // 2, number 4, ON/OFF 1, scan kind 1, serial number 2. With the first entry
-                // starting at 32, the offsets of entry i are 32 + i*10.
-                cnt = 32;
+                // starting at 33, the offsets of entry i are 33 + i*10.
+                cnt = 33;
                 for (int i = 0; i < CommonData.BARCODETEXT_NUM; i++)
                 {
                     Common.g_Func_Barcode_Read.Write[i].Tag_Kind = Convert.ToInt32(Carry.Substring(cnt, 2), 16); cnt += 2;
