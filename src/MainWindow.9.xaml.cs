@@ -316,9 +316,7 @@ namespace WelvaVia
                 }
                 else if (selectedItem1.nData.GetType().Name == "ValueData")
                 {
-                    // With type 15, nData is handled as BarcodeData even though the type name
-                    // checked was ValueData, so for that type the stored object must be castable
-                    // to BarcodeData.
+                    // With type 15, nData is compared as BarcodeData (ValueData derives from it).
                     if (selectedItem1.nType == 15)
                     {
                         //停電時の設定のみBarcode

@@ -17,8 +17,7 @@ namespace WelvaVia
             string Value = "";
             if (selectedItem.nType == 15 || selectedItem.nType == 13)
             {
-                // This cast throws when a kind 13 or 15 row holds ValueData rather than
-                // BarcodeData.
+                // A ValueData (kind 13) is a BarcodeData too.
                 BarcodeData data = (BarcodeData)selectedItem.nData;
 
                 if (data.Value1.Type == 0)

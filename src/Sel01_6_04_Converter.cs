@@ -18,8 +18,7 @@ namespace WelvaVia
 
             if (selectedItem.nType == 15 || selectedItem.nType == 13)
             {
-                // The name test also admits ValueData, but the cast on the next line accepts only
-                // BarcodeData.
+                // ValueData derives from BarcodeData, so the cast takes both.
                 if (selectedItem.nData.GetType().Name == "BarcodeData" || selectedItem.nData.GetType().Name == "ValueData")
                 {
                     BarcodeData data = (BarcodeData)selectedItem.nData;

@@ -7,7 +7,7 @@ namespace WelvaVia
     /// Symbol2 が SYMBOL_NONE のときは Value1 との単独比較になる。
     /// </summary>
     [Serializable]
-    public class ValueData
+    public class ValueData : BarcodeData
     {
         // Symbol1/Symbol2 の値。CommonData.ValueItemSymbol の添字でもあり、コマンドには
         // ValueItemSymbol[n].strCommand が書かれる。シミュレータ (Inequality_Sign) の番号
@@ -27,24 +27,12 @@ namespace WelvaVia
         public int Symbol2 { get; set; }
         /// <summary>条件反転（1=しない, 2=する）</summary>
         public int Not { get; set; }
-        /// <summary>どの入力欄から来た値か（0=シリアル値比較, 1=バーコード（"SER" 信号）の比較）</summary>
-        public int ValueKind { get; set; }
-        /// <summary>１つ目の値</summary>
-        public ValueData_DirectOrHensu Value1 { get; set; }
-        /// <summary>２つ目の値</summary>
-        public ValueData_DirectOrHensu Value2 { get; set; }
-        /// <summary>表示名</summary>
-        public string StrName { get; set; }
 
         public ValueData()
         {
             Symbol1 = SYMBOL_NONE;
             Symbol2 = SYMBOL_NONE;
             Not = 1;
-            ValueKind = 0;
-            Value1 = new ValueData_DirectOrHensu();
-            Value2 = new ValueData_DirectOrHensu();
-            StrName = "";
         }
     }
 }
