@@ -319,9 +319,7 @@ namespace WelvaVia
                     ObservableCollection<CustomInputBox> OutItems = new ObservableCollection<CustomInputBox>();
                     for (int i = 0; i < 16; i++)
                     {
-                        SignalItem Itemdata = new SignalItem();
-                        Itemdata.strName = m_CommonData.selItemOffItem1[1].strName[0];
-                        m_CommonData.programOutData[i].selItemOffItem1.signalitem = Itemdata;
+                        DataIn(m_CommonData.programOutData[i], newProgramData());    // the blank row
                         CustomInputBox newInput = new CustomInputBox();
                         newInput.DataSet(CustomInputBox.UserInputBoxType.Out, i);
                         newInput.Margin = new Thickness(1, 1, 0, 1);
@@ -334,9 +332,7 @@ namespace WelvaVia
                     FlgItems = new ObservableCollection<CustomInputBox>();
                     for (int i = 0; i < 256; i++)
                     {
-                        SignalItem Itemdata = new SignalItem();
-                        Itemdata.strName = m_CommonData.selItemOffItem1[1].strName[0];
-                        m_CommonData.programFlgData[i].selItemOffItem1.signalitem = Itemdata;
+                        DataIn(m_CommonData.programFlgData[i], newProgramData());    // the blank row
                         CustomInputBox newInput = new CustomInputBox();
                         newInput.DataSet(CustomInputBox.UserInputBoxType.Flag, i);
                         newInput.Margin = new Thickness(1, 1, 0, 1);
