@@ -780,9 +780,8 @@ namespace WelvaVia.UserControls
             if (Common.tree_Select_Info.Item == 0)
             {
                 MainWindow.m_CommonData.Set_Func_tima_lbl_name_Text(MainWindow.m_CommonData.signalTIMER[Common.g_Func_SelectItem[1] - 1].strMemo);
-                // The detail part is taken from pnl_pro at index 1, so the Func_Tima layout must
-                // already hold one child in pnl_pro before the added view. The counter and clock
-                // branches depend on the same order.
+                // pnl_pro holds the header panel, then the detail part at index 1 (the same for
+                // the counter and clock).
                 Func_Tima_Pro window2 = (Func_Tima_Pro)((Func_Tima)pnl_UserControl_Chenge.Children[0]).pnl_pro.Children[1];
                 if (MainWindow.m_CommonData.signalTIMER[Common.g_Func_SelectItem[1] - 1].strMemo == "")
                 {
