@@ -395,8 +395,8 @@ namespace WelvaVia
                 chk.SelColorClear();
             }
             m_CommonData.logOutProgram.SelColorClear();
-            // Undo recording is suspended while the file loads, and re-enabled only when loading
-            // succeeds.
+            // Undo recording is suspended while the file loads and re-enabled in the finally
+            // block; a snapshot is taken only when loading succeeds.
             Common.UndoFlg = false;
             ////ｷｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ ALDEREL_1030 : e ｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ
             try
@@ -499,6 +499,7 @@ namespace WelvaVia
                     undo_redo_setting();
                     ////ｷｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ ALDEREL_1030 : e ｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰｰ
                 }
+                Common.UndoFlg = true;      // also after a cancelled or failed read
             }
         }
  

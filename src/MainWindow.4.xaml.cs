@@ -974,7 +974,7 @@ namespace WelvaVia
                     return bRet;
                 }
 
-                bRet = true;
+                bRet = false;   // true only when 0IA, 0IC and 0PE all succeed
 
                 usbAble = true;
           

@@ -497,12 +497,12 @@ namespace WelvaVia
             //OUTが選択
             for (int i = 0; i < Common.OUT_NUM; i++)
             {
-                // Program items use a 0-based nID. Only the four item slots can name a flag. Type
-                // 3 is checked in all four, including the Off slots.
+                // Program items use a 0-based nID. Only the four item slots can name a flag: type
+                // 3 in the On slots, type 4 in the Off slots.
                 if ((m_CommonData.programOutData[i].selItemOnItem1.nType == 3 && m_CommonData.programOutData[i].selItemOnItem1.nID == nCheckNo)
                      || (m_CommonData.programOutData[i].selItemOnItem2.nType == 3 && m_CommonData.programOutData[i].selItemOnItem2.nID == nCheckNo)
-                     || (m_CommonData.programOutData[i].selItemOffItem1.nType == 3 && m_CommonData.programOutData[i].selItemOffItem1.nID == nCheckNo)
-                     || (m_CommonData.programOutData[i].selItemOffItem2.nType == 3 && m_CommonData.programOutData[i].selItemOffItem2.nID == nCheckNo)
+                     || (m_CommonData.programOutData[i].selItemOffItem1.nType == 4 && m_CommonData.programOutData[i].selItemOffItem1.nID == nCheckNo)
+                     || (m_CommonData.programOutData[i].selItemOffItem2.nType == 4 && m_CommonData.programOutData[i].selItemOffItem2.nID == nCheckNo)
                     )
                 {
                     //プログラムにFLAGが使用されているため、削除できません
@@ -526,8 +526,8 @@ namespace WelvaVia
             {
                 if ((m_CommonData.programFlgData[i].selItemOnItem1.nType == 3 && m_CommonData.programFlgData[i].selItemOnItem1.nID == nCheckNo)
                      || (m_CommonData.programFlgData[i].selItemOnItem2.nType == 3 && m_CommonData.programFlgData[i].selItemOnItem2.nID == nCheckNo)
-                     || (m_CommonData.programFlgData[i].selItemOffItem1.nType == 3 && m_CommonData.programFlgData[i].selItemOffItem1.nID == nCheckNo)
-                     || (m_CommonData.programFlgData[i].selItemOffItem2.nType == 3 && m_CommonData.programFlgData[i].selItemOffItem2.nID == nCheckNo)
+                     || (m_CommonData.programFlgData[i].selItemOffItem1.nType == 4 && m_CommonData.programFlgData[i].selItemOffItem1.nID == nCheckNo)
+                     || (m_CommonData.programFlgData[i].selItemOffItem2.nType == 4 && m_CommonData.programFlgData[i].selItemOffItem2.nID == nCheckNo)
                     )
                 {
 
