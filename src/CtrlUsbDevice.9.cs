@@ -444,7 +444,8 @@ namespace WelvaVia
         /// <summary>
         /// ０MF シリアル受信データの受信（1.20以降）。
         /// The reply is "0MF" + a 500-character block, NUL-padded, in the form DataIn_0MF reads
-        /// (the same block 0MA carries in its blocks 12 and 19).
+        /// (the same block 0MA carries in its blocks 12 and 19). As with 0PF, only a failed exchange
+        /// returns false; a reply without "0MF" changes nothing.
         /// </summary>
         public bool Read_0MF()
         {
@@ -453,11 +454,10 @@ namespace WelvaVia
             {
                 return false;
             }
-            if (rcv_dat.Length < 3 + MF_DATA_LEN || rcv_dat.Substring(0, 3) != "0MF")
+            if (rcv_dat.Length > 3 && rcv_dat.Substring(0, 3) == "0MF")
             {
-                return false;
+                DataIn_0MF(rcv_dat.Substring(3, Math.Min(MF_DATA_LEN, rcv_dat.Length - 3)).Replace("\0", ""));
             }
-            DataIn_0MF(rcv_dat.Substring(3, MF_DATA_LEN).Replace("\0", ""));
             return true;
         }
 
@@ -514,8 +514,8 @@ namespace WelvaVia
         }
 
         /// <summary>
-        /// 状態1桁の応答を持つコマンドの送受信。An echo of the bare command or a non-hex digit is
-        /// a failed exchange.
+        /// 状態1桁の応答を持つコマンドの送受信。As with 0PF, only a failed exchange returns false;
+        /// any other reply than the echo and a hex digit leaves nState 0 (lamps off).
         /// </summary>
         private bool ReadStateDigit(string strCmd, out int nState)
         {
@@ -525,11 +525,11 @@ namespace WelvaVia
             {
                 return false;
             }
-            if (rcv_dat.Length < 4 || rcv_dat.Substring(0, 3) != strCmd)
+            if (rcv_dat.Length >= 4 && rcv_dat.Substring(0, 3) == strCmd)
             {
-                return false;
+                Int32.TryParse(rcv_dat.Substring(3, 1), System.Globalization.NumberStyles.HexNumber, null, out nState);
             }
-            return Int32.TryParse(rcv_dat.Substring(3, 1), System.Globalization.NumberStyles.HexNumber, null, out nState);
+            return true;
         }
 
         #endregion
