@@ -843,7 +843,7 @@ namespace WelvaVia
                 // A free setting is listed once even if several of its buttons match.
                 for (int j = 0; j < Common.g_Func_Free[i].Btn.Count; j++)
                 {
-                    if (Common.g_Func_Free[i].Btn[j].Tag_kind == ListClass_type && Common.g_Func_Free[i].Btn[j].Tag_Num - 1 == ListClass_ID)
+                    if (Common.g_Func_Free[i].Btn[j].Tag_kind == Tag_kind_Of(ListClass_type) && Common.g_Func_Free[i].Btn[j].Tag_Num - 1 == ListClass_ID)
                     {
                         Common.cTreeViewDatas[3].Set_Err(2);
                         Common.cTreeViewDatas[3].Func_tree_childoren[i].Set_Err(2);
@@ -862,7 +862,7 @@ namespace WelvaVia
                 if (Common.g_Func_Serial[i].item_class.signalitem == selectedItem.signalitem)
                 {
                     Common.cTreeViewDatas[5].Set_Err(2);
-                    Common.cTreeViewDatas[5].Func_tree_childoren[i].Set_Err(2);
+                    Common.cTreeViewDatas[5].Func_tree_childoren[i + 1].Set_Err(2);
                     viewItems.Add(list);
                     res = true;
                 }
@@ -1217,7 +1217,7 @@ namespace WelvaVia
                     {
 
                         Common.g_Func_Tima[i].Count_Data[0].item_class.signalitem = replaceCommand.signalitem;
-                        Common.g_Func_Tima[i].Count_Data[0].Tag_kind = (int)replaceCommand.nType;
+                        Common.g_Func_Tima[i].Count_Data[0].Tag_kind = Tag_kind_Of(replaceCommand.nType);
                         // Tag_Num is 1-based while nID is 0-based. For example, nID 4 is stored as
                         // Tag_Num 5.
                         Common.g_Func_Tima[i].Count_Data[0].Tag_Num = (int)replaceCommand.nID + 1;
@@ -1233,7 +1233,7 @@ namespace WelvaVia
                     if (Common.g_Func_Tima[i].Reset_Data[0].item_class.signalitem == searchCommand.signalitem)
                     {
                         Common.g_Func_Tima[i].Reset_Data[0].item_class.signalitem = replaceCommand.signalitem;
-                        Common.g_Func_Tima[i].Reset_Data[0].Tag_kind = replaceCommand.nType;
+                        Common.g_Func_Tima[i].Reset_Data[0].Tag_kind = Tag_kind_Of(replaceCommand.nType);
                         Common.g_Func_Tima[i].Reset_Data[0].Tag_Num = (int)replaceCommand.nID + 1;
                         Common.g_Func_Tima[i].Reset_Data[0].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Tima[i].Reset_Data[0].Tag_kind, Common.g_Func_Tima[i].Reset_Data[0].Tag_Num);
 
@@ -1258,7 +1258,7 @@ namespace WelvaVia
                         if (Common.g_Func_Counta[i].INDEC_Data[j].item_class.signalitem == searchCommand.signalitem)
                         {
                             Common.g_Func_Counta[i].INDEC_Data[j].item_class.signalitem = replaceCommand.signalitem;
-                            Common.g_Func_Counta[i].INDEC_Data[j].Tag_kind = replaceCommand.nType;
+                            Common.g_Func_Counta[i].INDEC_Data[j].Tag_kind = Tag_kind_Of(replaceCommand.nType);
                             Common.g_Func_Counta[i].INDEC_Data[j].Tag_Num = (int)replaceCommand.nID + 1;
                             Common.g_Func_Counta[i].INDEC_Data[j].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Counta[i].INDEC_Data[j].Tag_kind, Common.g_Func_Counta[i].INDEC_Data[j].Tag_Num);
 
@@ -1270,7 +1270,7 @@ namespace WelvaVia
                     if (Common.g_Func_Counta[i].RES_Data[0].item_class.signalitem == searchCommand.signalitem)
                     {
                         Common.g_Func_Counta[i].RES_Data[0].item_class.signalitem = replaceCommand.signalitem;
-                        Common.g_Func_Counta[i].RES_Data[0].Tag_kind = replaceCommand.nType;
+                        Common.g_Func_Counta[i].RES_Data[0].Tag_kind = Tag_kind_Of(replaceCommand.nType);
                         Common.g_Func_Counta[i].RES_Data[0].Tag_Num = (int)replaceCommand.nID + 1;
                         Common.g_Func_Counta[i].RES_Data[0].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Counta[i].RES_Data[0].Tag_kind, Common.g_Func_Counta[i].RES_Data[0].Tag_Num);
 
@@ -1359,7 +1359,7 @@ namespace WelvaVia
                     {
                         // 置換設定へ反映
                         Common.g_Func_Serial[i].item_class.signalitem = replaceCommand.signalitem;
-                        Common.g_Func_Serial[i].Send_Signal_Tag_kind = (int)replaceCommand.nType;
+                        Common.g_Func_Serial[i].Send_Signal_Tag_kind = Tag_kind_Of(replaceCommand.nType);
                         Common.g_Func_Serial[i].Send_Signal_Tag_Num = (int)replaceCommand.nID + 1;
                         Common.g_Func_Serial[i].Send_Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Serial[i].Send_Signal_Tag_kind, Common.g_Func_Serial[i].Send_Signal_Tag_Num);
                         viewItems.Add(list);
@@ -1368,7 +1368,7 @@ namespace WelvaVia
                 }
                 if (Common.g_Func_Barcode.ClearData_BarcodeText.item_class.signalitem == searchCommand.signalitem)
                 {
-                    Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Kind = replaceCommand.nType;
+                    Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
                     Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Num = replaceCommand.nID + 1;
                     // The barcode entries store the display name in Signal, rather than calling
                     // Signal_Swich as the timer and counter entries do.
@@ -1383,7 +1383,7 @@ namespace WelvaVia
                 {
                     if (Common.g_Func_Barcode.CutDatas[i].ClearData_ScanValue.item_class.signalitem == searchCommand.signalitem)
                     {
-                        Common.g_Func_Barcode.CutDatas[i].ClearData_ScanValue.Tag_Kind = replaceCommand.nType;
+                        Common.g_Func_Barcode.CutDatas[i].ClearData_ScanValue.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
                         Common.g_Func_Barcode.CutDatas[i].ClearData_ScanValue.Tag_Num = replaceCommand.nID + 1;
                         Common.g_Func_Barcode.CutDatas[i].ClearData_ScanValue.Signal = replaceCommand.signalitem.strName;
                         Common.g_Func_Barcode.CutDatas[i].ClearData_ScanValue.MEMO = replaceCommand.signalitem.strMemo;
@@ -1397,7 +1397,7 @@ namespace WelvaVia
                 }
                 if (Common.g_Func_Barcode.ClearData_WriteValue.item_class.signalitem == searchCommand.signalitem)
                 {
-                    Common.g_Func_Barcode.ClearData_WriteValue.Tag_Kind = replaceCommand.nType;
+                    Common.g_Func_Barcode.ClearData_WriteValue.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
                     Common.g_Func_Barcode.ClearData_WriteValue.Tag_Num = replaceCommand.nID + 1;
                     Common.g_Func_Barcode.ClearData_WriteValue.Signal = replaceCommand.signalitem.strName;
                     Common.g_Func_Barcode.ClearData_WriteValue.MEMO = replaceCommand.signalitem.strMemo;
@@ -1414,7 +1414,7 @@ namespace WelvaVia
                     if (Common.g_Func_Barcode.Write[i].item_class.signalitem == searchCommand.signalitem)
                     {
                         Common.g_Func_Barcode.Write[i].item_class.signalitem = replaceCommand.signalitem;
-                        Common.g_Func_Barcode.Write[i].Tag_Kind = (int)replaceCommand.nType;
+                        Common.g_Func_Barcode.Write[i].Tag_Kind = Tag_kind_Of(replaceCommand.nType);
                         Common.g_Func_Barcode.Write[i].Tag_Num = (int)replaceCommand.nID + 1;
                         Common.g_Func_Barcode.Write[i].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Barcode.Write[i].Tag_Kind, Common.g_Func_Barcode.Write[i].Tag_Num);
                         viewItems.Add(list);
@@ -1434,10 +1434,10 @@ namespace WelvaVia
                 {
                     // Free buttons store a 1-based Tag_Num, so 1 is subtracted before comparing it
                     // with the 0-based ID.
-                    if (Common.g_Func_Free[i].Btn[j].Tag_kind == ListClass_type && Common.g_Func_Free[i].Btn[j].Tag_Num - 1 == ListClass_ID)
+                    if (Common.g_Func_Free[i].Btn[j].Tag_kind == Tag_kind_Of(ListClass_type) && Common.g_Func_Free[i].Btn[j].Tag_Num - 1 == ListClass_ID)
                     {
                         Common.g_Func_Free[i].Btn[j].Name = replaceCommand.signalitem.strName;
-                        Common.g_Func_Free[i].Btn[j].Tag_kind = replaceCommand.nType;
+                        Common.g_Func_Free[i].Btn[j].Tag_kind = Tag_kind_Of(replaceCommand.nType);
                         Common.g_Func_Free[i].Btn[j].Tag_Num = (int)replaceCommand.nID + 1;
                         check = true;
                         res = true;
@@ -1664,7 +1664,7 @@ namespace WelvaVia
                 if (MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.signalitem == searchCommand.signalitem)
                 {
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.signalitem = replaceCommand.signalitem;
-                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind = (int)replaceCommand.nType;
+                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num = (int)replaceCommand.nID + 1;
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Signal = replaceCommand.signalitem.strName;
                     LogFreeText_Founc = true;
@@ -1672,7 +1672,7 @@ namespace WelvaVia
                 if (MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.signalitem == searchCommand.signalitem)
                 {
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.signalitem = replaceCommand.signalitem;
-                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind = (int)replaceCommand.nType;
+                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num = (int)replaceCommand.nID + 1;
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Signal = replaceCommand.signalitem.strName;
                     LogFreeText_Founc = true;
@@ -2001,6 +2001,26 @@ namespace WelvaVia
                     break;
             }
             return res;
+        }
+        /// <summary>
+        /// Tag_kind of an item type, in the device numbering of SignalItem_Convert and
+        /// Signal_Swich: the kind that MainWindow.ItemSetting_ON reads as that type, and 28 for
+        /// TP clock, which ItemSetting_ON does not give back. Types with no kind give 0.
+        /// </summary>
+        private static int Tag_kind_Of(int nType)
+        {
+            if (nType == SelectedItem.TYPE_tima)
+            {
+                return 28;
+            }
+            for (int kind = 1; kind <= 14; kind++)
+            {
+                if (MainWindow.ItemSetting_ON(kind) == nType)
+                {
+                    return kind;
+                }
+            }
+            return 0;
         }
         /// <summary>
         /// Returns the digits of the text, ignoring anything from the first "(". For example,

@@ -474,7 +474,7 @@ namespace WelvaVia
         /// Maps a device signal-type code to the SignalType used by the editor. Codes not listed,
         /// such as 0, give 0, and the values 15 to 21 are not mapped here.
         /// </summary>
-        private static int ItemSetting_ON(int nNum)
+        internal static int ItemSetting_ON(int nNum)
         {
             int nResult = 0;
             switch (nNum)
