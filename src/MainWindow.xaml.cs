@@ -89,6 +89,7 @@ namespace WelvaVia
                  new XElement("Cut_End_How", item2.Elements("Cut_End_How").Select(item => item).Single().Value),
                  new XElement("CountText", item2.Elements("CountText").Select(item => item).Single().Value),
                  new XElement("CountIndex", item2.Elements("CountIndex").Select(item => item).Single().Value),
+                 item2.Element("Count_After"),  // copied when present (null adds nothing)
                  new XElement("EndChar", item2.Elements("EndChar").Select(item => item).Single().Value)
                  ));
 
@@ -113,10 +114,9 @@ namespace WelvaVia
 
                
 
-                // This checks for EndCode directly under Machine, not under CommSettings. The
-                // EndCode_Ene, Serial_Timeout and Mode_index fields are only carried over when
-                // that check passes. Otherwise they are dropped when the file is written back.
-                if (r.Element("EndCode") != null)
+                // The save writes EndCode, EndCode_Ene, Serial_Timeout and ReceiveMode together;
+                // they are copied as they are (the reader takes each as optional).
+                if (r2.Elements("EndCode").Any())
                 {
                     AppendInfo[nCount].Add(new XElement("CommSettings",
                   new XElement("CommSpeed", r2.Elements("CommSpeed").Select(item => item).Single().Value),
@@ -124,10 +124,10 @@ namespace WelvaVia
                   new XElement("ParityCheck", r2.Elements("ParityCheck").Select(item => item).Single().Value),
                   new XElement("StopBitLength", r2.Elements("StopBitLength").Select(item => item).Single().Value),
                   new XElement("ExitCode", r2.Elements("ExitCode").Select(item => item).Single().Value),
-                  new XElement("EndCode", r2.Elements("EndCode").Select(item => item).Single().Value),
-                  new XElement("EndCode_Ene", r2.Elements("EndCode_Ene").Select(item => item).Single().Value),
-                  new XElement("Serial_Timeout", r2.Elements("Serial_Timeout").Select(item => item).Single().Value),
-                  new XElement("ReceiveMode", r2.Elements("Mode_index").Select(item => item).Single().Value)
+                  r2.Elements("EndCode"),
+                  r2.Elements("EndCode_Ene"),
+                  r2.Elements("Serial_Timeout"),
+                  r2.Elements("ReceiveMode")
                   ));
                 }
                 else
