@@ -15,6 +15,8 @@ namespace WelvaVia
         /// <summary>
         /// Text of a string resource of the application (the keys MainWindow.2 uses). Outside
         /// the UI thread, or when no dictionary holds the key, the key itself is used.
+        /// Kept as the one lookup helper: CommonData is no element (no FindResource), and
+        /// MainWindow.m_CommonData is built before Common.main exists (no MessageMake).
         /// </summary>
         private static string Res(string key)
         {

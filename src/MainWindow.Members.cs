@@ -446,13 +446,6 @@ namespace WelvaVia
             return list;
         }
 
-        /// <summary>リソースの文字（キーがなければキーをそのまま返す）</summary>
-        private string Res(string key)
-        {
-            object value = TryFindResource(key);
-            return value != null ? value.ToString() : key;
-        }
-
         /// <summary>ツリーのグループと名前の決まった項目の見出しを今の言語で付ける</summary>
         private void Tree_Text_Set()
         {
@@ -463,11 +456,11 @@ namespace WelvaVia
             string[] keys = { "Timer", "Counter", "Multi", "Free", "Barcode", "Serial", "Tree_BarcodeOther", "INIT_Set", "ONOFFroop_Set", "HardTima_Set", "Jikoku" };
             for (int i = 0; i < keys.Length; i++)
             {
-                Common.cTreeViewDatas[i].Set_Func_tree(Res(keys[i]));
+                Common.cTreeViewDatas[i].Set_Func_tree(FindResource(keys[i]).ToString());
             }
             List<Common.CTreeViewData> bar = Common.cTreeViewDatas[(int)Common.TreeChild.Barcode].Func_tree_childoren;
             bar[0].Set_Func_tree(FindResource("Function_Barcode_lst_P").ToString());
-            bar[1].Set_Func_tree(Res("Tree_TextSet"));
+            bar[1].Set_Func_tree(FindResource("Tree_TextSet").ToString());
             Common.cTreeViewDatas[(int)Common.TreeChild.Serial].Func_tree_childoren[0].Set_Func_tree(FindResource("ComSet").ToString());
         }
 
@@ -497,7 +490,7 @@ namespace WelvaVia
                 Common.m_lstSelection_Log.Add(i);
                 Common.m_lstSelection_b_Log.Add(false);
             }
-            m_CommonData.StatusBarMsg = Res("SelectView_Reset_Done");
+            m_CommonData.StatusBarMsg = FindResource("SelectView_Reset_Done").ToString();
         }
         #endregion
 

@@ -51,16 +51,10 @@ namespace WelvaVia
                 case 3: return Common.Free_Abb + _nNum.ToString();
                 // シリアルは +1 された番号で来るので表示は 1 引く
                 case 4: return Common.Serial_Abb + (_nNum - 1).ToString();
-                case 5: return TryResource("バーコード");
+                case 5: return FindResource("バーコード").ToString();
                 case 9: return Common.Clock_Abb + _nNum.ToString();
             }
             return "";
-        }
-
-        private string TryResource(string key)
-        {
-            object o = this.TryFindResource(key);
-            return (o != null) ? o.ToString() : key;
         }
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
@@ -98,7 +92,7 @@ namespace WelvaVia
             Common.g_Func_SelectItem[1] = 0;
 
             WinFunc win = new WinFunc(5, 0);
-            win.Title = TryResource("ComMachineSet");
+            win.Title = FindResource("ComMachineSet").ToString();
             win.Owner = this;
             Func_Serial_Set area = new Func_Serial_Set();
             area.mainFunc = main;

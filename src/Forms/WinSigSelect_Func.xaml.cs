@@ -64,18 +64,18 @@ namespace WelvaVia.Forms
 			}
 			CommonData d = MainWindow.m_CommonData;
 			List<KindItem> kinds = new List<KindItem>();
-			kinds.Add(new KindItem() { Kind = 1, Name = ResText("IN"), Signals = d.signalIN });
-			kinds.Add(new KindItem() { Kind = 2, Name = ResText("OUT"), Signals = d.signalOUT });
-			kinds.Add(new KindItem() { Kind = 3, Name = ResText("FLAG"), Signals = d.signalFLAG });
-			kinds.Add(new KindItem() { Kind = 4, Name = ResText("Ether"), Signals = d.signalETHER });
-			kinds.Add(new KindItem() { Kind = 5, Name = ResText("TP"), Signals = d.signalTP });
-			kinds.Add(new KindItem() { Kind = 6, Name = ResText("Multi"), Signals = d.signalMulti });
-			kinds.Add(new KindItem() { Kind = 7, Name = ResText("Free"), Signals = d.signalFREE });
-			kinds.Add(new KindItem() { Kind = 8, Name = ResText("Timer"), Signals = d.signalTIMER });
-			kinds.Add(new KindItem() { Kind = 9, Name = ResText("Counter"), Signals = d.signalCOUNTER });
-			kinds.Add(new KindItem() { Kind = 10, Name = ResText("Serial"), Signals = d.signalSERIAL });
-			kinds.Add(new KindItem() { Kind = 14, Name = ResText("Jikoku"), Signals = d.signalJIKOKU });
-			kinds.Add(new KindItem() { Kind = 28, Name = ResText("TPJikoku"), Signals = d.signalTPJIKOKU });
+			kinds.Add(new KindItem() { Kind = 1, Name = FindResource("IN").ToString(), Signals = d.signalIN });
+			kinds.Add(new KindItem() { Kind = 2, Name = FindResource("OUT").ToString(), Signals = d.signalOUT });
+			kinds.Add(new KindItem() { Kind = 3, Name = FindResource("FLAG").ToString(), Signals = d.signalFLAG });
+			kinds.Add(new KindItem() { Kind = 4, Name = FindResource("Ether").ToString(), Signals = d.signalETHER });
+			kinds.Add(new KindItem() { Kind = 5, Name = FindResource("TP").ToString(), Signals = d.signalTP });
+			kinds.Add(new KindItem() { Kind = 6, Name = FindResource("Multi").ToString(), Signals = d.signalMulti });
+			kinds.Add(new KindItem() { Kind = 7, Name = FindResource("Free").ToString(), Signals = d.signalFREE });
+			kinds.Add(new KindItem() { Kind = 8, Name = FindResource("Timer").ToString(), Signals = d.signalTIMER });
+			kinds.Add(new KindItem() { Kind = 9, Name = FindResource("Counter").ToString(), Signals = d.signalCOUNTER });
+			kinds.Add(new KindItem() { Kind = 10, Name = FindResource("Serial").ToString(), Signals = d.signalSERIAL });
+			kinds.Add(new KindItem() { Kind = 14, Name = FindResource("Jikoku").ToString(), Signals = d.signalJIKOKU });
+			kinds.Add(new KindItem() { Kind = 28, Name = FindResource("TPJikoku").ToString(), Signals = d.signalTPJIKOKU });
 			lstKind.ItemsSource = kinds;
 
 			// ON/OFF の初期値（2 の時だけ OFF）
@@ -110,12 +110,6 @@ namespace WelvaVia.Forms
 			{
 				lstKind.SelectedIndex = 0;
 			}
-		}
-
-		private string ResText(string key)
-		{
-			object o = TryFindResource(key);
-			return (o != null) ? o.ToString() : key;
 		}
 
 		private void lstKind_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -176,7 +170,7 @@ namespace WelvaVia.Forms
 			if (grid_Ground.Children.Contains(pnl_ONOFF_par))
 			{
 				s.ONOFF_Num = (rdoOFF.IsChecked == true) ? 2 : 1;
-				s.ONOFF = ResText(s.ONOFF_Num == 2 ? "OFF" : "ON");
+				s.ONOFF = FindResource(s.ONOFF_Num == 2 ? "OFF" : "ON").ToString();
 			}
 			else
 			{

@@ -30,7 +30,7 @@ namespace WelvaVia.UserControls
             {
                 StackPanel row = new StackPanel() { Orientation = Orientation.Horizontal };
                 Label no = new Label() { MinWidth = 110 };
-                no.Content = ResText("バーコード登録") + (i + 1).ToString();
+                no.Content = Common.main.FindResource("バーコード登録").ToString() + (i + 1).ToString();
                 Label sig = new Label() { MinWidth = 160, Cursor = Cursors.Hand, Tag = i };
                 sig.MouseDown += lbl_Signal_MouseDown;
                 sig.MouseEnter += Label_MouseEnter;
@@ -56,17 +56,6 @@ namespace WelvaVia.UserControls
             Disp();
         }
 
-        private string ResText(string key)
-        {
-            // コンストラクタ中はまだ画面に入っていないので、表示中の言語はメイン画面の辞書から引く
-            object o = (Common.main != null) ? Common.main.TryFindResource(key) : null;
-            if (o == null)
-            {
-                o = TryFindResource(key);
-            }
-            return (o != null) ? o.ToString() : key;
-        }
-
         /// <summary>
         /// 保存値を表示（信号未選択は Tag_Kind 0）
         /// </summary>
@@ -84,7 +73,7 @@ namespace WelvaVia.UserControls
         {
             if (data.Tag_Kind == 0 || string.IsNullOrEmpty(data.Signal))
             {
-                sig.Content = ResText("SignalSelect");
+                sig.Content = Common.main.FindResource("SignalSelect").ToString();
                 onoff.Content = "";
                 return;
             }
