@@ -46,42 +46,12 @@ namespace WelvaVia.UserControls
         }
 
         /// <summary>
-        /// 一覧の行を g_Func_Barcode.Data から作り直して表示する（Main_Function.Disp_Chenge と同じ内容）。
+        /// 一覧の行を g_Func_Barcode.Data から作り直して表示する（Main_Function.Disp_Chenge と同じ処理を呼ぶ）。
         /// WinFunc の中で開かれた時は Disp_Chenge が呼ばれないので、ここで自分で行う。
         /// </summary>
         private void Disp()
         {
-            int nCount = Math.Min(Common.viewItems_barcode_lst.Count, Common.g_Func_Barcode.Data.Count);
-            for (int i = 0; i < nCount; i++)
-            {
-                barcode_lst_class row = Common.viewItems_barcode_lst[i];
-                Common.G_Func_Barcode_Data data = Common.g_Func_Barcode.Data[i];
-                row.Set_Func_barcode_lst_3_Cmb_selet(data.Regex_Check);
-                row.Set_Func_barcode_lst_2_Cmb_selet2(data.Barcode_Data2_index2);
-                row.Func_barcode_lst_2_Check1 = data.Barcode_Data3_Check1;
-                row.Func_barcode_lst_2_Check2 = data.Barcode_Data3_Check2;
-                row.Func_barcode_lst_2_Check3 = data.Barcode_Data3_Check3;
-                row.Func_barcode_lst_2_Check4 = data.Barcode_Data3_Check4;
-                row.Set_Func_barcode_lst_2_Cmb_selet(data.Barcode_Data2_index);
-                // TP/Ether バーコードを参照する行はテキストを出さない
-                if (data.Barcode_Data2_TPindex != 0)
-                {
-                    row.Set_Func_barcode_lst_2_TPcmb_selet(data.Barcode_Data2_TPindex);
-                    row.Func_barcode_lst_2_Text = "";
-                }
-                else
-                {
-                    row.Set_Func_barcode_lst_2_TPcmb_selet(0);
-                    row.Func_barcode_lst_2_Text = data.Barcode_Data;
-                }
-                row.Func_barcode_lst_char_limit_Text = data.Barcode_Data.Length.ToString();
-                row.Set_Func_barcode_lst_4_Cmb_selet(data.Barcode_Data4_index);
-            }
-            Common.view_barcode_lst.Source = Common.viewItems_barcode_lst;
-            lstBarcodeDatas.DataContext = Common.view_barcode_lst;
-
-            Common.chenge.Set_Func_barcode_text1_Text(Common.g_Func_Barcode.Last_Barcode);
-            Common.chenge.Set_Func_barcode_lbl4_Text(Common.g_Func_Barcode.Match_Barcode);
+            Main_Function.Disp_Barcode(this);
         }
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)

@@ -1537,49 +1537,7 @@ namespace WelvaVia.UserControls
                 {
 
                     Func_Barcode Barcode_Window = (Func_Barcode)pnl_UserControl_Chenge.Children[0];
-
-
-                    // select_num is set before each row's setters run. Code reached from those
-                    // setters can then tell which barcode row is being loaded.
-                    for (i = 0; i < Common.Bar_NUM; i++)
-                    {
-                        Func_Barcode.select_num = i;
-                        Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_3_Cmb_selet(Common.g_Func_Barcode.Data[i].Regex_Check);
-                        Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_Cmb_selet2(Common.g_Func_Barcode.Data[i].Barcode_Data2_index2);
-
-                        Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check1 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check1;
-                        Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check2 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check2;
-                        Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check3 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check3;
-                        Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check4 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check4;
-                        Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_Cmb_selet(Common.g_Func_Barcode.Data[i].Barcode_Data2_index);
-                        // A nonzero template index clears the free text. Only index 0 shows the
-                        // stored Barcode_Data, so a row shows either a template or text, never
-                        // both.
-                        if(Common.g_Func_Barcode.Data[i].Barcode_Data2_TPindex != 0)
-                        {
-                            Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_TPcmb_selet(Common.g_Func_Barcode.Data[i].Barcode_Data2_TPindex);
-                            Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Text = "";
-                        }
-                        else
-                        {
-                            Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_TPcmb_selet(0);
-                            Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Text = Common.g_Func_Barcode.Data[i].Barcode_Data;
-                        }
-                        
-                        // The character count shown is the length of the stored Barcode_Data, even
-                        // when a template is chosen. An empty string shows "0".
-                        Common.viewItems_barcode_lst[i].Func_barcode_lst_char_limit_Text = Common.g_Func_Barcode.Data[i].Barcode_Data.Length.ToString();
-                        Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_4_Cmb_selet(Common.g_Func_Barcode.Data[i].Barcode_Data4_index);
-                        Common.g_Func_Barcode.ClearData_BarcodeText.item_class.signalitem = Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Kind, Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Num);
-                    }
-                    // The view source is set after all rows are filled, so the list binds to rows
-                    // that are already complete.
-                    Common.view_barcode_lst.Source = Common.viewItems_barcode_lst;
-                    Barcode_Window.lstBarcodeDatas.DataContext = Common.view_barcode_lst;
-
-                    Common.chenge.Set_Func_barcode_text1_Text(Common.g_Func_Barcode.Last_Barcode);
-                    Common.chenge.Set_Func_barcode_lbl4_Text(Common.g_Func_Barcode.Match_Barcode);
-                    Common.g_Func_Barcode.ClearData_BarcodeText.item_class.signalitem = Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Kind, Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Num);
+                    Disp_Barcode(Barcode_Window);
                 }
                 else if (Common.tree_Select_Info.Tag == 1)
                 {
@@ -1909,6 +1867,56 @@ namespace WelvaVia.UserControls
                 window2.DataSet(Common.chenge);
                 Common.IsTextChanged_STOP = false;
             }
+        }
+        /// <summary>
+        /// Fills the barcode rows from g_Func_Barcode.Data and shows them in Barcode_Window
+        /// (the barcode view here, or a Func_Barcode opened in WinFunc).
+        /// </summary>
+        public static void Disp_Barcode(Func_Barcode Barcode_Window)
+        {
+            int i;
+
+            // select_num is set before each row's setters run. Code reached from those
+            // setters can then tell which barcode row is being loaded.
+            for (i = 0; i < Common.Bar_NUM; i++)
+            {
+                Func_Barcode.select_num = i;
+                Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_3_Cmb_selet(Common.g_Func_Barcode.Data[i].Regex_Check);
+                Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_Cmb_selet2(Common.g_Func_Barcode.Data[i].Barcode_Data2_index2);
+
+                Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check1 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check1;
+                Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check2 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check2;
+                Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check3 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check3;
+                Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Check4 = Common.g_Func_Barcode.Data[i].Barcode_Data3_Check4;
+                Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_Cmb_selet(Common.g_Func_Barcode.Data[i].Barcode_Data2_index);
+                // A nonzero template index clears the free text. Only index 0 shows the
+                // stored Barcode_Data, so a row shows either a template or text, never
+                // both.
+                if(Common.g_Func_Barcode.Data[i].Barcode_Data2_TPindex != 0)
+                {
+                    Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_TPcmb_selet(Common.g_Func_Barcode.Data[i].Barcode_Data2_TPindex);
+                    Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Text = "";
+                }
+                else
+                {
+                    Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_2_TPcmb_selet(0);
+                    Common.viewItems_barcode_lst[i].Func_barcode_lst_2_Text = Common.g_Func_Barcode.Data[i].Barcode_Data;
+                }
+                
+                // The character count shown is the length of the stored Barcode_Data, even
+                // when a template is chosen. An empty string shows "0".
+                Common.viewItems_barcode_lst[i].Func_barcode_lst_char_limit_Text = Common.g_Func_Barcode.Data[i].Barcode_Data.Length.ToString();
+                Common.viewItems_barcode_lst[i].Set_Func_barcode_lst_4_Cmb_selet(Common.g_Func_Barcode.Data[i].Barcode_Data4_index);
+                Common.g_Func_Barcode.ClearData_BarcodeText.item_class.signalitem = Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Kind, Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Num);
+            }
+            // The view source is set after all rows are filled, so the list binds to rows
+            // that are already complete.
+            Common.view_barcode_lst.Source = Common.viewItems_barcode_lst;
+            Barcode_Window.lstBarcodeDatas.DataContext = Common.view_barcode_lst;
+
+            Common.chenge.Set_Func_barcode_text1_Text(Common.g_Func_Barcode.Last_Barcode);
+            Common.chenge.Set_Func_barcode_lbl4_Text(Common.g_Func_Barcode.Match_Barcode);
+            Common.g_Func_Barcode.ClearData_BarcodeText.item_class.signalitem = Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Kind, Common.g_Func_Barcode.ClearData_BarcodeText.Tag_Num);
         }
         public void Disp_Tree_Chenge()
         {
