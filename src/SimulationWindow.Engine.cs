@@ -179,22 +179,12 @@ namespace WelvaVia
         }
 
         /// <summary>
-        /// Collects the registrations of group Group (630 rows each: every 70th frame of nine that
-        /// USB_TUUSHIN decodes closes a group) that hold a setting: their rows go to BarCode_ari_No
-        /// and their count to BarCode_ari.
+        /// Called as each group of 630 registrations is decoded (every 70th frame of nine that
+        /// USB_TUUSHIN decodes). The simulation keeps no list of the rows in use: Regex reads
+        /// BarCode_LEN itself, so nothing is done here.
         /// </summary>
         private void BarCode_Ari_Check(int Group)
         {
-            int nTop = Group * 630;
-            BarCode_ari = 0;
-            for (int n = nTop; (n < nTop + 630) && (n < BarCord_MAX); n++)
-            {
-                if (BarCode_LEN[n] > 0)
-                {
-                    BarCode_ari_No[BarCode_ari] = n;
-                    BarCode_ari++;
-                }
-            }
         }
 
         /// <summary>
@@ -375,8 +365,7 @@ namespace WelvaVia
 
         /// <summary>
         /// True when the section is not empty and every character belongs to an allowed class.
-        /// The four flags start at nFlag in strReg: lower case, upper case, digits, other. The
-        /// class counts are left in LC, UC, NB and SYMB.
+        /// The four flags start at nFlag in strReg: lower case, upper case, digits, other.
         /// </summary>
         private bool Bar_CharClass(string strPart, string strReg, int nFlag)
         {
@@ -384,21 +373,11 @@ namespace WelvaVia
             {
                 return false;
             }
-            LC = 0;
-            UC = 0;
-            NB = 0;
-            SYMB = 0;
             foreach (char c in strPart)
             {
-                if (c >= 'a' && c <= 'z') LC++;
-                else if (c >= 'A' && c <= 'Z') UC++;
-                else if (c >= '0' && c <= '9') NB++;
-                else SYMB++;
+                int nClass = (c >= 'a' && c <= 'z') ? 0 : (c >= 'A' && c <= 'Z') ? 1 : (c >= '0' && c <= '9') ? 2 : 3;
+                if (strReg[nFlag + nClass] != '1') return false;
             }
-            if ((LC > 0) && (strReg[nFlag] != '1')) return false;
-            if ((UC > 0) && (strReg[nFlag + 1] != '1')) return false;
-            if ((NB > 0) && (strReg[nFlag + 2] != '1')) return false;
-            if ((SYMB > 0) && (strReg[nFlag + 3] != '1')) return false;
             return true;
         }
 
@@ -656,8 +635,8 @@ namespace WelvaVia
 
         /// <summary>
         /// Serial reception: a value typed in the operation window (SerialSimulationIO[n]; in link
-        /// mode every channel takes channel 1's) or a scan request (SerialScanFlg for channel
-        /// SerialScanNum) is received on an enabled channel: the text goes to RX232_Data, and for a
+        /// mode every channel takes channel 1's) is received on an enabled channel when it changes:
+        /// the text goes to RX232_Data, and for a
         /// numeric format (RS232_Deta_CNV not 3) the value to RS232C_Sign (1 +, 2 -, 0 no value),
         /// RS232_Integer and RS232_Decimal (five fraction digits, as the program lines carry them).
         /// The channel becomes RS232_NOW and its Serial_Scan is raised, which lets Num_Con_Check
@@ -669,13 +648,6 @@ namespace WelvaVia
             {
                 return;
             }
-            int nScan = -1;
-            if (SerialScanFlg)
-            {
-                SerialScanFlg = false;
-                nScan = SerialScanNum;
-            }
-
             for (int n = 0; n < Common.Serial_NUM && n < m_SimulationData.SerialSimulationIO.Length; n++)
             {
                 SimulationData.SerialValue io = m_SimulationData.SerialSimulationIO[n];
@@ -684,7 +656,7 @@ namespace WelvaVia
                 {
                     strValue = "";
                 }
-                bool bNew = (strValue != Serial_Value_memo[n]) || (n == nScan);
+                bool bNew = (strValue != Serial_Value_memo[n]);
                 Serial_Value_memo[n] = strValue;
                 if (!bNew || (RS232_Enable[n] != 1) || (strValue.Length == 0))
                 {
@@ -747,9 +719,6 @@ namespace WelvaVia
                 {
                     Cnt_Input_memo[k, j] = false;
                 }
-                CNT_inc_ON_memo[j] = '0';
-                CNT_dec_ON_memo[j] = '0';
-                CNT_RES_ON_memo[j] = '0';
                 Func_CNT[j] = Math.Min(CNT_RES_3[j], F_C_MAX_99999);
             }
         }
