@@ -115,12 +115,6 @@ namespace WelvaVia
                 tima.EneDisa = Convert.ToInt32(rec.Substring(0, 1), 16);
                 tima.countUPDOWN = Convert.ToInt32(rec.Substring(1, 1), 16);
                 tima.Unit = Convert.ToInt32(rec.Substring(2, 1), 16);
-                string strUnit = TimerUnitText(tima.Unit);
-                if (strUnit != "")
-                {
-                    tima.Main_str = strUnit;
-                    tima.Set_Text.Main_str = strUnit;
-                }
 
                 tima.Count_Data[0].Tag_kind = Convert.ToInt32(rec.Substring(3, 2), 16);
                 tima.Count_Data[0].Tag_Num = Convert.ToInt32(rec.Substring(5, 4), 16);
@@ -139,32 +133,6 @@ namespace WelvaVia
                 tima.Reset_Data[0].item_class.signalitem = SignalItem_Convert(tima.Reset_Data[0].Tag_kind, tima.Reset_Data[0].Tag_Num);
             }
             return true;
-        }
-
-        /// <summary>
-        /// タイマ単位の表示文字（0:sec 1:分 2:時、それ以外は空）
-        /// </summary>
-        private string TimerUnitText(int unit)
-        {
-            string key = "";
-            switch (unit)
-            {
-                case 0:
-                    key = "sec";
-                    break;
-                case 1:
-                    key = "分";
-                    break;
-                case 2:
-                    key = "時";
-                    break;
-            }
-            MainWindow main = FrmMain != null ? FrmMain : Common.main;
-            if (key == "" || main == null)
-            {
-                return "";
-            }
-            return main.MessageMake(key);
         }
 
         #endregion

@@ -138,7 +138,7 @@ namespace WelvaVia
         /// Opens the restarted controller and identifies it with Send0RV_Main(1), which also
         /// sets Common.UpContNo, UpfileVer and g_CTVer for the write that follows. Returns false
         /// when the controller does not answer, or when its number or version is not the one of
-        /// the version file; with Err set that mismatch is also shown to the user.
+        /// the version file (UpdateWindow then shows the failure).
         /// </summary>
         public bool FWUpdate_CTCheck(UpdateWindow.CTStatus ctStatus, bool Err)
         {
@@ -165,16 +165,6 @@ namespace WelvaVia
                 Int32.TryParse(Common.UpContNo, out contControlNo);
                 bool bMatch = (fileControlNo == contControlNo)
                               && (Math.Round(Common.g_CTVer[0], 2) == Math.Round(ctStatus.CTVer, 2));
-
-                if (!bMatch && Err)
-                {
-                    Application.Current.Dispatcher.Invoke(new Action(() =>
-                    {
-                        MessageBox_Ex_Window(0, 2, this.FindResource("アップデートに失敗しました。").ToString() + "\r\n"
-                            + this.FindResource("【バージョンファイル】").ToString() + ctStatus.CT_Name + " Ver" + ctStatus.CTVer.ToString("F2") + "\r\n"
-                            + this.FindResource("【接続コントローラ】").ToString() + Common.UpContName + " Ver" + Common.UpfileVer);
-                    }));
-                }
                 bRet = bMatch;
             }
             catch (Exception ex)
