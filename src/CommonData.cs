@@ -284,6 +284,10 @@ namespace WelvaVia
         public string D_DP { get { return _D_DP; } set { _D_DP = value; RaisePropertyChanged("D_DP"); } }
         /// <summary>true while the error list panel shows errors.</summary>
         public bool err_for1 { get { return _err_for1; } set { _err_for1 = value; RaisePropertyChanged("err_for1"); } }
+        /// <summary>Height of a log tab's bottom bar under the mouse (UserLogSetting Panel2_MouseEnter).</summary>
+        public int Log_tab_pnl3_height_t { get; set; } = 3;
+        /// <summary>Height of that bar after the mouse leaves: the template's 3 (Panel2_MouseLeave).</summary>
+        public int Log_tab_pnl3_height_f { get; set; } = 3;
 
         /// <summary>Red marks of the main tabs (program, function, log, memo, parameter).</summary>
         public ObservableCollection<bool> Tab_err_color { get; set; }
