@@ -355,8 +355,8 @@ namespace WelvaVia
 
         public MonitorData()
         {
-            BarcodeData = new string[CommonData.BARCODE_SET_NUM];
-            Mutch_BarcodeData = new string[CommonData.BARCODE_SET_NUM];
+            BarcodeData = new ObservableCollection<string>(new string[CommonData.BARCODE_SET_NUM]);
+            Mutch_BarcodeData = new ObservableCollection<string>(new string[CommonData.BARCODE_SET_NUM]);
             Barcode = new string[CommonData.BARCODE_SET_NUM];
             for (int i = 0; i < CommonData.BARCODE_SET_NUM; i++)
             {
@@ -403,10 +403,10 @@ namespace WelvaVia
         public string FreeTextValue { get { return _FreeTextValue; } set { Set(ref _FreeTextValue, value, "FreeTextValue"); } }
         public string BarcodeConnect { get { return _BarcodeConnect; } set { Set(ref _BarcodeConnect, value, "BarcodeConnect"); } }
 
-        /// <summary>Last scanned value per barcode set.</summary>
-        public string[] BarcodeData { get; set; }
+        /// <summary>Last scanned value per barcode set (observable: MonitorBarcodeWin binds its items).</summary>
+        public ObservableCollection<string> BarcodeData { get; set; }
         /// <summary>Numbers of the registered barcodes that match, per set ("1,3,12").</summary>
-        public string[] Mutch_BarcodeData { get; set; }
+        public ObservableCollection<string> Mutch_BarcodeData { get; set; }
         /// <summary>Raw match bit field per set.</summary>
         public string[] Barcode { get; set; }
     }
@@ -451,11 +451,14 @@ namespace WelvaVia
         private double _Value;
         private string _DisValue = "-";
         private bool _ValueEna;
+        private string _MatchText = "";
 
         public double Value { get { return _Value; } set { Set(ref _Value, value, "Value"); } }
         /// <summary>Value as shown ("-" while no valid reading).</summary>
         public string DisValue { get { return _DisValue; } set { Set(ref _DisValue, value, "DisValue"); } }
         public bool ValueEna { get { return _ValueEna; } set { Set(ref _ValueEna, value, "ValueEna"); } }
+        /// <summary>Match text of the channel (MonitorSerialWin's match rows).</summary>
+        public string MatchText { get { return _MatchText; } set { Set(ref _MatchText, value, "MatchText"); } }
     }
 
     /// <summary>One barcode text (or write master) on the barcode monitor.</summary>
