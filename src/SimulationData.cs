@@ -81,7 +81,8 @@ namespace WelvaVia
             public bool ScanLED
             {
                 get { return _ScanLED; }
-                set { _ScanLED = value; RaisePropertyChanged("ScanLED"); }
+                // Raised only on a change: LED_ON_Stopwatch sets it in a loop on a pool thread.
+                set { if (_ScanLED == value) return; _ScanLED = value; RaisePropertyChanged("ScanLED"); }
             }
         }
 
