@@ -411,8 +411,9 @@ namespace WelvaVia
         public class G_Func_Barcode_Data
         {
             public string Barcode_Data { get; set; } = "";
-            public string Barcode_Data2 { get; set; } = "";
-            public string Barcode_Data2_2 { get; set; } = "";
+            // Count / position as decimal text, index + 1 (the readers' rule); 1 goes with index 0.
+            public string Barcode_Data2 { get; set; } = "1";
+            public string Barcode_Data2_2 { get; set; } = "1";
             public int Barcode_Data2_index { get; set; }
             public int Barcode_Data2_index2 { get; set; }
             public int Barcode_Data2_TPindex { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
@@ -12,7 +13,7 @@ namespace WelvaVia.UserControls
     /// Func_Barcode.xaml の相互作用ロジック
     /// バーコード照合文字列の一覧（Main_Function のバーコード Tag 0、または WinFunc の中）。
     /// 一覧の DataContext は Main_Function.Disp_Chenge が Common.view_barcode_lst を入れる。
-    /// 行の編集（テキスト・コンボ）はこの画面が g_Func_Barcode.Data[行] に書き戻す。
+    /// 行の編集（テキスト・コンボ・チェック）はこの画面が g_Func_Barcode.Data[行] に書き戻す。
     /// select_num は選択中（最後に触った）行の番号。
     /// スキャンテスト中 (Barcode == true) は MainWindow が文字入力・キーを Label_PreviewTextInput /
     /// Label_PreviewKeyDown に回してくる。
@@ -35,6 +36,11 @@ namespace WelvaVia.UserControls
         /// 編集中の行（g_Func_Barcode.Data / viewItems_barcode_lst の添字）
         /// </summary>
         public static int select_num = 0;
+
+        /// <summary>
+        /// 文字数・位置の選択肢（選択番号 = 値 - 1）
+        /// </summary>
+        public static readonly int[] Num_1_50 = Enumerable.Range(1, 50).ToArray();
 
         // スキャン中の文字
         private string m_strTmpBarcode = "";
@@ -155,6 +161,7 @@ namespace WelvaVia.UserControls
         /// <summary>
         /// 行のコンボの選択を g_Func_Barcode.Data[行] に書く。
         /// Tag 2:TP/Etherバーコード参照 (Barcode_Data2_TPindex) 3:一致条件 (Regex_Check) 4:出力先 (Barcode_Data4_index)
+        /// 5,6:文字数・位置 (Barcode_Data2, Barcode_Data2_2 と選択番号。読込みと同じく選択番号 = 値 - 1)
         /// </summary>
         private void RowCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -181,11 +188,41 @@ namespace WelvaVia.UserControls
                     bChange = (data.Barcode_Data4_index != cmb.SelectedIndex);
                     data.Barcode_Data4_index = cmb.SelectedIndex;
                     break;
+                case "5":
+                    bChange = (data.Barcode_Data2_index != cmb.SelectedIndex);
+                    data.Barcode_Data2_index = cmb.SelectedIndex;
+                    data.Barcode_Data2 = (cmb.SelectedIndex + 1).ToString();
+                    break;
+                case "6":
+                    bChange = (data.Barcode_Data2_index2 != cmb.SelectedIndex);
+                    data.Barcode_Data2_index2 = cmb.SelectedIndex;
+                    data.Barcode_Data2_2 = (cmb.SelectedIndex + 1).ToString();
+                    break;
             }
             if (bChange)
             {
                 MainWindow.undo_redo_setting();
             }
+        }
+
+        /// <summary>
+        /// 行の文字種チェック（英小文字・英大文字・数字・記号）を g_Func_Barcode.Data[行].Barcode_Data3_Check1..4 に書く
+        /// </summary>
+        private void RowCheck_Click(object sender, RoutedEventArgs e)
+        {
+            CheckBox chk = (CheckBox)sender;
+            int n = RowIndex(chk.DataContext);
+            if (n < 0 || n >= Common.g_Func_Barcode.Data.Count)
+            {
+                return;
+            }
+            barcode_lst_class row = (barcode_lst_class)chk.DataContext;
+            Common.G_Func_Barcode_Data data = Common.g_Func_Barcode.Data[n];
+            data.Barcode_Data3_Check1 = row.Func_barcode_lst_2_Check1;
+            data.Barcode_Data3_Check2 = row.Func_barcode_lst_2_Check2;
+            data.Barcode_Data3_Check3 = row.Func_barcode_lst_2_Check3;
+            data.Barcode_Data3_Check4 = row.Func_barcode_lst_2_Check4;
+            MainWindow.undo_redo_setting();
         }
 
         private int RowIndex(object item)
