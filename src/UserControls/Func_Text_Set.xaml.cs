@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using WelvaVia.Forms;
 
@@ -12,6 +13,7 @@ namespace WelvaVia.UserControls
     /// g_Func_Barcode.Write[i]（バーコード登録 i+1 の信号）と、
     /// ClearData_BarcodeText（バーコードテキストクリア信号）、ClearData_WriteValue（バーコード登録クリア信号）を
     /// 信号選択ウィンドウで設定する。Text_Set_Reset / Text_Set_Write_Err_Clear と同じ範囲。
+    /// Write[i] の書込み元 (KindScan) とシリアル番号 (SerialNum) は行の DataContext (Write[i]) にバインドする。
     /// </summary>
     public partial class Func_Text_Set : UserControl
     {
@@ -26,6 +28,8 @@ namespace WelvaVia.UserControls
         {
             InitializeComponent();
 
+            // 書込み元の選択肢 (KindScan 1 自由テキスト, 2 シリアルマスター, 3 シリアル受信データ の順)
+            string[] kinds = { "自由テキスト", "シリアルマスター", "受信データ" };
             for (int i = 0; i < Common.g_Func_Barcode.Write.Count; i++)
             {
                 StackPanel row = new StackPanel() { Orientation = Orientation.Horizontal };
@@ -44,6 +48,22 @@ namespace WelvaVia.UserControls
                 row.Children.Add(no);
                 row.Children.Add(sig);
                 row.Children.Add(onoff);
+                for (int k = 1; k <= kinds.Length; k++)
+                {
+                    RadioButton rdo = new RadioButton() { Content = FindResource(kinds[k - 1]).ToString(), VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(4, 0, 4, 0) };
+                    rdo.SetBinding(RadioButton.IsCheckedProperty, new Binding("KindScan") { Converter = (IValueConverter)FindResource("IntEquals"), ConverterParameter = k });
+                    rdo.Click += Row_Changed;
+                    row.Children.Add(rdo);
+                }
+                // SerialNum は g_Func_Serial の添字 (0 = SER1)
+                ComboBox ser = new ComboBox() { MinWidth = 70, VerticalAlignment = VerticalAlignment.Center };
+                for (int n = 0; n < Common.g_Func_Serial.Count; n++)
+                {
+                    ser.Items.Add("SER" + (n + 1).ToString());
+                }
+                ser.SetBinding(ComboBox.SelectedIndexProperty, "SerialNum");
+                ser.SelectionChanged += Row_Changed;
+                row.Children.Add(ser);
                 row.Children.Add(err);
                 pnl_Write.Children.Add(row);
                 lbl_Write.Add(sig);
@@ -75,6 +95,7 @@ namespace WelvaVia.UserControls
             for (int i = 0; i < lbl_Write.Count; i++)
             {
                 DispOne(Common.g_Func_Barcode.Write[i], lbl_Write[i], lbl_Write_ONOFF[i]);
+                ((StackPanel)pnl_Write.Children[i]).DataContext = Common.g_Func_Barcode.Write[i];
             }
             DispOne(Common.g_Func_Barcode.ClearData_BarcodeText, lbl_TextClear, lbl_TextClear_ONOFF);
             DispOne(Common.g_Func_Barcode.ClearData_WriteValue, lbl_WriteClear, lbl_WriteClear_ONOFF);
@@ -139,6 +160,17 @@ namespace WelvaVia.UserControls
                 data.ONOFF_Num = win.signal.ONOFF_Num;
                 data.ONOFF = win.signal.ONOFF;
                 Disp();
+                MainWindow.undo_redo_setting();
+            }
+        }
+
+        /// <summary>
+        /// 書込み元・シリアル番号の変更（バインドで Write[i] に書かれた後）。表示中の時だけ記録する
+        /// </summary>
+        private void Row_Changed(object sender, RoutedEventArgs e)
+        {
+            if (((FrameworkElement)sender).IsLoaded)
+            {
                 MainWindow.undo_redo_setting();
             }
         }
