@@ -318,7 +318,8 @@ namespace WelvaVia
             private string _Send_Signal = "";
             public string Send_Signal { get { return _Send_Signal; } set { Set(ref _Send_Signal, value, "Send_Signal"); } }
             private string _Send_Command_Data = "";
-            public string Send_Command_Data { get { return _Send_Command_Data; } set { Set(ref _Send_Command_Data, value, "Send_Command_Data"); } }
+            // Send_Command_Disp follows as the readable form (control codes as tags).
+            public string Send_Command_Data { get { return _Send_Command_Data; } set { Set(ref _Send_Command_Data, value, "Send_Command_Data"); Send_Command_Disp = AsciiToStrConv(value); } }
             private string _Send_Command_Disp = "";
             public string Send_Command_Disp { get { return _Send_Command_Disp; } set { Set(ref _Send_Command_Disp, value, "Send_Command_Disp"); } }
             private int _RecBaseData;
