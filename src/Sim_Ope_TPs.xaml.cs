@@ -86,9 +86,22 @@ namespace WelvaVia
                 return;
             }
             // タイマは小数 1 桁、カウンタは整数で持つ
-            txtValue.Text = IsTimer ? d.ToString("F1") : Math.Floor(d).ToString("F0");
+            d = IsTimer ? Math.Round(d, 1, MidpointRounding.AwayFromZero) : Math.Floor(d);
+            txtValue.Text = d.ToString(IsTimer ? "F1" : "F0");
             txtValue.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             _strOld = txtValue.Text;
+
+            // The engine reads a timer as whole part (Val2) and fraction x 100000 (Val3), a counter as Val1
+            SimulationWindow sim = simOperation.SimWin;
+            int nWhole = (int)Math.Floor(d);
+            int nFraction = (int)Math.Round((d - nWhole) * 100000);
+            switch (ItemType)
+            {
+                case 0: sim.TP_Val2[Index] = nWhole; sim.TP_Val3[Index] = nFraction; break;
+                case 1: sim.TP_Val1[Index] = nWhole; break;
+                case 2: sim.Ether_Val2[Index] = nWhole; sim.Ether_Val3[Index] = nFraction; break;
+                case 3: sim.Ether_Val1[Index] = nWhole; break;
+            }
         }
     }
 }

@@ -2293,8 +2293,8 @@ namespace WelvaVia {
                         // Non tells UC_Debug there is no second OFF condition.
                         uC_Debug.OFF2_Type = UserControls.UC_Debug.IO_Type.Non;
                     }
-                    // Pattern 4 is steady ON and 1–3 are repeat patterns; 2 and 3 show the same
-                    // label. Other values leave the control's default content.
+                    // Pattern 4 is steady ON and 1–3 are repeat patterns 1–3. Other values leave
+                    // the control's default content.
                     if (programData.selItemOnOffPattern.nType == 4)
                     {
                         uC_Debug.OUT_Pattern.Content = FindResource("ON").ToString();
@@ -2309,7 +2309,7 @@ namespace WelvaVia {
                     }
                     else if (programData.selItemOnOffPattern.nType == 3)
                     {
-                        uC_Debug.OUT_Pattern.Content = FindResource("ON/OFF繰返し2").ToString();
+                        uC_Debug.OUT_Pattern.Content = FindResource("ON/OFF繰返し3").ToString();
                     }
                     // Rows go to separate lists for outputs and flags, in program order.
                     if (i < CommonData.OUT_NUM)

@@ -716,8 +716,10 @@ namespace WelvaVia
                 RS232C_Sign[n] = 0;
                 RS232_Integer[n] = 0;
                 RS232_Decimal[n] = 0;
+                MainWindow.m_CommonData.SerialMonitor[n].Value = 0;
                 return;
             }
+            MainWindow.m_CommonData.SerialMonitor[n].Value = dValue;
             decimal dAbs = Math.Abs((decimal)dValue);
             decimal dInt = Math.Truncate(dAbs);
             RS232C_Sign[n] = (dValue < 0) ? 2 : 1;
