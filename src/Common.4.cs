@@ -318,7 +318,8 @@ namespace WelvaVia
             private string _Send_Signal = "";
             public string Send_Signal { get { return _Send_Signal; } set { Set(ref _Send_Signal, value, "Send_Signal"); } }
             private string _Send_Command_Data = "";
-            public string Send_Command_Data { get { return _Send_Command_Data; } set { Set(ref _Send_Command_Data, value, "Send_Command_Data"); } }
+            // Send_Command_Disp follows as the readable form (control codes as tags).
+            public string Send_Command_Data { get { return _Send_Command_Data; } set { Set(ref _Send_Command_Data, value, "Send_Command_Data"); Send_Command_Disp = AsciiToStrConv(value); } }
             private string _Send_Command_Disp = "";
             public string Send_Command_Disp { get { return _Send_Command_Disp; } set { Set(ref _Send_Command_Disp, value, "Send_Command_Disp"); } }
             private int _RecBaseData;
@@ -411,8 +412,9 @@ namespace WelvaVia
         public class G_Func_Barcode_Data
         {
             public string Barcode_Data { get; set; } = "";
-            public string Barcode_Data2 { get; set; } = "";
-            public string Barcode_Data2_2 { get; set; } = "";
+            // Count / position as decimal text, index + 1 (the readers' rule); 1 goes with index 0.
+            public string Barcode_Data2 { get; set; } = "1";
+            public string Barcode_Data2_2 { get; set; } = "1";
             public int Barcode_Data2_index { get; set; }
             public int Barcode_Data2_index2 { get; set; }
             public int Barcode_Data2_TPindex { get; set; }
