@@ -50,7 +50,7 @@ namespace WelvaVia.UserControls
                 row.Children.Add(onoff);
                 for (int k = 1; k <= kinds.Length; k++)
                 {
-                    RadioButton rdo = new RadioButton() { Content = FindResource(kinds[k - 1]).ToString(), VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(4, 0, 4, 0) };
+                    RadioButton rdo = new RadioButton() { Content = Common.main.FindResource(kinds[k - 1]).ToString(), VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(4, 0, 4, 0) };
                     rdo.SetBinding(RadioButton.IsCheckedProperty, new Binding("KindScan") { Converter = (IValueConverter)FindResource("IntEquals"), ConverterParameter = k });
                     rdo.Click += Row_Changed;
                     row.Children.Add(rdo);
