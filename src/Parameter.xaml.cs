@@ -515,6 +515,8 @@ namespace WelvaVia
                     }
                 }
             }
+            // The bound setting takes the checked text before the undo step records it.
+            TxtBox.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             MainWindow.undo_redo_setting();
         }
 
@@ -562,6 +564,7 @@ namespace WelvaVia
         {
             //#98199
             ct_Lenge_pnl.Visibility = System.Windows.Visibility.Hidden; 
+            ((TextBox)sender).GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             MainWindow.undo_redo_setting();
         }
 
@@ -680,6 +683,7 @@ namespace WelvaVia
 
                 }
             }
+            TxtBox.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             MainWindow.undo_redo_setting();
         }
         #endregion

@@ -67,6 +67,7 @@ namespace WelvaVia
                 t_box.Text = str;
             }
             // Runs for every non-empty exit, even when the text was restored or left unchanged.
+            t_box.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             MainWindow.undo_redo_setting();
 
         }
