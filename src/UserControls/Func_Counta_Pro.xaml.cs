@@ -42,13 +42,16 @@ namespace WelvaVia.UserControls
         {
             this.DataContext = Common.g_Func_Counta[Common.g_Func_SelectItem[1] - 1];
 
-            // Only EneDisa == 1 counts as enabled; any other value greys the panel out.
+            // Only EneDisa == 1 counts as enabled; any other value greys the panel out and is stored
+            // as 0.
             if (Common.g_Func_Counta[Common.g_Func_SelectItem[1] - 1].EneDisa == 1)
             {
+                Common.chenge.Set_Func_counta_Rbtn1_Check(true);
                 Ene_Checked1();
             }
             else
             {
+                Common.chenge.Set_Func_counta_Rbtn1_Check(false);
                 Ene_Checked2();
             }
 
@@ -146,6 +149,7 @@ namespace WelvaVia.UserControls
         /// </summary>
         public void Ene_Checked1()
         {
+            Common.g_Func_Counta[Common.g_Func_SelectItem[1] - 1].EneDisa = 1;
             lbl_SigSelect1.IsEnabled = true;
             lbl_SigSelect2.IsEnabled = true;
             lbl_SigSelect3.IsEnabled = true;
@@ -219,6 +223,7 @@ namespace WelvaVia.UserControls
         /// </summary>
         public void Ene_Checked2()
         {
+            Common.g_Func_Counta[Common.g_Func_SelectItem[1] - 1].EneDisa = 0;
             lbl_SigSelect1.IsEnabled = false;
             lbl_SigSelect2.IsEnabled = false;
             lbl_SigSelect3.IsEnabled = false;
