@@ -32,6 +32,9 @@ namespace WelvaVia
         public WinFunc(int nKind, int nNum)
         {
             InitializeComponent();
+            // The edit parts bind Common.chenge through the inherited DataContext, as they do
+            // under Main_Function.
+            DataContext = Common.chenge;
             if (Common.main != null)
             {
                 this.Resources = Common.main.Resources;

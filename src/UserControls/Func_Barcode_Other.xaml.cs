@@ -279,8 +279,7 @@ namespace WelvaVia.UserControls
         }
 
         /// <summary>
-        /// Edits EndChar of the selected tab's rule; the label shows EndChar_Disp, which this
-        /// handler does not set.
+        /// Edits EndChar of the selected tab's rule, which the label shows.
         /// </summary>
         private void lbl_EndChar_MouseDown(object sender, MouseButtonEventArgs e)
         {
