@@ -129,6 +129,8 @@ namespace WelvaVia
                     Common.main.MessageBox_Ex_Window(0, 0, FindResource("文字数が多いです。").ToString());
                     textbox.Text = "";
                 }
+                // The binding took the typed text before this check; hand on what is left
+                textbox.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             }
         }
     }
