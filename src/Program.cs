@@ -136,6 +136,7 @@ private void Num_Con_Check()
                                     TP_Num = CNV_HEX(PRG_COM[Program_No, 23]) << 8;
                                     TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 24])) << 4);
                                     TP_Num = TP_Num + CNV_HEX(PRG_COM[Program_No, 25]);
+                                    TP_Num--;
                                     TP_Num2 = TP_Num;
                                     TC_Direct_Val2 =0;
                                     TC_Direct_Val2 = Ether_Val1[TP_Num];
@@ -144,6 +145,7 @@ private void Num_Con_Check()
                                     TP_Num = CNV_HEX(PRG_COM[Program_No, 23]) << 8;
                                     TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 24])) << 4);
                                     TP_Num = TP_Num + CNV_HEX(PRG_COM[Program_No, 25]);
+                                    TP_Num--;
                                     TP_Num2 = TP_Num;
                                     // Network float uses the same tenths conversion and 99999
                                     // clamp as the touch-panel float, reading Ether_Val2 and
@@ -569,6 +571,7 @@ private void Num_Con_Check()
                                                 TP_Num = CNV_HEX(PRG_COM[Program_No, 37]) << 8;
                                                 TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 38])) << 4);
                                                 TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 39])));
+                                                TP_Num--;
                                                 TP_Num2 = TP_Num;
                                                 Ser_Direct_Int_Val2 = 0;
                                                 Ser_Direct_Int_Val2 = TP_Val1[TP_Num];
@@ -592,6 +595,7 @@ private void Num_Con_Check()
                                                 TP_Num = CNV_HEX(PRG_COM[Program_No, 37]) << 8;
                                                 TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 38])) << 4);
                                                 TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 39])));
+                                                TP_Num--;
                                                 TP_Num2 = TP_Num;
                                                 Ser_Direct_Int_Val2 = 0;
                                                 Ser_Direct_Int_Val2 = Ether_Val1[TP_Num];
