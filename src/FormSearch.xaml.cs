@@ -2005,7 +2005,8 @@ namespace WelvaVia
         /// <summary>
         /// Tag_kind of an item type, in the device numbering of SignalItem_Convert and
         /// Signal_Swich: the kind that MainWindow.ItemSetting_ON reads as that type, and 28 for
-        /// TP clock, which ItemSetting_ON does not give back. Types with no kind give 0.
+        /// TP clock, which ItemSetting_ON does not give back. Types with no kind keep their own
+        /// number, as before, so they never match a free button's "-" steps (Tag_kind 0).
         /// </summary>
         private static int Tag_kind_Of(int nType)
         {
@@ -2020,7 +2021,7 @@ namespace WelvaVia
                     return kind;
                 }
             }
-            return 0;
+            return nType;
         }
         /// <summary>
         /// Returns the digits of the text, ignoring anything from the first "(". For example,
