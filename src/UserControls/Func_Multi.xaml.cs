@@ -47,11 +47,12 @@ namespace WelvaVia.UserControls
             MainWindow.m_CommonData.viewItems_multi_lst_IN.Clear();
             MainWindow.m_CommonData.viewItems_multi_lst_OUT.Clear();
             MainWindow.m_CommonData.viewItems_multi_lst_FLG.Clear();
-            // The row lists show the unit's own rows (Ene_Checked1/2 and Disp_Chenge index them).
+            // The row lists show copies of the unit's rows (Ene_Checked1/2 and Disp_Chenge index
+            // them; Disp_Chenge writes into them, so they must not be another unit's rows).
             Common.G_Func_Multi unit = Common.g_Func_Multi[Common.g_Func_SelectItem[1] - 1];
-            unit.Data_IN.ForEach(MainWindow.m_CommonData.viewItems_multi_lst_IN.Add);
-            unit.Data_OUT.ForEach(MainWindow.m_CommonData.viewItems_multi_lst_OUT.Add);
-            unit.Data_FLG.ForEach(MainWindow.m_CommonData.viewItems_multi_lst_FLG.Add);
+            unit.Data_IN.ForEach(r => MainWindow.m_CommonData.viewItems_multi_lst_IN.Add(CopyHelper.DeepCopy(r)));
+            unit.Data_OUT.ForEach(r => MainWindow.m_CommonData.viewItems_multi_lst_OUT.Add(CopyHelper.DeepCopy(r)));
+            unit.Data_FLG.ForEach(r => MainWindow.m_CommonData.viewItems_multi_lst_FLG.Add(CopyHelper.DeepCopy(r)));
 
             MainWindow.m_CommonData.view_multi_lst_IN.Source = MainWindow.m_CommonData.viewItems_multi_lst_IN;
             this.lstMulti_IN.DataContext = MainWindow.m_CommonData.view_multi_lst_IN;
