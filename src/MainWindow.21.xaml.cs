@@ -1417,10 +1417,12 @@ namespace WelvaVia
                     }
                 }
 
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(228, 1), CommonData.FREETEXT_NUM);
+                // Free text: the X4 field after the barcode sets, its bits from the top down
+                // (CheckToCommand_LogCheck fills BTXT_String from index 0).
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(232 + CommonData.BARCODE_SET_NUM, 4), CommonData.BARCODETEXT_NUM);
                 for (int j = 0; j < CommonData.FREETEXT_NUM; j++)
                 {
-                    if (CbChecks[j])
+                    if (CbChecks[CommonData.BARCODETEXT_NUM - 1 - j])
                     {
                         m_CommonData.logOutSettingData.signalFREETEXT[j].Selected = true;
                     }
