@@ -181,11 +181,11 @@ namespace WelvaVia
             E_ERR_ONOFF_OFF3 = 5,
         }
 
-        /// <summary>切出しの開始／終了の決め方（Cut_Start_How / Cut_End_How）：0 位置、1 文字</summary>
+        /// <summary>切出しの開始／終了の決め方（Cut_Start_How / Cut_End_How）：1 位置、2 文字</summary>
         public enum E_CUT_CHARACTER
         {
-            E_CUT_CHARACTER_POSITION = 0,
-            E_CUT_CHARACTER_EXIT = 1,
+            E_CUT_CHARACTER_POSITION = 1,
+            E_CUT_CHARACTER_EXIT = 2,
         }
 
         /// <summary>照合方法（G_Func_Barcode_Data.Regex_Check）のうち文字数を使う 6、7</summary>
