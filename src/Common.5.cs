@@ -54,7 +54,7 @@ namespace WelvaVia
         public const int Counta_Err_NUM = 11;
         public const int Multi_Err_NUM = 3;
         public const int Serial_Err_NUM = 13;
-        public const int Clock_Err_NUM = 10;
+        public const int Clock_Err_NUM = 11;
         public const int Serial_Set_Err_NUM = 12;
         public const int INIT_Err_NUM = 1;
         public const int ONOFFroop_Err_NUM = 6;
