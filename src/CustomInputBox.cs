@@ -1580,8 +1580,9 @@ namespace WelvaVia {
                     // バーコードの条件にする
                     temp.nType = 15;
 
-                    // Only ValueData payloads are range-checked (compared by type name).
-                    if (temp.nData.GetType().Name == "ValueData") {
+                    // Only ValueData payloads are range-checked; the type name is compared as a
+                    // string, so the check depends on the type's full name matching this text.
+                    if (temp.nData.GetType().ToString() == "ValueData") {
                         // 文字列の条件の値が正数でない場合
                         if (((ValueData)temp.nData).Value1.Value.ToString().Contains(MainWindow.m_CommonData.D_DP) ||
                             ((ValueData)temp.nData).Value2.Value.ToString().Contains(MainWindow.m_CommonData.D_DP)) {

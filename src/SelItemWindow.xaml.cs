@@ -2378,7 +2378,7 @@ namespace WelvaVia
                 {
                     Item2_Value.IsEnabled = false;
                     OnSelItem1_Value_Not_pnl.IsEnabled = false;
-                    if (_NewselItem.nData.GetType().Name == "ValueData")
+                    if (_NewselItem.nData.GetType().ToString() == "ValueData")
                     {
                         ((ValueData)_NewselItem.nData).Not = 1;
                     }
@@ -2389,7 +2389,7 @@ namespace WelvaVia
                 Item2.IsEnabled = false;
                 Item2_Value.IsEnabled = false;
                 OnSelItem1_Value_Not_pnl.IsEnabled = false;
-                if (_NewselItem.nData.GetType().Name == "ValueData")
+                if (_NewselItem.nData.GetType().ToString() == "ValueData")
                 {
                     ((ValueData)_NewselItem.nData).Not = 1;
                 }
@@ -2919,7 +2919,7 @@ namespace WelvaVia
         {
             // A ValueData result is stamped as 15 when ValueKind is 1 and as 13 otherwise. The
             // stored type then follows the panel that was used.
-            if (_NewselItem.nData.GetType().Name == "ValueData")
+            if (_NewselItem.nData.GetType().ToString() == "ValueData")
             {
                 if (((ValueData)_NewselItem.nData).ValueKind == 1)
                 {
