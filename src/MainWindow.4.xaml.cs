@@ -121,8 +121,8 @@ namespace WelvaVia
             Common.g_FileName = System.IO.Path.GetFileName(sioFilePass);
             if (ReadFileTwin(sr, picFilePass, 1, 1) == false)//failなら
             {
-                MessageBox_Ex_Window(0,2, this.FindResource("読み込みエラーが発生しました。").ToString());
                 m_CommonData.StatusBarMsg = this.FindResource("読込みに失敗しました。").ToString();
+                return false;
             }
             else
             {
