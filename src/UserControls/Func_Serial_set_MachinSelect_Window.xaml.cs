@@ -481,7 +481,7 @@ namespace WelvaVia.UserControls
 
     private void btn_OK_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
     {
-      // If no device was chosen, OK still closes with ok set but leaves the settings untouched.
+      // If no device was chosen (a null takeout), OK closes without ok set and leaves the settings untouched.
       if (this._takeout != null)
       {
         Common.chenge.Set_Func_serial_set_lbl8_Text(this._takeout.Name);
@@ -489,9 +489,9 @@ namespace WelvaVia.UserControls
         Common.g_Func_Serial_Set.Machine_index = this._takeout.Index;
         Common.g_Func_Serial_Set.Machine_type = this.tabMachine.SelectedIndex;
         Common.g_Func_Serial_Set.Machine_type = this._takeout.DefOrUser;
+        this._ok = true;
       }
 
-      this._ok = true;
       Close();
     }
 
