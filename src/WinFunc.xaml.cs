@@ -78,27 +78,20 @@ namespace WelvaVia
         /// </summary>
         public void Gear_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Main_Function main;
-            if (Common.main != null && Common.main.FunctionPanel.Children.Count != 0)
-            {
-                main = (Main_Function)Common.main.FunctionPanel.Children[0];
-            }
-            else
-            {
-                main = new Main_Function();
-            }
+            // 機能タブの表示とは切り離した Main_Function に再描画を受けさせる（CustomInputBox でパネルが無い時と同じ）
+            Main_Function main = new Main_Function();
 
-            // Func_Serial_Set は g_Func_SelectItem を見るので、開いている間だけ 5/0 にする
+            // 開いている間だけ [0] を 5 にする。[1] は開いているシリアルの番号のまま（serial_pro の再表示が読む）
             int nSel0 = Common.g_Func_SelectItem[0];
             int nSel1 = Common.g_Func_SelectItem[1];
             Common.g_Func_SelectItem[0] = 5;
-            Common.g_Func_SelectItem[1] = 0;
 
             WinFunc win = new WinFunc(5, 0);
             win.Title = FindResource("ComMachineSet").ToString();
             win.Owner = this;
             Func_Serial_Set area = new Func_Serial_Set();
             area.mainFunc = main;
+            area.serial_pro = pnl.Children[0] as Func_Serial_Pro;
             win.pnl.Children.Add(area);
 
             Common.G_Func_Serial_Set func = CopyHelper.DeepCopy<Common.G_Func_Serial_Set>(Common.g_Func_Serial_Set);
