@@ -370,41 +370,43 @@ namespace WelvaVia
                 if (TxtBox.Tag != null)
                 {
                     string tag = TxtBox.Tag.ToString();
+                    // A number too long for int fails TryParse and is restored like one out of range.
+                    int value;
 
                     switch (tag)
                     {
                         case "ip":
-                            if (Common.D_MIN_MyIP > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_MyIP < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_MyIP > value || Common.D_MAX_MyIP < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "sub":
-                            if (Common.D_MIN_MyIP > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_MyIP < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_MyIP > value || Common.D_MAX_MyIP < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "def":
-                            if (Common.D_MIN_MyIP > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_MyIP < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_MyIP > value || Common.D_MAX_MyIP < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "port":
-                            if (Common.D_MIN_MyPortNo > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_MyPortNo < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_MyPortNo > value || Common.D_MAX_MyPortNo < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "min":
-                            if (Common.D_MIN_TimeOutMini_Ether > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_TimeOutMini_Ether < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_TimeOutMini_Ether > value || Common.D_MAX_TimeOutMini_Ether < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "sec":
-                            if (Common.D_MIN_TimeOutSec_Ether_Setting > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_TimeOutSec_Ether < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_TimeOutSec_Ether_Setting > value || Common.D_MAX_TimeOutSec_Ether < value)
                             {
                                 TxtBox.Text = str;
                             }
@@ -414,7 +416,7 @@ namespace WelvaVia
                         // single-field checks but fails TryParse, so the box just left returns to
                         // its old text.
                         case "t_year":
-                            if (Common.D_MIN_Year > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_Year < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_Year > value || Common.D_MAX_Year < value)
                             {
                                 TxtBox.Text = str;
                             }
@@ -425,7 +427,7 @@ namespace WelvaVia
                             }
                             break;
                         case "t_month":
-                            if (Common.D_MIN_Month > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_Month < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_Month > value || Common.D_MAX_Month < value)
                             {
                                 TxtBox.Text = str;
                             }
@@ -436,7 +438,7 @@ namespace WelvaVia
                             }
                             break;
                         case "t_day":
-                            if (Common.D_MIN_Day > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_Day < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_Day > value || Common.D_MAX_Day < value)
                             {
                                 TxtBox.Text = str;
                             }
@@ -447,19 +449,19 @@ namespace WelvaVia
                             }
                             break;
                         case "t_hour":
-                            if (Common.D_MIN_Hour > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_Hour < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_Hour > value || Common.D_MAX_Hour < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "t_min":
-                            if (Common.D_MIN_Min > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_Min < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_Min > value || Common.D_MAX_Min < value)
                             {
                                 TxtBox.Text = str;
                             }
                             break;
                         case "t_sec":
-                            if (Common.D_MIN_Sec > Convert.ToInt32(TxtBox.Text) || Common.D_MAX_Sec < Convert.ToInt32(TxtBox.Text))
+                            if (!int.TryParse(TxtBox.Text, out value) || Common.D_MIN_Sec > value || Common.D_MAX_Sec < value)
                             {
                                 TxtBox.Text = str;
                             }
