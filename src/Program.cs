@@ -290,7 +290,7 @@ private void Num_Con_Check()
                                     TP_Num = CNV_HEX(PRG_COM[Program_No, 23]) << 8;
                                     TP_Num = TP_Num + ((CNV_HEX(PRG_COM[Program_No, 24])) << 4);
                                     TP_Num = TP_Num + CNV_HEX(PRG_COM[Program_No, 25]);
-                                    
+                                    TP_Num--;
                                     CNT3 = TP_Val3[TP_Num] / 10000;
 
                                     if (TP_Val2[TP_Num] >= 10000){

@@ -322,6 +322,12 @@ namespace WelvaVia
                             // For the yearly type, the configured year is borrowed so that only
                             // month, day and time are compared.
                             case 1: //年
+                                // A simulated day the clock's year lacks in that month (29 February) does not meet the clock.
+                                if (m_SimulationData.ClockValueIO.SelectedDate.Day > DateTime.DaysInMonth(checkTime.Year, m_SimulationData.ClockValueIO.SelectedDate.Month))
+                                {
+                                    MainWindow.m_CommonData.DateMonitorIO[i].IO_State = false;
+                                    break;
+                                }
                                 targetTime = new DateTime(checkTime.Year, m_SimulationData.ClockValueIO.SelectedDate.Month, m_SimulationData.ClockValueIO.SelectedDate.Day, hh, mm, 0);
                                 if (IsWithinMinutesFutureOnly(targetTime, checkTime, kako - 1))
                                 {
@@ -335,6 +341,12 @@ namespace WelvaVia
                             // For the monthly type, the configured month is borrowed so that only
                             // day and time are compared.
                             case 2:  //月
+                                // A simulated day the clock's month lacks (the 31st against April) does not meet the clock.
+                                if (m_SimulationData.ClockValueIO.SelectedDate.Day > DateTime.DaysInMonth(m_SimulationData.ClockValueIO.SelectedDate.Year, checkTime.Month))
+                                {
+                                    MainWindow.m_CommonData.DateMonitorIO[i].IO_State = false;
+                                    break;
+                                }
                                 targetTime = new DateTime(m_SimulationData.ClockValueIO.SelectedDate.Year, checkTime.Month, m_SimulationData.ClockValueIO.SelectedDate.Day, hh, mm, 0);
                                 if (IsWithinMinutesFutureOnly(targetTime, checkTime, kako - 1))
                                 {
