@@ -118,6 +118,7 @@ namespace WelvaVia.UserControls
             // The stored week index selects the text from Common.DayOfWeek, so it has to be a
             // valid index of that table.
             Common.upDownControl_week.UpDownControl_Text = Common.DayOfWeek[Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.week];
+            Common.upDownControl_week.week_tag = Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.week;
 
             if (Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].EveryWeek_Data.Sunday == 1)
             {

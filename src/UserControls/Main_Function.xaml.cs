@@ -1783,6 +1783,7 @@ namespace WelvaVia.UserControls
 
                 Common.upDownControl_num.UpDownControl_Text = Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.num.ToString();
                 Common.upDownControl_week.UpDownControl_Text = Common.DayOfWeek[Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.week];
+                Common.upDownControl_week.week_tag = Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.week;
 
                 if (Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].EveryWeek_Data.Sunday == 1)
                 {
