@@ -841,6 +841,7 @@ namespace WelvaVia.UserControls
                 Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Year = Year;
                 Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Month = Month;
                 Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Day = Day;
+                Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Week = Mycalendar.SelectedDate.Value.ToString("dddd");
 
                 switch (Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Type)
                 {
