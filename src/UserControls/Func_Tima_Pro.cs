@@ -498,6 +498,7 @@ namespace WelvaVia.UserControls
             {
                 //「秒」パターンとして扱います
                 Common.g_Func_Tima[Common.g_Func_SelectItem[1] - 1].Unit = 0;
+                Common.g_Func_Tima[Common.g_Func_SelectItem[1] - 1].SetMain_str(this.FindResource("sec").ToString());
                 //Undo,Redo用の設定
                 MainWindow.undo_redo_setting();
             }
@@ -513,6 +514,7 @@ namespace WelvaVia.UserControls
             {
                 //「分」パターンとして扱います
                 Common.g_Func_Tima[Common.g_Func_SelectItem[1] - 1].Unit = 1;
+                Common.g_Func_Tima[Common.g_Func_SelectItem[1] - 1].SetMain_str(this.FindResource("分").ToString());
                 //Undo,Redo用の設定
                 MainWindow.undo_redo_setting();
             }
@@ -528,6 +530,7 @@ namespace WelvaVia.UserControls
             {
                 //「時」パターンとして扱います
                 Common.g_Func_Tima[Common.g_Func_SelectItem[1] - 1].Unit = 2;
+                Common.g_Func_Tima[Common.g_Func_SelectItem[1] - 1].SetMain_str(this.FindResource("時").ToString());
                 //Undo,Redo用の設定
                 MainWindow.undo_redo_setting();
             }
