@@ -193,6 +193,10 @@ namespace WelvaVia.UserControls
             this.tab_set.BorderBrush = Common.Func_A6A6A6;
             selected_lst.Background = Common.Func_D9D9D9;
             selected_bdr.Background = Common.Func_D9D9D9;
+            for (int intLp = 0; intLp < Common.IN_NUM; intLp++)
+            {
+                MainWindow.m_CommonData.viewItems_multi_lst_IN[intLp].Set_Func_multi_select_row_Rbtn1_Color(0);
+            }
             for (int intLp = 0; intLp < Common.OUT_NUM; intLp++)
             {
                 MainWindow.m_CommonData.viewItems_multi_lst_OUT[intLp].Set_Func_multi_select_row_Rbtn1_Color(0);
