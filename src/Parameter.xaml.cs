@@ -680,6 +680,8 @@ namespace WelvaVia
                         TxtBox.Text = str;
                         return;
                     }
+                    // The binding converts with en-US rules, so the accepted value is handed over with '.'.
+                    TxtBox.Text = num.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                 }
             }
