@@ -231,7 +231,6 @@ namespace WelvaVia
             this.Chikann_lst.ItemsSource = viewItems_selitem_lst_Chikann;
             this.DataContext = FormSearch.S_C_Data;
         }
-        private string[] switchStrings = new string[] { "-", "RUN", "INIT", "IN", "OUT", "FLAG", "N_MLT", "O_MLT", "ETHER"};
         public SignalItem signalItem_Search_Shoki = new SignalItem() { strMemo = "", strCommand = "0000", strName = Common.main.MessageMake("SearchSelect").ToString() };
         public SignalItem signalItem_Chikann_Shoki = new SignalItem() { strMemo = "", strCommand = "0000", strName = Common.main.MessageMake("ChikannSelect").ToString() };
 
@@ -2217,19 +2216,16 @@ namespace WelvaVia
                 // Convert throws.
                 int listview_srcSelectIndex = Convert.ToInt32(viewItems[zzz].signalitem.strNo) - 1;
 
-                // The main list to select in is chosen from the first keyword contained in the
-                // searched signal's upper-cased name. Only OUT and FLAG move a selection, and
-                // later items overwrite earlier ones, so the last match stays selected.
-                switch (switchStrings.FirstOrDefault(s => selectedItem.signalitem.strName.ToUpper().Contains(s)))
+                // The main list to select in is the one holding the row found: an OUT row selects
+                // in lstOut and a FLAG row in lstFlg, other hits move no selection, and later items
+                // overwrite earlier ones, so the last match stays selected.
+                if (MainWindow.m_CommonData.signalOUT.Contains(viewItems[zzz].signalitem))
                 {
-                    case "OUT":
-                        this.FrmMain.lstOut.SelectedIndex = listview_srcSelectIndex;
-                        break;
-                    case "FLAG":
-                        this.FrmMain.lstFlg.SelectedIndex = listview_srcSelectIndex;
-                        break;
-                    default:
-                        break;
+                    this.FrmMain.lstOut.SelectedIndex = listview_srcSelectIndex;
+                }
+                else if (MainWindow.m_CommonData.signalFLAG.Contains(viewItems[zzz].signalitem))
+                {
+                    this.FrmMain.lstFlg.SelectedIndex = listview_srcSelectIndex;
                 }
             }
             if (viewItems.Count > 0)
