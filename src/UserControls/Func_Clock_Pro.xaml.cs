@@ -118,6 +118,7 @@ namespace WelvaVia.UserControls
             // The stored week index selects the text from Common.DayOfWeek, so it has to be a
             // valid index of that table.
             Common.upDownControl_week.UpDownControl_Text = Common.DayOfWeek[Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.week];
+            Common.upDownControl_week.week_tag = Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Xweek_Data.week;
 
             if (Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].EveryWeek_Data.Sunday == 1)
             {
@@ -840,6 +841,7 @@ namespace WelvaVia.UserControls
                 Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Year = Year;
                 Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Month = Month;
                 Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Day = Day;
+                Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Calender_Data.Week = Mycalendar.SelectedDate.Value.ToString("dddd");
 
                 switch (Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].Type)
                 {
