@@ -445,12 +445,13 @@ namespace WelvaVia
                                 Application.Current.Dispatcher.Invoke(new Action(() =>
                                 {
                                     // When the user declines, the window is re-enabled and the
-                                    // status text cleared. The finally block still runs and
-                                    // refreshes the panels, because result is true.
+                                    // status text cleared. result is set false, so the finally
+                                    // block does not report the read as completed.
                                     IsEnabled = true;           // 自身をIsEnabledに true を返す vProgrammerLib_181
                                 }));
 
                                 m_CommonData.StatusBarMsg = "";   // vProgrammerLib_182
+                                result = false;
                                 return;
                             }
                         }

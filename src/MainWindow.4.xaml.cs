@@ -345,7 +345,7 @@ namespace WelvaVia
                                                     ReadDisplay(0);
 
                                                     //File名を表示名に反映
-
+                                                    Common.g_FileName = System.IO.Path.GetFileName(Formats[0]);
                                                     FileName_Changed(0);
 
                                                     Common.UndoFlg = true;

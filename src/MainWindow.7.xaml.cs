@@ -937,13 +937,15 @@ namespace WelvaVia
         }
 
         /// <summary>
-        /// Both eTop and eBottom load the file through ReadFileHex and set g_FileName. Any other
-        /// kind or mode returns true without reading anything. The reader is always closed on exit,
-        /// so the caller must not use sr afterwards.
+        /// Both eTop and eBottom load the file through ReadFileHex; neither changes g_FileName
+        /// (the name ReadFileHex takes from the file is put back), so the caller names the file
+        /// only when it shows its data. Any other kind or mode returns true without reading
+        /// anything. The reader is always closed on exit, so the caller must not use sr afterwards.
         /// </summary>
         private bool ReadFileTwin(StreamReader sr, string p_FileName, int file_kind, int file_mode)
         {
             bool ret = true;
+            string shownName = Common.g_FileName;
             try
             {
                 if (file_kind == (int)Common.EditKind.eEdit)
@@ -951,17 +953,14 @@ namespace WelvaVia
                     switch (file_mode)
                     {
                         case (int)Common.FileMode.eTop:
-                            Common.g_FileName = Path.GetFileName(p_FileName);
                             if (!ReadFileHex(sr))
                             {
                                 ret = false;
                                 return ret;
                             }
 
-                            Common.g_FileName = Path.GetFileName(p_FileName);
                             break;
                         case (int)Common.FileMode.eBottom:
-                            Common.g_FileName = Path.GetFileName(p_FileName);
                             if (!ReadFileHex(sr))
                             {
                                 ret = false;
@@ -981,6 +980,7 @@ namespace WelvaVia
             }
             finally
             {
+                Common.g_FileName = shownName;
                 if (sr != null)
                 {
                     sr.Close();
