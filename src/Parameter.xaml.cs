@@ -170,6 +170,8 @@ namespace WelvaVia
             if (!Common.ctrlUsbDevice.Ready_USB(MainWindow.m_CommonData.main.Handle))
             {
                 MainWindow.m_CommonData.StatusBarMsg = this.FindResource("通信に失敗しました。").ToString();
+                Common.main.test_num = 0;
+                return;
             }else{
                 // セッションID付与
                 if (!MainWindow.m_CommonData.main.Send0RV_Main(1))
