@@ -27,11 +27,20 @@ namespace WelvaVia
         {
         }
 
-        /// <summary>ON/OFF 状態</summary>
+        /// <summary>ON/OFF 状態。変わると IO_Edge（OFF→ON）か IO_Edge_OFF（ON→OFF）を立てる（下ろすのは読む側）</summary>
         public bool IO_State
         {
             get { return _IO_State; }
-            set { _IO_State = value; RaisePropertyChanged("IO_State"); }
+            set
+            {
+                bool changed = (_IO_State != value);
+                _IO_State = value;
+                if (changed)
+                {
+                    if (value) { IO_Edge = true; } else { IO_Edge_OFF = true; }
+                }
+                RaisePropertyChanged("IO_State");
+            }
         }
 
         /// <summary>OFF→ON の立ち上がりがあった</summary>

@@ -691,6 +691,16 @@ namespace WelvaVia {
             MainWindow.m_CommonData.BarcodeCutErrMonitorIO.Type = UserControls.UC_Sim_IO.Type.Bar_CutErr_Miss;
             MainWindow.m_CommonData.LogErrMonitorIO.IO_State = false;
             MainWindow.m_CommonData.LogErrMonitorIO.Type = UserControls.UC_Sim_IO.Type.Log_Err;
+            // Edges left from the resets above or from an earlier session must not fire in the
+            // first cycle.
+            foreach (MonitorIO[] edgeIOs in new MonitorIO[][] { MainWindow.m_CommonData.INMonitorIO, MainWindow.m_CommonData.EtherMonitorIO, MainWindow.m_CommonData.TPMonitorIO, MainWindow.m_CommonData.DateMonitorIO, new MonitorIO[] { MainWindow.m_CommonData.BarcodeWriteClearMonitorIO } })
+            {
+                foreach (MonitorIO edgeIO in edgeIOs)
+                {
+                    edgeIO.IO_Edge = false;
+                    edgeIO.IO_Edge_OFF = false;
+                }
+            }
 
             base.DataContext = MainWindow.m_CommonData.monitorData;
             m_SimulationData = new SimulationData();

@@ -284,9 +284,10 @@ namespace WelvaVia
                 // DateMonitorIO state it had last.
                 if (Common.g_Func_Clock[i].EneDisa != 0)
                 {
-                    // While IO_Edge is set on this clock's monitor, its state is not recalculated
-                    // for this cycle.
-                    if (!MainWindow.m_CommonData.DateMonitorIO[i].IO_Edge)
+                    // While either edge is set on this clock's monitor (its state changed, here or
+                    // by hand on the operation window, since the test clock was last moved), its
+                    // state is not recalculated.
+                    if (!MainWindow.m_CommonData.DateMonitorIO[i].IO_Edge && !MainWindow.m_CommonData.DateMonitorIO[i].IO_Edge_OFF)
                     {
                         hh = Convert.ToInt32(m_SimulationData.ClockValueIO.Hour);
                         // targetTime is the simulated "now" taken from the clock control.
@@ -706,10 +707,8 @@ namespace WelvaVia
             }
 
 
-            // The ON path requires the state to be on as well as the edge. On the OFF path,
-            // IO_State is still tested, so a falling edge alone does not clear the texts unless
-            // start is true.
-            if ((MainWindow.m_CommonData.BarcodeWriteClearMonitorIO.IO_State && ONedge) || start) 
+            // The state must agree with the chosen edge: on for the ON path, off for the OFF path.
+            if (((MainWindow.m_CommonData.BarcodeWriteClearMonitorIO.IO_State == (Common.g_Func_Barcode.ClearData_WriteValue.ONOFF_Num == 1)) && ONedge) || start) 
             {
                 for (int i = 0; i < Common.g_Func_Barcode.Write.Count; i++)
                 {
@@ -941,6 +940,7 @@ namespace WelvaVia
 			// cannot trigger again next cycle. Output and flag edges are not cleared here; their
 			// per-direction clearing in the compare loops above takes care of them.
 			MainWindow.m_CommonData.BarcodeWriteClearMonitorIO.IO_Edge = false;
+			MainWindow.m_CommonData.BarcodeWriteClearMonitorIO.IO_Edge_OFF = false;
             for (int i = 0; i < MainWindow.m_CommonData.INMonitorIO.Length; i++)
             {
                 MainWindow.m_CommonData.INMonitorIO[i].IO_Edge = false;
