@@ -317,7 +317,8 @@ namespace WelvaVia
         /// <summary>
         /// Resolves a TP / Ether / master reference (the marker and a 2-digit hex number, as
         /// USB_TUUSHIN writes it) to the text the operation window holds for it; plain text is
-        /// returned as it is. A reference with no text behind it gives "".
+        /// returned as it is. A reference with no text behind it gives "". The text is cut at its
+        /// first '\0', as Serial_Text does (a master text keeps the '\0' padding of the scan).
         /// </summary>
         private string Bar_Reference(string strReg)
         {
@@ -348,7 +349,8 @@ namespace WelvaVia
             {
                 return "";
             }
-            return texts[nNo].Text;
+            int nEnd = texts[nNo].Text.IndexOf('\0');
+            return (nEnd < 0) ? texts[nNo].Text : texts[nNo].Text.Substring(0, nEnd);
         }
 
         /// <summary>Two hex digits of str at nPos, or -1 when they are not there.</summary>
