@@ -98,7 +98,13 @@ namespace WelvaVia
         {
             if (e.Key == Key.Return)
             {
+                // Each Enter is one reception: the same text again is received again.
+                string strBefore = Data.Serial_Value;
                 txtValue_LostFocus(null, null);
+                if ((txtValue.Text != "") && (Data.Serial_Value == strBefore))
+                {
+                    simOperation.SimWin.Serial_Enter(Index);
+                }
             }
         }
 

@@ -636,9 +636,24 @@ namespace WelvaVia
         private string[] Serial_Value_memo = new string[Common.Serial_NUM];
 
         /// <summary>
+        /// Enter on channel nIndex of the operation window with the text taken last time: the
+        /// channel (in link mode, with channel 1 every channel) receives it once more.
+        /// </summary>
+        public void Serial_Enter(int nIndex)
+        {
+            for (int n = 0; n < Serial_Value_memo.Length && n < m_SimulationData.SerialSimulationIO.Length; n++)
+            {
+                if ((n == nIndex) || ((nIndex == 0) && m_SimulationData.SerialSimulationIO[n].SerialMode))
+                {
+                    Serial_Value_memo[n] = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// Serial reception: a value typed in the operation window (SerialSimulationIO[n]; in link
-        /// mode every channel takes channel 1's) is received on an enabled channel when it changes:
-        /// the text goes to RX232_Data, and for a
+        /// mode every channel takes channel 1's) is received on an enabled channel when it changes
+        /// or Enter is pressed on it again (Serial_Enter): the text goes to RX232_Data, and for a
         /// numeric format (RS232_Deta_CNV not 3) the value to RS232C_Sign (1 +, 2 -, 0 no value),
         /// RS232_Integer and RS232_Decimal (five fraction digits, as the program lines carry them).
         /// The channel becomes RS232_NOW and its Serial_Scan is raised, which lets Num_Con_Check
