@@ -360,7 +360,7 @@ namespace WelvaVia
 			text2.Append(Hex(set.Mode_index, 1));
 			text2.Append(Hex((long)set.Serial_Timeout, 4));
 			text2.Append(Hex(set.EndCode_Ene, 1));
-			text2.Append(SequenceChange(set.EndCode, 10));
+			text2.Append(Fixed(MainWindow.ASCII_Chenge2(set.EndCode), 10));
 
 			return new List<string>() { text.ToString(), text2.ToString() };
 		}
@@ -375,7 +375,7 @@ namespace WelvaVia
 				text.Append(Hex(serial.EneDisa, 1));
 				text.Append(Hex(serial.Send_Signal_Tag_kind, 2));
 				text.Append(Hex(serial.Send_Signal_Tag_Num, 4));
-				text.Append(SequenceChange(serial.Send_Command_Data, 50));
+				text.Append(Fixed(MainWindow.ASCII_Chenge2(serial.Send_Command_Data), 50));
 				text.Append(Hex(serial.Clip_Ene, 1));
 				// Offsets 58-63 are the older short fields; the 1.2 fields below replace them on reading.
 				text.Append(Hex(serial.Clip_Start & 0xFF, 2));
@@ -385,11 +385,11 @@ namespace WelvaVia
 				text.Append(Signal(serial.ClearData_Data.Tag_Kind, serial.ClearData_Data.Tag_Num, serial.ClearData_Data.ONOFF_Num));
 				text.Append(Hex(serial.Cut_Start_How, 1));
 				text.Append(Hex(serial.Clip_Start, 4));
-				text.Append(SequenceChange(serial.CountText, 10));
+				text.Append(Fixed(MainWindow.ASCII_Chenge2(serial.CountText), 10));
 				text.Append(Hex(serial.CountIndex, 2));
 				text.Append(Hex(serial.Cut_End_How, 1));
 				text.Append(Hex(serial.Clip_End, 4));
-				text.Append(SequenceChange(serial.EndChar, 10));
+				text.Append(Fixed(MainWindow.ASCII_Chenge2(serial.EndChar), 10));
 				text.Append(Hex(serial.RecNum, 4));
 				text.Append(Hex(serial.Count_After, 1));
 				lines.Add(text.ToString());
@@ -495,17 +495,17 @@ namespace WelvaVia
 
 			text.Clear();
 			text.Append(Hex(bar.KaigouCode, 1));
-			text.Append(SequenceChange(bar.EndCode, 10));
+			text.Append(Fixed(MainWindow.ASCII_Chenge2(bar.EndCode), 10));
 			foreach (Common.G_Func_Barcode_CutData cut in bar.CutDatas)
 			{
 				text.Append(Hex(cut.IsCut_Ene, 1));
 				text.Append(Hex(cut.Cut_Start_How, 1));
 				text.Append(Hex(cut.ReadPosi, 4));
-				text.Append(SequenceChange(cut.CountText, 10));
+				text.Append(Fixed(MainWindow.ASCII_Chenge2(cut.CountText), 10));
 				text.Append(Hex(cut.CountIndex, 2));
 				text.Append(Hex(cut.Cut_End_How, 1));
 				text.Append(Hex(cut.ReadLength, 4));
-				text.Append(SequenceChange(cut.EndChar, 10));
+				text.Append(Fixed(MainWindow.ASCII_Chenge2(cut.EndChar), 10));
 				text.Append(Hex(cut.Count_After, 1));
 			}
 			lines.Add(text.ToString());
@@ -778,52 +778,6 @@ namespace WelvaVia
 		private static string NoTab(string str)
 		{
 			return (str == null) ? "" : str.Replace("\t", "");
-		}
-
-		/// <summary>
-		/// The reverse of MainWindow.SequenceChange_Reverce: control codes become their control
-		/// picture, ASCII symbols (space included) their full-width form and DEL its picture, as
-		/// the Common.D_ASCII_*_CONV tables pair them, so a command keeps its CR, LF and spaces in
-		/// one line of the file. The result is cut or NUL-padded to the field width.
-		/// </summary>
-		private static string SequenceChange(string str, int width)
-		{
-			StringBuilder sb = new StringBuilder();
-			if (str != null)
-			{
-				foreach (char c in str)
-				{
-					string s = c.ToString();
-					int j;
-					if (c <= 0xFF)
-					{
-						j = Array.IndexOf(Common.D_ASCII_CONTROL_CHARACTOR_byte, (byte)c);
-						if (j >= 0 && j < Common.D_ASCII_CONTROL_CHARACTOR_CONV.Length)
-						{
-							s = Common.D_ASCII_CONTROL_CHARACTOR_CONV[j];
-						}
-						else
-						{
-							j = Array.IndexOf(Common.D_ASCII_SYMBOL_CHARACTOR_byte, (byte)c);
-							if (j >= 0 && j < Common.D_ASCII_SYMBOL_CHARACTOR_CONV.Length)
-							{
-								s = Common.D_ASCII_SYMBOL_CHARACTOR_CONV[j];
-							}
-							else
-							{
-								// The reader maps D_ASCII_Ather_CHARACTOR_CONV[j] to byte [j + 127].
-								j = Array.IndexOf(Common.D_ASCII_Ather_CHARACTOR_byte, (byte)c, 127);
-								if (j >= 127 && j - 127 < Common.D_ASCII_Ather_CHARACTOR_CONV.Length)
-								{
-									s = Common.D_ASCII_Ather_CHARACTOR_CONV[j - 127];
-								}
-							}
-						}
-					}
-					sb.Append(s);
-				}
-			}
-			return Fixed(sb.ToString(), width);
 		}
 
 		#endregion

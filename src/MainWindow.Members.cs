@@ -822,8 +822,9 @@ namespace WelvaVia
         /// <summary>
         /// 機種リストに書く文字に直す（ASCII_Change の逆）：制御文字・記号・その他の文字を
         /// D_ASCII_*_CONV の表示用の文字にする。表にない文字はそのまま。
+        /// プロジェクトファイルの保存（FileWrite2）も、コマンドの CR・LF・空白を 1 行に収めるのに使う。
         /// </summary>
-        private static string ASCII_Chenge2(string str)
+        internal static string ASCII_Chenge2(string str)
         {
             if (string.IsNullOrEmpty(str))
             {
