@@ -317,7 +317,8 @@ namespace WelvaVia
         /// <summary>
         /// Resolves a TP / Ether / master reference (the marker and a 2-digit hex number, as
         /// USB_TUUSHIN writes it) to the text the operation window holds for it; plain text is
-        /// returned as it is. A reference with no text behind it gives "".
+        /// returned as it is. A reference with no text behind it gives "". The text is cut at its
+        /// first '\0', as Serial_Text does (a master text keeps the '\0' padding of the scan).
         /// </summary>
         private string Bar_Reference(string strReg)
         {
@@ -348,7 +349,8 @@ namespace WelvaVia
             {
                 return "";
             }
-            return texts[nNo].Text;
+            int nEnd = texts[nNo].Text.IndexOf('\0');
+            return (nEnd < 0) ? texts[nNo].Text : texts[nNo].Text.Substring(0, nEnd);
         }
 
         /// <summary>Two hex digits of str at nPos, or -1 when they are not there.</summary>
@@ -634,9 +636,24 @@ namespace WelvaVia
         private string[] Serial_Value_memo = new string[Common.Serial_NUM];
 
         /// <summary>
+        /// Enter on channel nIndex of the operation window with the text taken last time: the
+        /// channel (in link mode, with channel 1 every channel) receives it once more.
+        /// </summary>
+        public void Serial_Enter(int nIndex)
+        {
+            for (int n = 0; n < Serial_Value_memo.Length && n < m_SimulationData.SerialSimulationIO.Length; n++)
+            {
+                if ((n == nIndex) || ((nIndex == 0) && m_SimulationData.SerialSimulationIO[n].SerialMode))
+                {
+                    Serial_Value_memo[n] = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// Serial reception: a value typed in the operation window (SerialSimulationIO[n]; in link
-        /// mode every channel takes channel 1's) is received on an enabled channel when it changes:
-        /// the text goes to RX232_Data, and for a
+        /// mode every channel takes channel 1's) is received on an enabled channel when it changes
+        /// or Enter is pressed on it again (Serial_Enter): the text goes to RX232_Data, and for a
         /// numeric format (RS232_Deta_CNV not 3) the value to RS232C_Sign (1 +, 2 -, 0 no value),
         /// RS232_Integer and RS232_Decimal (five fraction digits, as the program lines carry them).
         /// The channel becomes RS232_NOW and its Serial_Scan is raised, which lets Num_Con_Check
