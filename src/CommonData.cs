@@ -289,7 +289,7 @@ namespace WelvaVia
         /// <summary>Height of that bar after the mouse leaves: the template's 3 (Panel2_MouseLeave).</summary>
         public int Log_tab_pnl3_height_f { get; set; } = 3;
 
-        /// <summary>Red marks of the main tabs (program, function, log, memo, parameter).</summary>
+        /// <summary>Red marks of the main tabs (program, memo, function, log, parameter).</summary>
         public ObservableCollection<bool> Tab_err_color { get; set; }
         /// <summary>Red marks of the log tabs.</summary>
         public ObservableCollection<bool> Tab_err_color_Log { get; set; }
