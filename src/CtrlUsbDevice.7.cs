@@ -458,8 +458,8 @@ namespace WelvaVia
                     {
                         break;
                     }
-                    // Readings whose RecBaseData is 3 are left untouched here. Their text form is
-                    // handled separately.
+                    // Readings whose RecBaseData is 3 are text: only the serial in use (SerialNow)
+                    // carries one, the received SerialString, shown as its value and match text.
                     if (Common.g_Func_Serial[i].RecBaseData != 3)
                     {
                         // The fraction counts in 1/100000 units. For example, integer 0x0000A and
@@ -485,6 +485,11 @@ namespace WelvaVia
                                 MainWindow.m_CommonData.SerialMonitor[i].DisValue = "-";
                             }
                         }
+                    }
+                    else if (i == MainWindow.m_CommonData.monitorData.SerialNow - 1)
+                    {
+                        MainWindow.m_CommonData.SerialMonitor[i].MatchText = MainWindow.m_CommonData.monitorData.SerialString;
+                        MainWindow.m_CommonData.SerialMonitor[i].DisValue = (MainWindow.m_CommonData.monitorData.SerialString == "") ? "-" : MainWindow.m_CommonData.monitorData.SerialString;
                     }
                     
                     i++;
