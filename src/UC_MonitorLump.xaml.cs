@@ -343,7 +343,7 @@ namespace WelvaVia {
         /// in Common, so while that flag is true, further presses for the same index open no second
         /// window.
         /// </summary>
-        private void ForcedOutput_Lump_PreviewMouseDown(object sender, MouseButtonEventArgs e) {
+        internal void ForcedOutput_Lump_PreviewMouseDown(object sender, MouseButtonEventArgs e) {
             switch (Type)
             {
                 case IO_Type.Out:

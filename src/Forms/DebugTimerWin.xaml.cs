@@ -7,7 +7,8 @@ namespace WelvaVia.Forms
 	public partial class DebugTimerWin : Window
 	{
 		/// <summary>
-		/// This window has no Closing handler, so closing it clears no open flag.
+		/// This window has no Closing handler; UC_Debug.OpenDetail, which opens it, clears TimOpen or
+		/// CountOpen when it closes.
 		/// </summary>
 		public DebugTimerWin()
 		{
