@@ -438,8 +438,8 @@ namespace WelvaVia {
                     Sin_SetBinding("CheckOut_Sig", TextBlock.TextProperty,
                         "signalOUT[" + _nIndex + "].strName", null);
                     // 制御信号 コメント
-                    Sin_SetBinding("CheckOut_Memo", TextBlock.TextProperty,
-                        "signalOUT[" + _nIndex + "].strMemo", null);
+                    TestSetBinding("CheckOut_Memo", ContentControl.ContentProperty,
+                        "signalOUT[" + _nIndex + "].strMemo", null, null);
                     // 制御信号 コメント　括弧「()」
                     TestSetBinding("CheckOut_Memo", TextBlock.VisibilityProperty,
                         "signalOUT[" + _nIndex + "].strMemo", null, new ChkKakkoConverter());
@@ -449,8 +449,8 @@ namespace WelvaVia {
                     Sin_SetBinding("CheckOut_Sig", TextBlock.TextProperty,
                         "signalFLAG[" + _nIndex + "].strName", null);
                     // フラグ信号 コメント
-                    Sin_SetBinding("CheckOut_Memo", TextBlock.TextProperty,
-                        "signalFLAG[" + _nIndex + "].strMemo", null);
+                    TestSetBinding("CheckOut_Memo", ContentControl.ContentProperty,
+                        "signalFLAG[" + _nIndex + "].strMemo", null, null);
                     // フラグ信号 コメント　括弧「()」
                     TestSetBinding("CheckOut_Memo", TextBlock.VisibilityProperty,
                         "signalFLAG[" + _nIndex + "].strMemo", null, new ChkKakkoConverter());
@@ -534,8 +534,8 @@ namespace WelvaVia {
             Sin_SetBinding("Sel01_1_01_Name", TextBlock.TextProperty,
                 _strProgramType + "[" + _nIndex + "].selItemOnItem1.signalitem.strName", null);
             // 類種名称：コメント
-            Sin_SetBinding("Sel01_1_01_Memo", TextBlock.TextProperty,
-                _strProgramType + "[" + _nIndex + "].selItemOnItem1.signalitem.strMemo", null);
+            TestSetBinding("Sel01_1_01_Memo", ContentControl.ContentProperty,
+                _strProgramType + "[" + _nIndex + "].selItemOnItem1.signalitem.strMemo", null, null);
             // 類種名称：コメント　括弧「()」
             TestSetBinding("Sel01_1_01_Memo", VisibilityProperty,
                 _strProgramType + "[" + _nIndex + "].selItemOnItem1", null, new Sel01_1_01_Memo_Visible_Converter());
