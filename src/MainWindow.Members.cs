@@ -593,8 +593,33 @@ namespace WelvaVia
             // 選択肢の名前（起動時と同じ）
             SelItem_Text_Set();
 
+            // 行ごとに写した「ONの条件」の名前も今の言語にし、行の表示（変換した文字）を入れ直す
+            foreach (ProgramData[] rows in new[] { m_CommonData.programOutData, m_CommonData.programFlgData })
+            {
+                foreach (ProgramData row in rows)
+                {
+                    foreach (SelectedItem off in new[] { row.selItemOffItem1, row.selItemOffItem2 })
+                    {
+                        if (off.nType == 1)
+                        {
+                            off.signalitem.strName = m_CommonData.selItemOffItem1[1].strName[0];
+                        }
+                    }
+                    DataIn(row, row);
+                }
+            }
+
             // ファンクションの表示文字（起動時と同じ）
             Func_Disp_Text_Set();
+            // 開いているフリー／シリアルの番号はそのまま（Func_Disp_Open と同じ表示）
+            if (Common.g_Func_SelectItem[0] == 3)
+            {
+                Common.chenge.Set_Func_free_lbl1_Text(Common.Free_Abb + Common.g_Func_SelectItem[1].ToString());
+            }
+            else if (Common.g_Func_SelectItem[0] == 5 && Common.g_Func_SelectItem[1] != 0)
+            {
+                Common.chenge.Set_Func_serial_lbl1_Text(Common.Serial_Abb + Common.g_Func_SelectItem[1].ToString());
+            }
 
             // ツリーの見出しと機種リスト（言語ごとのファイル）
             Tree_Text_Set();
