@@ -153,6 +153,7 @@ namespace WelvaVia.UserControls
                 }
             }
             Func_Disp_Open();
+            Disp_Chenge();
 
 
         }
