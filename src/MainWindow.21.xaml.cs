@@ -372,13 +372,23 @@ namespace WelvaVia
                         case 1:
                         case 4:
                         case 5:
-                            // When the 20 characters after the mode equal Common.TPBarcode_Check,
-                            // the next two hex digits hold an index and the literal data stays
-                            // empty. Otherwise up to 50 NUL-padded characters are the literal
+                            // When the 20 characters after the mode equal the TP, Ether or master
+                            // check, the next two hex digits hold an index (rebased as the writer
+                            // did) and the literal data stays empty. Otherwise up to 50 NUL-padded characters are the literal
                             // data.
                             if (Carry.Substring(1, 20) == Common.TPBarcode_Check)
                             {
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16);//TPバーコードのときここにインデックス
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(1, 20) == Common.EtherBarcode_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16) + 32;
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(1, 20) == Common.BarcodeMaster_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16) + 42;
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
                             }
                             else
@@ -407,6 +417,16 @@ namespace WelvaVia
                             if (Carry.Substring(3, 20) == Common.TPBarcode_Check)
                             {
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(23, 2), 16);
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(3, 20) == Common.EtherBarcode_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(23, 2), 16) + 32;
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(3, 20) == Common.BarcodeMaster_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(23, 2), 16) + 42;
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
                             }
                             else
