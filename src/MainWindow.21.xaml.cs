@@ -1287,8 +1287,8 @@ namespace WelvaVia
 
                 // The log-check mask is one string with fixed slices. IN 0..3, OUT 4..7, FLAG
                 // 8..71, multi 72..87, free 88..103, TP 104..167, Ether 168..183, timer 184..199,
-                // counter 200..215 and serial 216..227. Barcode text starts at 228, followed by
-                // one "1"/other character per barcode set from 232.
+                // counter 200..215 and serial 216..231. Barcode text starts at 232, followed by
+                // one "1"/other character per barcode set from 236.
                 str = Common.g_logCheck_List;
 
                 CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(0, 4), Common.IN_NUM);
@@ -1399,7 +1399,7 @@ namespace WelvaVia
                         m_CommonData.logOutSettingData.signalCOUNTER[j].Selected = false;
                     }
                 }
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(216, 12), Common.Serial_NUM);
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(216, 16), Common.Serial_NUM);
                 for (int j = 0; j < Common.Serial_NUM; j++)
                 {
                     if (CbChecks[j])
@@ -1411,7 +1411,7 @@ namespace WelvaVia
                         m_CommonData.logOutSettingData.signalSERIAL[j].Selected = false;
                     }
                 }
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(228, 4), CommonData.BARCODETEXT_NUM);
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(232, 4), CommonData.BARCODETEXT_NUM);
                 for (int j = 0; j < CommonData.BARCODETEXT_NUM; j++)
                 {
                     if (CbChecks[j])
@@ -1427,7 +1427,7 @@ namespace WelvaVia
                 {
                     // Barcode sets are stored as one literal character each, not as a packed mask.
                     // Only "1" selects a set.
-                    if (str.Substring(232 + j, 1) == "1")
+                    if (str.Substring(236 + j, 1) == "1")
                     {
                         m_CommonData.logOutSettingData.signalBARCODE[j].Selected = true;
                     }
@@ -1439,7 +1439,7 @@ namespace WelvaVia
 
                 // Free text: the X4 field after the barcode sets, its bits from the top down
                 // (CheckToCommand_LogCheck fills BTXT_String from index 0).
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(232 + CommonData.BARCODE_SET_NUM, 4), CommonData.BARCODETEXT_NUM);
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(236 + CommonData.BARCODE_SET_NUM, 4), CommonData.BARCODETEXT_NUM);
                 for (int j = 0; j < CommonData.FREETEXT_NUM; j++)
                 {
                     if (CbChecks[CommonData.BARCODETEXT_NUM - 1 - j])

@@ -357,24 +357,12 @@ namespace WelvaVia
                     {
                         check += SERIAL_String[j];
                     }
-                    for (int j = 1; j <= check.Length; j++)
-                    {
-                        if (j % 32 == 0)
-                        {
-                            buf = Convert.ToInt32(check.Substring(cnt32 * 32, 32), 2);
-                            str += buf.ToString("X8");
-                            cnt32++;
-                        }
-                    }
-                    // After the full 32-bit words, the next 18 bits of the serial string are
-                    // written as one more field; Substring throws if fewer than 18 bits remain.
-                    buf = Convert.ToInt32(check.Substring(cnt32 * 32, 18), 2);
-                    // Eighteen bits can need five hex digits, so X4 gives a field of four or five
-                    // characters depending on the value.
-                    str += buf.ToString("X4");
-                    // Right away set back to 0 on the next line, so only the reset has any effect.
-                    cnt32++;
-                    cnt32 = 0;
+                    // Serials 50..33 (18 bits) and then 32..1, each as one X8 word: always 16
+                    // characters, which Multi_Change3 splits 8 + 8 on restore.
+                    buf = Convert.ToInt32(check.Substring(0, Common.Serial_NUM - 32), 2);
+                    str += buf.ToString("X8");
+                    buf = Convert.ToInt32(check.Substring(Common.Serial_NUM - 32, 32), 2);
+                    str += buf.ToString("X8");
                     check = "";
                 }
                 cnt--;
