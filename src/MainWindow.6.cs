@@ -619,13 +619,13 @@ namespace WelvaVia
 
 			//Barcode
 			if (undo_Redo_Data_Check.Barcode_DataGet() != undo_redo_Data[Number].Barcode_DataGet()) { return false; }
-			for (int i = 0; i < Common.Tima_NUM; i++)
+			for (int i = 0; i < CommonData.BARCODE_NUM; i++)
 			{
 				if (undo_Redo_Data_Check.Barcode_Data_CheckGet(i) != undo_redo_Data[Number].Barcode_Data_CheckGet(i)) { return false; }
 			}
 
 			//Jikoku
-			for (int i = 0; i < Common.Tima_NUM; i++)
+			for (int i = 0; i < CommonData.JIKOKU_NUM; i++)
 			{
 				if (undo_Redo_Data_Check.Jikoku_DataGet(i) != undo_redo_Data[Number].Jikoku_DataGet(i)) { return false; }
 			}
