@@ -1270,14 +1270,18 @@ namespace WelvaVia
                     tmp = new ProgramData();
                     tmp = undo_redo_Data[Number].inputbox_DataGet(i, tmp);
                     DataIn(m_CommonData.programOutData[i], tmp);
+                    m_CommonData.programOutData[i].selItemOnItem1 = signalitemIn_On(m_CommonData.programOutData[i].selItemOnItem1);
+                    m_CommonData.programOutData[i].selItemOnItem2 = signalitemIn_On(m_CommonData.programOutData[i].selItemOnItem2);
+                    m_CommonData.programOutData[i].selItemOffItem1 = signalitemIn_Off(m_CommonData.programOutData[i].selItemOffItem1);
+                    m_CommonData.programOutData[i].selItemOffItem2 = signalitemIn_Off(m_CommonData.programOutData[i].selItemOffItem2);
                 }
                 for (int i = 0; i < Common.FLG_NUM; i++)
                 {
                     tmp = new ProgramData();
                     tmp = undo_redo_Data[Number].inputbox_DataGet(i + Common.OUT_NUM, tmp);
                     DataIn(m_CommonData.programFlgData[i], tmp);
-                    // Flag programs also rebuild their ON and OFF selection items, so these point
-                    // at the restored signal objects.
+                    // Flag programs, as the OUT programs above, also rebuild their ON and OFF
+                    // selection items, so these point at the restored signal objects.
                     m_CommonData.programFlgData[i].selItemOnItem1 = signalitemIn_On(m_CommonData.programFlgData[i].selItemOnItem1);
                     m_CommonData.programFlgData[i].selItemOnItem2 = signalitemIn_On(m_CommonData.programFlgData[i].selItemOnItem2);
                     m_CommonData.programFlgData[i].selItemOffItem1 = signalitemIn_Off(m_CommonData.programFlgData[i].selItemOffItem1);
