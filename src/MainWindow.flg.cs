@@ -629,6 +629,14 @@ namespace WelvaVia
                             return bResult = false;
                         }
                     }
+                    if (Common.g_Func_Serial[i].ClearData_Data.Tag_Num == nCheckNo + 1)
+                    {
+                        if (Common.g_Func_Serial[i].ClearData_Data.Tag_Kind == 3)
+                        {
+                            MessageBox_Ex_Window(0, 1, cMsg + "\r\n" + m_CommonData.signalSERIAL[i].strName);
+                            return bResult = false;
+                        }
+                    }
                 }
             }
 
@@ -647,6 +655,19 @@ namespace WelvaVia
                 {
                     MessageBox_Ex_Window(0, 1, cMsg + "\r\n" + this.FindResource("バーコード登録クリア").ToString());
                     return bResult = false;
+                }
+            }
+
+            // Each barcode text has its own write trigger.
+            for (int i = 0; i < CommonData.BARCODE_WRITE_NUM; i++)
+            {
+                if (Common.g_Func_Barcode.Write[i].Tag_Num == nCheckNo + 1)
+                {
+                    if (Common.g_Func_Barcode.Write[i].Tag_Kind == 3)
+                    {
+                        MessageBox_Ex_Window(0, 1, cMsg + "\r\n" + m_CommonData.signalBARCODETEXT[i].strName);
+                        return bResult = false;
+                    }
                 }
             }
 
