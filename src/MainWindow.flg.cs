@@ -77,11 +77,13 @@ namespace WelvaVia
 
             //③自由テキスト>プロパティ
             //条件データ=flag>挿入　or 削除により移動する
+            // Free-text tags number flags from 1, so only those above the deleted flag (flg_num + 1)
+            // move, as the log search condition above.
 
             for (Int32 i = 0; i < CommonData.FREETEXT_PRO_NUM + CommonData.FREETEXT_PRO_NUM_MEMOONRY; i++)
             {
                 //条件データ
-                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind == 3)
+                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind == 3 && m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num > flg_num + 1)
                 {
                     m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num += nAdd;
                     //シグナル項目の取得
@@ -91,7 +93,7 @@ namespace WelvaVia
                     m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Signal = m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.signalitem.strName;
                 }
                 //メモデータ
-                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind == 3)
+                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind == 3 && m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num > flg_num + 1)
                 {
                     m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num += nAdd;
                     //シグナル項目の取得
