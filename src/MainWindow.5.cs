@@ -121,9 +121,8 @@ namespace WelvaVia
                         bool Title_Out = true;
                         int SignItem_start = 0;
                         int SignItem_end = 0;
-                        // Undo stays off while pages are built. It is switched back on only after
-                        // PrintDocument returns, so a throw or the empty-document return above
-                        // leaves it false.
+                        // Undo stays off while pages are built. The finally block switches it back
+                        // on, on every way out.
                         Common.UndoFlg = false;
 
                         //各プログラムリスト
@@ -3671,8 +3670,7 @@ namespace WelvaVia
                         }
 
                         // If no section produced a page, the method returns here without printing.
-                        // The finally block still restores font and tab, but Common.UndoFlg stays
-                        // false because the line that sets it true is never reached.
+                        // The finally block still restores font, tab and Common.UndoFlg.
                         if (wrapDoc.Pages.Count == 0)
                         {
                             return;
@@ -3692,16 +3690,16 @@ namespace WelvaVia
                         }
                         // Every page is sent in one job through the dialog's queue and ticket.
                         dialog.PrintDocument(wrapDoc.DocumentPaginator, FileTitle);
-                        Common.UndoFlg = true;
                     }
                 }
             }
             finally
             {
                 // This runs on every exit path, including the early return and exceptions, so the
-                // screen never stays on the print tab or at 100% font.
+                // screen never stays on the print tab or at 100% font, and undo is on again.
                 this.tabAll.SelectedIndex = Old_TabSelectData;
                 FontSize_Chenge(FontSize_SetData);
+                Common.UndoFlg = true;
             }
         }
     }
