@@ -263,8 +263,8 @@ namespace WelvaVia
 
                 // Layout of each serial command record: enable (1) at 0, send signal kind and
                 // number at 1..6, a 50-character NUL-padded command at 7..56, then clip, receive
-                // and cut settings. The clear-signal fields are at 95..101. The record must reach
-                // offset 101.
+                // and cut settings. The clear-signal fields are at 95..101 and the count-after flag
+                // at 102. The record must reach offset 102.
                 for (int i = 0; i < Common.Serial_NUM; i++)
                 {
                     Carry = undo_redo_Data[Number].Serial_DataGet(i);
@@ -288,6 +288,7 @@ namespace WelvaVia
                     Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Kind = Convert.ToInt32(Carry.Substring(95, 2), 16);
                     Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Num = Convert.ToInt32(Carry.Substring(97, 4), 16);
                     Common.g_Func_Serial_Read[i].ClearData_Data.ONOFF_Num = Convert.ToInt32(Carry.Substring(101, 1), 16);
+                    Common.g_Func_Serial_Read[i].Count_After = Convert.ToInt32(Carry.Substring(102, 1), 16);
                     // This call's result is not assigned, so the clear signal's item is not
                     // updated by this line.
                     Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Kind, Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Num);
@@ -347,7 +348,7 @@ namespace WelvaVia
                 Common.g_Func_Barcode_Read.EndCode = Carry.Substring(134, 10).Replace("\0", "");
                 // Cut settings are 33-character blocks starting at 144. Each block holds enable 1,
                 // position 4, length 4, start and end mode 1 each, count text 10, count index 2
-                // and end character 10.
+                // and end character 10. One count-after digit per cut follows the last block.
                 for (int i = 0; i < Common.g_Func_Barcode.CutDatas.Count(); i++)
                 {
                     Common.g_Func_Barcode_Read.CutDatas[i].IsCut_Ene = Convert.ToInt32(Carry.Substring(144 + i * 33, 1), 16);
@@ -358,6 +359,7 @@ namespace WelvaVia
                     Common.g_Func_Barcode_Read.CutDatas[i].CountText = Carry.Substring(155 + i * 33, 10).Replace("\0", "");
                     Common.g_Func_Barcode_Read.CutDatas[i].CountIndex = Convert.ToInt32(Carry.Substring(165 + i * 33, 2), 16);
                     Common.g_Func_Barcode_Read.CutDatas[i].EndChar = Carry.Substring(167 + i * 33, 10).Replace("\0", "");
+                    Common.g_Func_Barcode_Read.CutDatas[i].Count_After = Convert.ToInt32(Carry.Substring(144 + Common.g_Func_Barcode.CutDatas.Count() * 33 + i, 1), 16);
                 }
                 // Each barcode check record starts with a 1-hex mode. The mode decides how the
                 // following characters are read. Every mode also reads a 4-hex value at offset 51,
@@ -1105,6 +1107,7 @@ namespace WelvaVia
                         Common.g_Func_Serial[i].ClearData_Data.Tag_Kind = Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Kind;
                         Common.g_Func_Serial[i].ClearData_Data.Tag_Num = Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Num;
                         Common.g_Func_Serial[i].ClearData_Data.ONOFF_Num = Common.g_Func_Serial_Read[i].ClearData_Data.ONOFF_Num;
+                        Common.g_Func_Serial[i].Count_After = Common.g_Func_Serial_Read[i].Count_After;
                         Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Serial[i].ClearData_Data.Tag_Kind, Common.g_Func_Serial[i].ClearData_Data.Tag_Num);
                     }
 
@@ -1155,6 +1158,7 @@ namespace WelvaVia
                         Common.g_Func_Barcode.CutDatas[i].CountText = Common.g_Func_Barcode_Read.CutDatas[i].CountText;
                         Common.g_Func_Barcode.CutDatas[i].CountIndex = Common.g_Func_Barcode_Read.CutDatas[i].CountIndex;
                         Common.g_Func_Barcode.CutDatas[i].EndChar = Common.g_Func_Barcode_Read.CutDatas[i].EndChar;
+                        Common.g_Func_Barcode.CutDatas[i].Count_After = Common.g_Func_Barcode_Read.CutDatas[i].Count_After;
                     }
 
                     Common.g_Func_INIT.Data = Common.g_Func_INIT_Read.Data;

@@ -354,7 +354,8 @@ namespace WelvaVia
 				+ Common.g_Func_Serial[i].EndChar.PadRight(10, '\0')
 				+ Common.g_Func_Serial[i].ClearData_Data.Tag_Kind.ToString("X2")
 				+ Common.g_Func_Serial[i].ClearData_Data.Tag_Num.ToString("X4")
-				+ Common.g_Func_Serial[i].ClearData_Data.ONOFF_Num.ToString("X1");
+				+ Common.g_Func_Serial[i].ClearData_Data.ONOFF_Num.ToString("X1")
+				+ Common.g_Func_Serial[i].Count_After.ToString("X1");
 			return Buf;
 		}
 		/// <summary>
@@ -405,6 +406,10 @@ namespace WelvaVia
 					+ Common.g_Func_Barcode.CutDatas[j].CountText.PadRight(10, '\0')
 					+ Common.g_Func_Barcode.CutDatas[j].CountIndex.ToString("X2")
 					+ Common.g_Func_Barcode.CutDatas[j].EndChar.PadRight(10, '\0');
+				}
+				for (int j = 0; j < Common.g_Func_Barcode.CutDatas.Count(); j++)
+				{
+					Buf += Common.g_Func_Barcode.CutDatas[j].Count_After.ToString("X1");
 				}
 			}
 			return Buf;

@@ -307,6 +307,23 @@ namespace WelvaVia.UserControls
             }
         }
 
+        /// <summary>
+        /// Radio buttons and check boxes bound to a setting call this on Click, so the undo/redo
+        /// state is refreshed after each user choice.
+        /// </summary>
+        private void Btn_Click(object sender, RoutedEventArgs e)
+        {
+            MainWindow.undo_redo_setting();
+        }
+
+        /// <summary>
+        /// The switch turns itself over in its own handler first; the change is then recorded.
+        /// </summary>
+        private void IsCutEne_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            MainWindow.undo_redo_setting();
+        }
+
         private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             TabControl TabControl = (TabControl)sender;

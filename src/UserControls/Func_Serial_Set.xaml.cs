@@ -488,6 +488,15 @@ namespace WelvaVia.UserControls
             MainWindow.undo_redo_setting();
         }
 
+        /// <summary>
+        /// Radio buttons call this on Click, so the undo/redo state is refreshed after each user
+        /// choice.
+        /// </summary>
+        private void Btn_Click(object sender, RoutedEventArgs e)
+        {
+            MainWindow.undo_redo_setting();
+        }
+
         //------------------------------
         //ボタン押下イベント
         //------------------------------
