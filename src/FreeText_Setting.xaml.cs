@@ -34,6 +34,16 @@ namespace WelvaVia
 
         }
 
+        /// <summary>
+        /// The bound text block takes the typed text before the undo step records it, as the
+        /// condition cells beside it record theirs.
+        /// </summary>
+        private void TextBox_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((TextBox)sender).GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
+            MainWindow.undo_redo_setting();
+        }
+
         private void btnClear_Click(object sender, RoutedEventArgs e)
         {
             // Anything but a confirmed OK leaves the entries untouched.

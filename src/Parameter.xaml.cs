@@ -623,6 +623,8 @@ namespace WelvaVia
         private void ProjectName_LostFocus(object sender, RoutedEventArgs e)
         {
             prj_Lenge_pnl.Visibility = System.Windows.Visibility.Hidden;
+            ((TextBox)sender).GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
+            MainWindow.undo_redo_setting();
         }
 
         private void ProjectName_TextChanged(object sender, TextChangedEventArgs e)
