@@ -263,8 +263,8 @@ namespace WelvaVia
 
                 // Layout of each serial command record: enable (1) at 0, send signal kind and
                 // number at 1..6, a 50-character NUL-padded command at 7..56, then clip, receive
-                // and cut settings. The clear-signal fields are at 95..101. The record must reach
-                // offset 101.
+                // and cut settings. The clear-signal fields are at 95..101 and the count-after flag
+                // at 102. The record must reach offset 102.
                 for (int i = 0; i < Common.Serial_NUM; i++)
                 {
                     Carry = undo_redo_Data[Number].Serial_DataGet(i);
@@ -288,6 +288,7 @@ namespace WelvaVia
                     Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Kind = Convert.ToInt32(Carry.Substring(95, 2), 16);
                     Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Num = Convert.ToInt32(Carry.Substring(97, 4), 16);
                     Common.g_Func_Serial_Read[i].ClearData_Data.ONOFF_Num = Convert.ToInt32(Carry.Substring(101, 1), 16);
+                    Common.g_Func_Serial_Read[i].Count_After = Convert.ToInt32(Carry.Substring(102, 1), 16);
                     // This call's result is not assigned, so the clear signal's item is not
                     // updated by this line.
                     Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Kind, Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Num);
@@ -347,7 +348,7 @@ namespace WelvaVia
                 Common.g_Func_Barcode_Read.EndCode = Carry.Substring(134, 10).Replace("\0", "");
                 // Cut settings are 33-character blocks starting at 144. Each block holds enable 1,
                 // position 4, length 4, start and end mode 1 each, count text 10, count index 2
-                // and end character 10.
+                // and end character 10. One count-after digit per cut follows the last block.
                 for (int i = 0; i < Common.g_Func_Barcode.CutDatas.Count(); i++)
                 {
                     Common.g_Func_Barcode_Read.CutDatas[i].IsCut_Ene = Convert.ToInt32(Carry.Substring(144 + i * 33, 1), 16);
@@ -358,6 +359,7 @@ namespace WelvaVia
                     Common.g_Func_Barcode_Read.CutDatas[i].CountText = Carry.Substring(155 + i * 33, 10).Replace("\0", "");
                     Common.g_Func_Barcode_Read.CutDatas[i].CountIndex = Convert.ToInt32(Carry.Substring(165 + i * 33, 2), 16);
                     Common.g_Func_Barcode_Read.CutDatas[i].EndChar = Carry.Substring(167 + i * 33, 10).Replace("\0", "");
+                    Common.g_Func_Barcode_Read.CutDatas[i].Count_After = Convert.ToInt32(Carry.Substring(144 + Common.g_Func_Barcode.CutDatas.Count() * 33 + i, 1), 16);
                 }
                 // Each barcode check record starts with a 1-hex mode. The mode decides how the
                 // following characters are read. Every mode also reads a 4-hex value at offset 51,
@@ -372,13 +374,23 @@ namespace WelvaVia
                         case 1:
                         case 4:
                         case 5:
-                            // When the 20 characters after the mode equal Common.TPBarcode_Check,
-                            // the next two hex digits hold an index and the literal data stays
-                            // empty. Otherwise up to 50 NUL-padded characters are the literal
+                            // When the 20 characters after the mode equal the TP, Ether or master
+                            // check, the next two hex digits hold an index (rebased as the writer
+                            // did) and the literal data stays empty. Otherwise up to 50 NUL-padded characters are the literal
                             // data.
                             if (Carry.Substring(1, 20) == Common.TPBarcode_Check)
                             {
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16);//TPバーコードのときここにインデックス
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(1, 20) == Common.EtherBarcode_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16) + 32;
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(1, 20) == Common.BarcodeMaster_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16) + 42;
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
                             }
                             else
@@ -407,6 +419,16 @@ namespace WelvaVia
                             if (Carry.Substring(3, 20) == Common.TPBarcode_Check)
                             {
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(23, 2), 16);
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(3, 20) == Common.EtherBarcode_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(23, 2), 16) + 32;
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
+                            }
+                            else if (Carry.Substring(3, 20) == Common.BarcodeMaster_Check)
+                            {
+                                Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(23, 2), 16) + 42;
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data = "";
                             }
                             else
@@ -879,19 +901,19 @@ namespace WelvaVia
                 // parser.
                 bufint = Convert.ToInt32(Carry6.Substring(0, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_Comp_CommonData.cycleData.Timer = (double)bufdou / 100;
+                    m_CommonData.cycleData.Timer = (double)bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(3, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_Comp_CommonData.cycleData.Counter = (double)bufdou / 100;
+                    m_CommonData.cycleData.Counter = (double)bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(6, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_Comp_CommonData.cycleData.Serial = (double)bufdou / 100;
+                    m_CommonData.cycleData.Serial = (double)bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(9, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_Comp_CommonData.cycleData.Barcode = (double)bufdou / 100;
+                    m_CommonData.cycleData.Barcode = (double)bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(12, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_Comp_CommonData.cycleData.SD = (double)bufdou / 100;
+                    m_CommonData.cycleData.SD = (double)bufdou / 100;
 
 
                 m_CommonData.barcodeData.Keybord_Layout = undo_redo_Data[Number].KeybordLayoutGet();
@@ -1085,6 +1107,7 @@ namespace WelvaVia
                         Common.g_Func_Serial[i].ClearData_Data.Tag_Kind = Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Kind;
                         Common.g_Func_Serial[i].ClearData_Data.Tag_Num = Common.g_Func_Serial_Read[i].ClearData_Data.Tag_Num;
                         Common.g_Func_Serial[i].ClearData_Data.ONOFF_Num = Common.g_Func_Serial_Read[i].ClearData_Data.ONOFF_Num;
+                        Common.g_Func_Serial[i].Count_After = Common.g_Func_Serial_Read[i].Count_After;
                         Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Serial[i].ClearData_Data.Tag_Kind, Common.g_Func_Serial[i].ClearData_Data.Tag_Num);
                     }
 
@@ -1135,6 +1158,7 @@ namespace WelvaVia
                         Common.g_Func_Barcode.CutDatas[i].CountText = Common.g_Func_Barcode_Read.CutDatas[i].CountText;
                         Common.g_Func_Barcode.CutDatas[i].CountIndex = Common.g_Func_Barcode_Read.CutDatas[i].CountIndex;
                         Common.g_Func_Barcode.CutDatas[i].EndChar = Common.g_Func_Barcode_Read.CutDatas[i].EndChar;
+                        Common.g_Func_Barcode.CutDatas[i].Count_After = Common.g_Func_Barcode_Read.CutDatas[i].Count_After;
                     }
 
                     Common.g_Func_INIT.Data = Common.g_Func_INIT_Read.Data;
@@ -1250,14 +1274,18 @@ namespace WelvaVia
                     tmp = new ProgramData();
                     tmp = undo_redo_Data[Number].inputbox_DataGet(i, tmp);
                     DataIn(m_CommonData.programOutData[i], tmp);
+                    m_CommonData.programOutData[i].selItemOnItem1 = signalitemIn_On(m_CommonData.programOutData[i].selItemOnItem1);
+                    m_CommonData.programOutData[i].selItemOnItem2 = signalitemIn_On(m_CommonData.programOutData[i].selItemOnItem2);
+                    m_CommonData.programOutData[i].selItemOffItem1 = signalitemIn_Off(m_CommonData.programOutData[i].selItemOffItem1);
+                    m_CommonData.programOutData[i].selItemOffItem2 = signalitemIn_Off(m_CommonData.programOutData[i].selItemOffItem2);
                 }
                 for (int i = 0; i < Common.FLG_NUM; i++)
                 {
                     tmp = new ProgramData();
                     tmp = undo_redo_Data[Number].inputbox_DataGet(i + Common.OUT_NUM, tmp);
                     DataIn(m_CommonData.programFlgData[i], tmp);
-                    // Flag programs also rebuild their ON and OFF selection items, so these point
-                    // at the restored signal objects.
+                    // Flag programs, as the OUT programs above, also rebuild their ON and OFF
+                    // selection items, so these point at the restored signal objects.
                     m_CommonData.programFlgData[i].selItemOnItem1 = signalitemIn_On(m_CommonData.programFlgData[i].selItemOnItem1);
                     m_CommonData.programFlgData[i].selItemOnItem2 = signalitemIn_On(m_CommonData.programFlgData[i].selItemOnItem2);
                     m_CommonData.programFlgData[i].selItemOffItem1 = signalitemIn_Off(m_CommonData.programFlgData[i].selItemOffItem1);
@@ -1267,8 +1295,8 @@ namespace WelvaVia
 
                 // The log-check mask is one string with fixed slices. IN 0..3, OUT 4..7, FLAG
                 // 8..71, multi 72..87, free 88..103, TP 104..167, Ether 168..183, timer 184..199,
-                // counter 200..215 and serial 216..227. Barcode text starts at 228, followed by
-                // one "1"/other character per barcode set from 232.
+                // counter 200..215 and serial 216..231. Barcode text starts at 232, followed by
+                // one "1"/other character per barcode set from 236.
                 str = Common.g_logCheck_List;
 
                 CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(0, 4), Common.IN_NUM);
@@ -1379,7 +1407,7 @@ namespace WelvaVia
                         m_CommonData.logOutSettingData.signalCOUNTER[j].Selected = false;
                     }
                 }
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(216, 12), Common.Serial_NUM);
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(216, 16), Common.Serial_NUM);
                 for (int j = 0; j < Common.Serial_NUM; j++)
                 {
                     if (CbChecks[j])
@@ -1391,7 +1419,7 @@ namespace WelvaVia
                         m_CommonData.logOutSettingData.signalSERIAL[j].Selected = false;
                     }
                 }
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(228, 4), CommonData.BARCODETEXT_NUM);
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(232, 4), CommonData.BARCODETEXT_NUM);
                 for (int j = 0; j < CommonData.BARCODETEXT_NUM; j++)
                 {
                     if (CbChecks[j])
@@ -1407,7 +1435,7 @@ namespace WelvaVia
                 {
                     // Barcode sets are stored as one literal character each, not as a packed mask.
                     // Only "1" selects a set.
-                    if (str.Substring(232 + j, 1) == "1")
+                    if (str.Substring(236 + j, 1) == "1")
                     {
                         m_CommonData.logOutSettingData.signalBARCODE[j].Selected = true;
                     }
@@ -1419,7 +1447,7 @@ namespace WelvaVia
 
                 // Free text: the X4 field after the barcode sets, its bits from the top down
                 // (CheckToCommand_LogCheck fills BTXT_String from index 0).
-                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(232 + CommonData.BARCODE_SET_NUM, 4), CommonData.BARCODETEXT_NUM);
+                CbChecks = Common.ctrlUsbDevice.Multi_Change3(str.Substring(236 + CommonData.BARCODE_SET_NUM, 4), CommonData.BARCODETEXT_NUM);
                 for (int j = 0; j < CommonData.FREETEXT_NUM; j++)
                 {
                     if (CbChecks[CommonData.BARCODETEXT_NUM - 1 - j])

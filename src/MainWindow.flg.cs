@@ -77,11 +77,13 @@ namespace WelvaVia
 
             //③自由テキスト>プロパティ
             //条件データ=flag>挿入　or 削除により移動する
+            // Free-text tags number flags from 1, so only those above the deleted flag (flg_num + 1)
+            // move, as the log search condition above.
 
             for (Int32 i = 0; i < CommonData.FREETEXT_PRO_NUM + CommonData.FREETEXT_PRO_NUM_MEMOONRY; i++)
             {
                 //条件データ
-                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind == 3)
+                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind == 3 && m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num > flg_num + 1)
                 {
                     m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num += nAdd;
                     //シグナル項目の取得
@@ -91,7 +93,7 @@ namespace WelvaVia
                     m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Signal = m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.signalitem.strName;
                 }
                 //メモデータ
-                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind == 3)
+                if (m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind == 3 && m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num > flg_num + 1)
                 {
                     m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num += nAdd;
                     //シグナル項目の取得
@@ -629,6 +631,14 @@ namespace WelvaVia
                             return bResult = false;
                         }
                     }
+                    if (Common.g_Func_Serial[i].ClearData_Data.Tag_Num == nCheckNo + 1)
+                    {
+                        if (Common.g_Func_Serial[i].ClearData_Data.Tag_Kind == 3)
+                        {
+                            MessageBox_Ex_Window(0, 1, cMsg + "\r\n" + m_CommonData.signalSERIAL[i].strName);
+                            return bResult = false;
+                        }
+                    }
                 }
             }
 
@@ -647,6 +657,19 @@ namespace WelvaVia
                 {
                     MessageBox_Ex_Window(0, 1, cMsg + "\r\n" + this.FindResource("バーコード登録クリア").ToString());
                     return bResult = false;
+                }
+            }
+
+            // Each barcode text has its own write trigger.
+            for (int i = 0; i < CommonData.BARCODE_WRITE_NUM; i++)
+            {
+                if (Common.g_Func_Barcode.Write[i].Tag_Num == nCheckNo + 1)
+                {
+                    if (Common.g_Func_Barcode.Write[i].Tag_Kind == 3)
+                    {
+                        MessageBox_Ex_Window(0, 1, cMsg + "\r\n" + m_CommonData.signalBARCODETEXT[i].strName);
+                        return bResult = false;
+                    }
                 }
             }
 
