@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
@@ -2917,8 +2917,9 @@ namespace WelvaVia
         //---------------------------------------------
         private void BtnOK_Click(object sender, RoutedEventArgs e)
         {
-            // A ValueData result is stamped as 15 when ValueKind is 1 and as 13 otherwise. The
-            // stored type then follows the panel that was used.
+            // A ValueData result would be stamped as 15 when ValueKind is 1 and as 13 otherwise;
+            // the type name is compared as a string, so this depends on the type's full name
+            // matching this text.
             if (_NewselItem.nData.GetType().ToString() == "ValueData")
             {
                 if (((ValueData)_NewselItem.nData).ValueKind == 1)
