@@ -376,8 +376,8 @@ namespace WelvaVia
                         case 5:
                             // When the 20 characters after the mode equal the TP, Ether or master
                             // check, the next two hex digits hold an index (rebased as the writer
-                            // did) and the literal data stays empty. Otherwise up to 50 NUL-padded characters are the literal
-                            // data.
+                            // did) and the literal data stays empty. Otherwise up to 50 NUL-padded
+                            // characters are the literal data.
                             if (Carry.Substring(1, 20) == Common.TPBarcode_Check)
                             {
                                 Common.g_Func_Barcode_Read.Data[i].Barcode_Data2_TPindex = Convert.ToInt32(Carry.Substring(21, 2), 16);//TPバーコードのときここにインデックス

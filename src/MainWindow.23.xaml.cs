@@ -201,7 +201,7 @@ namespace WelvaVia
                 cnt--;
             }
 
-            // This group and the ones after it up to Serial use the same 32-bit word split as the
+            // This group and the ones after it up to Counter use the same 32-bit word split as the
             // flags.
             cnt = Common.Multi_NUM - 1;
             for (int lpcnt = 0; lpcnt < Common.Multi_NUM; lpcnt++)
