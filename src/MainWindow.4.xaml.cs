@@ -118,7 +118,6 @@ namespace WelvaVia
             /***************************/
             // *.siox内データの読込み
             /***************************/
-            Common.g_FileName = System.IO.Path.GetFileName(sioFilePass);
             if (ReadFileTwin(sr, picFilePass, 1, 1) == false)//failなら
             {
                 m_CommonData.StatusBarMsg = this.FindResource("読込みに失敗しました。").ToString();
@@ -126,6 +125,8 @@ namespace WelvaVia
             }
             else
             {
+                // The file is named only once its data is shown.
+                Common.g_FileName = System.IO.Path.GetFileName(sioFilePass);
                 try
                 {
                     // Undo recording is off while the display is refilled from the file, then

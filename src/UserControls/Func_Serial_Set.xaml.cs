@@ -521,8 +521,8 @@ namespace WelvaVia.UserControls
         }
         private void txt_err_ini_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
-            //初回画面時に呼ばれないように
-            if (this.mainFunc == null || this.mainFunc.pnl_UserControl_Chenge.Children.Count != 0)
+            //初回画面時に呼ばれないように（歯車のダイアログでは切り離した mainFunc なので表示後かで見る）
+            if (this.mainFunc == null || this.mainFunc.pnl_UserControl_Chenge.Children.Count != 0 || this.IsLoaded)
             {
                 System.Windows.Controls.TextBox txt = (System.Windows.Controls.TextBox)sender;
                 Common.g_Func_Serial_Set.Err_ini = txt.Text;
