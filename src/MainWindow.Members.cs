@@ -593,16 +593,17 @@ namespace WelvaVia
             // 選択肢の名前（起動時と同じ）
             SelItem_Text_Set();
 
-            // 行ごとに写した「ONの条件」の名前も今の言語にし、行の表示（変換した文字）を入れ直す
+            // 行ごとに写した名前だけの OFF 条件（ONの条件・RUN・時間・T1・T2・次のﾊﾞｰｺｰﾄﾞ・次のシリアル）の名前も
+            // 今の言語にし（表の番号は種類と同じ）、行の表示（変換した文字）を入れ直す
             foreach (ProgramData[] rows in new[] { m_CommonData.programOutData, m_CommonData.programFlgData })
             {
                 foreach (ProgramData row in rows)
                 {
                     foreach (SelectedItem off in new[] { row.selItemOffItem1, row.selItemOffItem2 })
                     {
-                        if (off.nType == 1)
+                        if (off.nType == 1 || (off.nType >= 8 && off.nType <= 11) || off.nType == 16 || off.nType == 17)
                         {
-                            off.signalitem.strName = m_CommonData.selItemOffItem1[1].strName[0];
+                            off.signalitem.strName = m_CommonData.selItemOffItem1[off.nType].strName[0];
                         }
                     }
                     DataIn(row, row);
