@@ -47,19 +47,19 @@ namespace WelvaVia
                 reg.SetValue("window_height", 0);
             }
 
-            // The int casts rely on the values being stored as DWORDs; a missing value returns
-            // null and the cast throws.
-            in_x = (int)reg.GetValue("x");
-            in_y = (int)reg.GetValue("y");
+            // The int casts rely on the values being stored as DWORDs; a missing value falls
+            // back to 0.
+            in_x = (int)reg.GetValue("x", 0);
+            in_y = (int)reg.GetValue("y", 0);
             // Convert.ToBoolean accepts the stored string, since SetValue saves a bool as its
             // text.
             in_l = Convert.ToBoolean(reg.GetValue("l"));
 
-            in_simulationWindow_x = (int)reg.GetValue("s_x");
-            in_simulationWindow_y = (int)reg.GetValue("s_y");
+            in_simulationWindow_x = (int)reg.GetValue("s_x", 0);
+            in_simulationWindow_y = (int)reg.GetValue("s_y", 0);
 
-            in_window_width = (int)reg.GetValue("window_width");
-            in_window_height = (int)reg.GetValue("window_height");
+            in_window_width = (int)reg.GetValue("window_width", 0);
+            in_window_height = (int)reg.GetValue("window_height", 0);
         }
 
         protected override void OnExit(ExitEventArgs e)
