@@ -335,7 +335,7 @@ namespace WelvaVia
             }
             else
                 //小数点はすでに入力されているときは押させない
-                if (e.Key == Key.Decimal)
+                if ((e.Key == Key.Decimal) || (e.Key == Key.OemPeriod) || (e.Key == Key.OemComma))
                 {
                     // Blocks a second separator, and any separator for the whole-number kinds.
                     if (txtCalculator.Text.Contains(MainWindow.m_CommonData.D_DP) || _nTypeNumber == (int)NumberType.Counter || _nTypeNumber == (int)NumberType.Barcode || _nTypeNumber == (int)NumberType.Status_Count)
@@ -463,7 +463,7 @@ namespace WelvaVia
                                     {
                                         if (txtCalculator.SelectedText.Length == 0)
                                         {
-                                            e.Handled = true;
+                                            return;
                                         }
                                     }
                                 }
@@ -476,7 +476,7 @@ namespace WelvaVia
                                     {
                                         if (txtCalculator.SelectedText.Length == 0)
                                         {
-                                            e.Handled = true;
+                                            return;
                                         }
                                     }
                                 }
