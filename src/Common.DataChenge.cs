@@ -239,6 +239,7 @@ namespace WelvaVia
             private string _Func_tree_found_cmb_9_text = "";
             private string _a = "";
             private bool _grpbox2_Ene;
+            private bool _grpbox3_Ene;
             #endregion
 
             #region Set_ メソッド（書込み後に変更を通知）

@@ -33,9 +33,9 @@ namespace WelvaVia
             public bool grpbox3_Ene
             {
                 get
-                { return _grpbox2_Ene; }
+                { return _grpbox3_Ene; }
                 set
-                { _grpbox2_Ene = value; }
+                { _grpbox3_Ene = value; }
             }
             /// <summary>
             /// The property setter for grpbox_Ene raises no event, so writes that should reach the
