@@ -91,6 +91,7 @@ namespace WelvaVia
                           Barcode_Value.Write[i].Tag_Num.ToString("X4") +
                           Barcode_Value.Write[i].ONOFF_Num.ToString("X1");        //出力
       }
+      strCmd += "\r\n";
       if (!SendDataSingleRecieveAscii(strCmd, 5, ref strEtherRsp))
       {
         ret = false;
