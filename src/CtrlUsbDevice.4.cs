@@ -545,9 +545,9 @@ namespace WelvaVia
 
                     for (int i = 0; i < Common.Clock_NUM / 8; i++)
                     {
-                        // The entry number from the reply is used directly as the list index and
-                        // is then incremented for the next entry in the frame.
-                        intTemp = Convert.ToInt32(szRecive.Substring(3 + i * 15, 3), 16);
+                        // The 1-based entry number from the reply is converted to the list index
+                        // and is then incremented for the next entry in the frame.
+                        intTemp = Convert.ToInt32(szRecive.Substring(3 + i * 15, 3), 16) - 1;
                         intYear = Convert.ToInt32(szRecive.Substring(6 + i * 15, 2)) + 2000;
                         // This field is the month. It is passed as the month argument to DateTime
                         // below.
@@ -557,10 +557,11 @@ namespace WelvaVia
                         sub_hh = Convert.ToInt32(szRecive.Substring(12 + i * 15, 2));
                         sub_mm = Convert.ToInt32(szRecive.Substring(14 + i * 15, 2));
 
-                        Common.g_Func_Clock_Read[intTemp].End_HourMin_Data.Hour =  sub_hh;
-                        // The stored end minute is the received minute plus one, undoing the minus
-                        // one applied when sending. The value can reach 60.
-                        Common.g_Func_Clock_Read[intTemp].End_HourMin_Data.Min = sub_mm + 1;
+                        DateTime endTime = new DateTime(intYear, dd, intDay, sub_hh, sub_mm, 0).AddMinutes(1);
+                        Common.g_Func_Clock_Read[intTemp].End_HourMin_Data.Hour = endTime.Hour;
+                        // The stored end time is the received time plus one minute, undoing the minus
+                        // one applied when sending. A minute of 59 rolls over to the next hour.
+                        Common.g_Func_Clock_Read[intTemp].End_HourMin_Data.Min = endTime.Minute;
 
                         nowDate = new DateTime(Common.g_Func_Clock_Read[intTemp].Calender_Data.Year, 
                             Common.g_Func_Clock_Read[intTemp].Calender_Data.Month,
@@ -586,9 +587,10 @@ namespace WelvaVia
             }
             catch (Exception ex)
             {
-                // Any parse or date error ends the read and is only written to the console. The
-                // return value stays true, and entries already processed keep their new values.
+                // Any parse or date error ends the read and is written to the console. The
+                // return value becomes false, and entries already processed keep their new values.
                 Console.WriteLine(ex.Message);
+                bRtn = false;
             }
             return bRtn;
         }
