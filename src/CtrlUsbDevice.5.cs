@@ -103,7 +103,7 @@ namespace WelvaVia
             string request_0RV = "0RV" + "\r\n";
 
             // 接続確認のためデータ取得
-            SendDataSingleRecieveAscii(request_0RV, 22, ref strReciveTxt);
+            bRet = SendDataSingleRecieveAscii(request_0RV, 22, ref strReciveTxt);
 
             return bRet;
         }
