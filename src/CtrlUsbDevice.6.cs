@@ -313,8 +313,8 @@ MainWindow.m_Comp_CommonData.etherData.DHCP = tmp.Substring(3, 1);
 
 
 
-            // The whole reply, including the echoed command prefix, is stored with only the NUL
-            // padding removed.
+            // SendDataSingleRecieveAscii already skips the echoed command prefix for 0LD, so tmp is
+            // the name alone and is stored with only the NUL padding removed.
             MainWindow.m_Comp_CommonData.etherData.ProjectName = tmp.Replace("\0", "");
 
             #endregion
