@@ -1117,6 +1117,7 @@ namespace WelvaVia
             if (programData.selItemOnItem2.nType == ListClass_type && programData.selItemOnItem2.nID == ListClass_ID)
             {
                 object selitem = programData.selItemOnItem2.nData;
+                replaceCommandItem2 = CopyHelper.DeepCopy<SelectedItem>(replaceCommand);
                 replaceCommandItem2.nData = selitem;
                 programData.selItemOnItem2 = replaceCommandItem2;
                 inputbox_check = true;
@@ -1172,6 +1173,7 @@ namespace WelvaVia
                 else
                 {
                     object selitem = programData.selItemOffItem2.nData;
+                    replaceCommandItem2OFF = CopyHelper.DeepCopy<SelectedItem>(replaceCommandItem2OFF);
                     replaceCommandItem2OFF.nData = selitem;
                     programData.selItemOffItem2 = replaceCommandItem2OFF;
                     inputbox_check = true;
@@ -1486,8 +1488,8 @@ namespace WelvaVia
                     case 7:
                     case 8:
                     case 9:
-                        // The same copy is assigned to both condition slots, and it keeps the
-                        // replacement's own nData, unlike the output and flag slots.
+                        // Each condition slot gets its own copy, and it keeps the replacement's
+                        // own nData, unlike the output and flag slots.
                         MainWindow.m_CommonData.logOutProgram.selItemOnItem1 = replaceCommandItem2;
                         Log_Jouken_Founc = true;
                         break;
@@ -1504,7 +1506,7 @@ namespace WelvaVia
                     case 7:
                     case 8:
                     case 9:
-                        MainWindow.m_CommonData.logOutProgram.selItemOnItem2 = replaceCommandItem2;
+                        MainWindow.m_CommonData.logOutProgram.selItemOnItem2 = CopyHelper.DeepCopy<SelectedItem>(replaceCommandItem2);
                         Log_Jouken_Founc = true;
                         break;
                 }
