@@ -60,6 +60,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalOUT[n].Selected;
                 temp_logOutSettingData.signalOUT[n].Selected = (bool)B.IsChecked;
                 B.Checked += B_Checked;
+                B.Unchecked += B_Unchecked;
                 On_OutButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.FLAG_NUM; n++)
@@ -74,6 +75,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalFLAG[n].Selected;
                 temp_logOutSettingData.signalFLAG[n].Selected = (bool)B.IsChecked;
                 B.Checked += B_Checked;
+                B.Unchecked += B_Unchecked;
                 On_FlgButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.MULTI_BIT_NUM; n++)
@@ -88,6 +90,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalMulti[n].Selected;
                 temp_logOutSettingData.signalMulti[n].Selected = (bool)B.IsChecked;
                 B.Checked += B_Checked;
+                B.Unchecked += B_Unchecked;
                 On_MultiButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.ETHER_NUM; n++)
@@ -102,6 +105,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalETHER[n].Selected;
                 B.Checked += B_Checked;
                 temp_logOutSettingData.signalETHER[n].Selected = (bool)B.IsChecked;
+                B.Unchecked += B_Unchecked;
                 On_EtherButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.TP_NUM; n++)
@@ -116,6 +120,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalTP[n].Selected;
                 B.Checked += B_Checked;
                 temp_logOutSettingData.signalTP[n].Selected = (bool)B.IsChecked;
+                B.Unchecked += B_Unchecked;
                 On_TPButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.TIMER_NUM; n++)
@@ -130,6 +135,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalTIMER[n].Selected;
                 B.Checked += B_Checked;
                 temp_logOutSettingData.signalTIMER[n].Selected = (bool)B.IsChecked;
+                B.Unchecked += B_Unchecked;
                 On_TimerButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.COUNTER_NUM; n++)
@@ -144,6 +150,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalCOUNTER[n].Selected;
                 temp_logOutSettingData.signalCOUNTER[n].Selected = (bool)B.IsChecked;
                 B.Checked += B_Checked;
+                B.Unchecked += B_Unchecked;
                 On_CounterButtonList1.Items.Add(B);
             }
             for (int n = 0; n < WelvaVia.CommonData.FREE_NUM; n++)
@@ -158,6 +165,7 @@ namespace WelvaVia
                 B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalFREE[n].Selected;
                 temp_logOutSettingData.signalFREE[n].Selected = (bool)B.IsChecked;
                 B.Checked += B_Checked;
+                B.Unchecked += B_Unchecked;
                 On_FreeButtonList1.Items.Add(B);
             }
             {
@@ -175,6 +183,7 @@ namespace WelvaVia
                     B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalSERIAL[n].Selected;
                     temp_logOutSettingData.signalSERIAL[n].Selected = (bool)B.IsChecked;
                     B.Checked += B_Checked;
+                    B.Unchecked += B_Unchecked;
                     On_SerialButtonList1.Items.Add(B);
                 }
                 for (int n = 0; n < WelvaVia.CommonData.BARCODETEXT_NUM; n++)
@@ -189,6 +198,7 @@ namespace WelvaVia
                     B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalBARCODETEXT[n].Selected;
                     temp_logOutSettingData.signalBARCODETEXT[n].Selected = (bool)B.IsChecked;
                     B.Checked += B_Checked;
+                    B.Unchecked += B_Unchecked;
                     On_SerialButtonList1.Items.Add(B);
                 }
                 for (int n = 0; n < WelvaVia.CommonData.FREETEXT_NUM; n++)
@@ -203,6 +213,7 @@ namespace WelvaVia
                     B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalFREETEXT[n].Selected;
                     temp_logOutSettingData.signalFREETEXT[n].Selected = (bool)B.IsChecked;
                     B.Checked += B_Checked;
+                    B.Unchecked += B_Unchecked;
                     On_SerialButtonList1.Items.Add(B);
                 }
                 for (int n = 0; n < WelvaVia.CommonData.BARCODE_SET_NUM; n++)
@@ -211,12 +222,13 @@ namespace WelvaVia
                     B.Name = "BARCODE" + (n + 1).ToString();
                     B.Height = 30;
                     B.Type = 10;
-                    B.Id = 0;
+                    B.Id = n;
                     B.strName = "signalBARCODE[" + n.ToString() + "].strName";
                     B.strMemo = "signalBARCODE[" + n.ToString() + "].strMemo";
                     B.IsChecked = MainWindow.m_CommonData.logOutSettingData.signalBARCODE[n].Selected;
-                    temp_logOutSettingData.signalBARCODE[n].Selected = (bool)Barcode.IsChecked;
+                    temp_logOutSettingData.signalBARCODE[n].Selected = (bool)B.IsChecked;
                     B.Checked += B_Checked;
+                    B.Unchecked += B_Unchecked;
                     On_SerialButtonList1.Items.Add(B);
                 }
             }
