@@ -485,6 +485,7 @@ namespace WelvaVia
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                bRet = false;
             }
             finally
             {
@@ -547,6 +548,7 @@ namespace WelvaVia
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                bRet = false;
             }
             finally
             {
@@ -638,6 +640,7 @@ namespace WelvaVia
             }
             catch (Exception err)
             {
+                bRet = false;
                 // The error box is shown on the application dispatcher because this method can be
                 // running off the UI thread.
                 Application.Current.Dispatcher.Invoke(() =>
