@@ -619,9 +619,16 @@ namespace WelvaVia
 
                 // Start returns false only when no new process was started. A missing file
                 // association throws instead of returning false.
-                if (p.Start() == false)
+                try
                 {
-                    m_CommonData.StatusBarMsg = FindResource("Adobe Readerをインストールしてください").ToString(); 
+                    if (p.Start() == false)
+                    {
+                        m_CommonData.StatusBarMsg = FindResource("Adobe Readerをインストールしてください").ToString(); 
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    m_CommonData.StatusBarMsg = FindResource("Adobe Readerをインストールしてください").ToString();
                 }
             }
             else
