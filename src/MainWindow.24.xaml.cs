@@ -279,9 +279,9 @@ namespace WelvaVia
                     {
                         if (Common.g_Func_Multi[u].Data_FLG[j].Func_multi_select_row_Cbox1_Check)
                         {
-                            // The ON/OFF text comes from the dragged row's saved radio state and
-                            // is applied to every rebuilt entry in this pass.
-                            if (func_multi_select_row_Rbtn1_Check_bak)
+                            // The ON/OFF text comes from each rebuilt row's own radio state,
+                            // after the shift above.
+                            if (Common.g_Func_Multi[u].Data_FLG[j].Func_multi_select_row_Rbtn1_Check)
                             {
                                 s = "ON";
                             }
@@ -530,7 +530,7 @@ namespace WelvaVia
                     {
                         if (Common.g_Func_Multi[u].Data_FLG[j].Func_multi_select_row_Cbox1_Check)
                         {
-                            if (func_multi_select_row_Rbtn1_Check_bak)
+                            if (Common.g_Func_Multi[u].Data_FLG[j].Func_multi_select_row_Rbtn1_Check)
                             {
                                 s = "ON";
                             }
