@@ -287,7 +287,7 @@ namespace WelvaVia
                 = Common.g_Func_Free[ii].Btn[jj].Tag_Num
                   + num;
             }
-            Common.g_Func_Free[ii].Btn[jj].Name = m_CommonData.signalFLAG[flg_num_after].strName;
+            Common.g_Func_Free[ii].Btn[jj].Name = m_CommonData.signalFLAG[Common.g_Func_Free[ii].Btn[jj].Tag_Num - 1].strName;
             bChenge = true;
           }
         }
@@ -322,13 +322,9 @@ namespace WelvaVia
         }
         else
         {
-          // Move down (num = -1): references in (befor, after] shift by -1. Tag befor + 1, the
-          // moved flag, falls inside this range, and befor + 2 is matched as well.
-          if (flg_num_befor < tag_num && tag_num <= flg_num_after)
-          {
-            bChenge = true;
-          }
-          if (tag_num == (flg_num_befor + 2))
+          // Move down (num = -1): references in (befor, after + 1] shift by -1. Tag befor + 1, the
+          // moved flag, falls inside this range.
+          if (flg_num_befor < tag_num && tag_num <= flg_num_after + 1)
           {
             bChenge = true;
           }
