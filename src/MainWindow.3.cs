@@ -397,7 +397,7 @@ namespace WelvaVia
 						listErrType.Add(28);
 					}
 
-					if (Common.g_CTVer[0] < 1.2 && programData.nCountNum.Type < 3) {
+					if (Common.g_CTVer[0] < 1.2 && (programData.nCountNum.Type == 3 || programData.nCountNum.Type == 4)) {
 						G_Err_Func_Err_Class err = new G_Err_Func_Err_Class();
 
 						err.Err_No = 107;
@@ -450,7 +450,7 @@ namespace WelvaVia
 				}
 				// This version check reports under the same situation-dependent field codes as the
 				// range check above.
-				if (Common.g_CTVer[0] < 1.2 && programData.dTime1.Type < 4) {
+				if (Common.g_CTVer[0] < 1.2 && programData.dTime1.Type == 4) {
 					if (programData.selItemOnSituation.nType == 2) {
 						G_Err_Func_Err_Class err = new G_Err_Func_Err_Class();
 
