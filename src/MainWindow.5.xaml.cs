@@ -375,9 +375,10 @@ namespace WelvaVia
                 }
                 else if (Item.nType == (int)SignalItem.Type.STATION)
                 {
-                    // STATION in the second item binds to a numbered barcode signal, whereas the
-                    // first item gives STATION only a name.
-                    Item.signalitem = m_CommonData.signalBarcode[Item.nID];
+                    // STATION in the second item gets only a name, as in the first item.
+                    var signalitem = new SignalItem { strName = m_CommonData.selItemOnItem1[6].strName[0] };
+                    Item.nID = 1;
+                    Item.signalitem = signalitem;
 
                 }
                 else if (Item.nType == (int)SignalItem.Type.DATETIME)
