@@ -477,17 +477,22 @@ namespace WelvaVia
                         // Send_0BA runs on the calling thread and blocks it until the transfer
                         // ends. The UI stays responsive only if this method is called off the
                         // dispatcher thread.
-                        bRet = Common.ctrlUsbDevice.Send_0BA(out strReceiveData, readNo);
-
-                        Application.Current.Dispatcher.Invoke(new System.Action(() =>
+                        try
                         {
-                            if (windowPrg != null)
+                            bRet = Common.ctrlUsbDevice.Send_0BA(out strReceiveData, readNo);
+                        }
+                        finally
+                        {
+                            Application.Current.Dispatcher.Invoke(new System.Action(() =>
                             {
-                                windowPrg.Close();
-                            }
-                            //Controllerの親を戻す
-                            this.IsEnabled = true;
-                        }));
+                                if (windowPrg != null)
+                                {
+                                    windowPrg.Close();
+                                }
+                                //Controllerの親を戻す
+                                this.IsEnabled = true;
+                            }));
+                        }
                     }
 
                 }
