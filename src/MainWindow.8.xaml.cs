@@ -483,11 +483,18 @@ namespace WelvaVia
                         }
                     }
                 }
+                else
+                {
+                    MessageBox_Ex_Window(MessageBoxButton_FO.Button_OK_OKDef, MessageBoxImage_FO.IconInformation_PIC,
+                     this.FindResource("強制OFFに失敗しました。").ToString());
+                    return;
+                }
 
             }
             catch (System.Exception se)
             {
                 MessageBox.Show(se.Message);
+                return;
             }
             finally
             {
@@ -606,6 +613,7 @@ namespace WelvaVia
             // UI or USB-open call is marshalled back through the Dispatcher.
             Task task = new Task(() => //'=============書込み開始
             {
+                bool bWriteOk = true;
                 if (_class.WinComu_cbox1_Check)//制御プログラム
                 {
                     // Every step gets an equal integer share of 100. For example, nAll = 6 gives
@@ -613,10 +621,12 @@ namespace WelvaVia
                     // steps run.
                     m_CommonData.UnitMax = (int)((1.0 / nAll) * 100);
                     bRet = Write();
+                    bWriteOk &= bRet;
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
 
                     m_CommonData.UnitMax = (int)((1.0 / nAll) * 100);
                     bRet = Write_Pro();
+                    bWriteOk &= bRet;
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
                 }
 
@@ -624,6 +634,7 @@ namespace WelvaVia
                 {//格納メモ(その他)
                     m_CommonData.UnitMax = (int)((1.0 / nAll) * 100);
                     bRet = Write_Pro_MEMO();
+                    bWriteOk &= bRet;
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
                 }
 
@@ -632,6 +643,7 @@ namespace WelvaVia
                     //LED設定書込み
                     m_CommonData.UnitMax = (int)((1.0 / nAll) * 100);
                     bRet = Write_Log();
+                    bWriteOk &= bRet;
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
 
                 }
@@ -643,12 +655,12 @@ namespace WelvaVia
                     sDhcp = m_Comp_CommonData.etherData.DHCP;
                     m_CommonData.UnitMax = (int)((1.0 / nAll) * 100);
                     bRet = Write_Para(true);
+                    bWriteOk &= bRet;
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
                 }
 
-                // Only the bRet of the last write that ran is tested here. A failure in an earlier
-                // section is overwritten by a later success and does not stop Write_Memory.
-                if (bRet == true)
+                // Write_Memory runs only when every section write that ran succeeded.
+                if (bRet == true && bWriteOk)
                 {
                     m_CommonData.UnitMax = (int)((1.0 / nAll) * 100);
                     bRet = Write_Memory(); //共通
@@ -658,9 +670,9 @@ namespace WelvaVia
                         //通信設定を読み込む
                         bRet = Read_Para_AfterWrite(false, sDhcp);
                     }
-                    // This overwrites the result of Write_Memory and Read_Para_AfterWrite, so the
-                    // success message and the return to run mode depend only on Write_SecretPara.
-                    bRet = Write_SecretPara();
+                    // The result of Write_SecretPara is combined with the results of Write_Memory
+                    // and Read_Para_AfterWrite.
+                    bRet &= Write_SecretPara();
                 }
 
                 Application.Current.Dispatcher.Invoke(() =>
@@ -908,7 +920,7 @@ namespace WelvaVia
                 m_CommonData.UnitEnd += m_CommonData.UnitMax;
 
                 m_CommonData.UnitMax = (int)((1.0 / count_everything) * 100);
-                ret = Write_Pro();
+                ret &= Write_Pro();
                 m_CommonData.UnitEnd += m_CommonData.UnitMax;
             }
 
@@ -916,7 +928,7 @@ namespace WelvaVia
             if (_class.WinComu_cbox2_Check)
             {//格納メモ(その他)
                 m_CommonData.UnitMax = (int)((1.0 / count_everything) * 100);
-                ret = Write_Pro_MEMO();
+                ret &= Write_Pro_MEMO();
                 m_CommonData.UnitEnd += m_CommonData.UnitMax;
             }
 
@@ -925,7 +937,7 @@ namespace WelvaVia
             {
                 //LED設定書込み
                 m_CommonData.UnitMax = (int)((1.0 / count_everything) * 100);
-                ret = Write_Log();
+                ret &= Write_Log();
                 m_CommonData.UnitEnd += m_CommonData.UnitMax;
             }
             //6．「通信設定」
@@ -937,7 +949,7 @@ namespace WelvaVia
                 m_CommonData.UnitMax = (int)((1.0 / count_everything) * 100);
                 // The communication settings are written with false here, while ButtonWrite_Click
                 // passes true.
-                ret = Write_Para(false);
+                ret &= Write_Para(false);
                 m_CommonData.UnitEnd += m_CommonData.UnitMax;
             }
 
@@ -951,9 +963,9 @@ namespace WelvaVia
                     //通信設定を読み込む
                     ret = Read_Para_AfterWrite(false, sDhcp);
                 }
-                // As in ButtonWrite_Click, this result replaces the Write_Memory and read-back
-                // results, so the return value reflects only Write_SecretPara.
-                ret = Write_SecretPara();
+                // As in ButtonWrite_Click, this result is combined with the Write_Memory and
+                // read-back results.
+                ret &= Write_SecretPara();
             }
 
             Application.Current.Dispatcher.Invoke(() =>
