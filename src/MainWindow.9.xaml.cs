@@ -138,9 +138,9 @@ namespace WelvaVia
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
 
                     m_CommonData.UnitMax = (int)((1d / nAll) * 100);
-                    // The result of Read() is overwritten here, so only the outcome of Read_Pro
-                    // decides whether the later steps run.
-                    bRet = Read_Pro();
+                    // Read_Pro runs only if Read() succeeded, and both must succeed for the
+                    // later steps to run.
+                    bRet = bRet && Read_Pro();
                     m_CommonData.UnitEnd += m_CommonData.UnitMax;
 
                 }
