@@ -66,8 +66,9 @@ namespace WelvaVia
         public WelvaVia.Forms.MonitorSerialWin MonitorSerialWin { get => _MonitorSerialWin; set => _MonitorSerialWin = value; }
         /// <summary>
         /// Force-output requests are queued here and drained by the polling thread. Because this is
-        /// a Stack, requests are sent newest first. If the same IO is pushed twice before a drain,
-        /// the older request is sent last and is the one the device ends up with.
+        /// a Stack, the drain reverses the popped entries so requests are sent oldest first. If the
+        /// same IO is pushed twice before a drain, the newer request is sent last and is the one the
+        /// device ends up with.
         /// MonitorWindow_Closing sets this field to null.
         /// </summary>
         private Stack<ForceOutputData> forceOutputDatas_Temp = new Stack<ForceOutputData>();
@@ -1316,30 +1317,30 @@ namespace WelvaVia
                             else if (_programUnitData.selItemOnItem2.nType == 18)
                             {
                                 //SerialCut型
-                                _debugPanel.ON1_Type = UC_Debug.IO_Type.Else;
-                                _debugPanel.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialCutMonitorIO;
-                                _debugPanel.ON1_Lump_txt.Text = FindResource("CutErr").ToString();
+                                _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
+                                _debugPanel.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialCutMonitorIO;
+                                _debugPanel.ON2_Lump_txt.Text = FindResource("CutErr").ToString();
                             }
                             else if (_programUnitData.selItemOnItem2.nType == 20)
                             {
                                 //SerialMecha型
-                                _debugPanel.ON1_Type = UC_Debug.IO_Type.Else;
-                                _debugPanel.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialMechaMonitorIO;
-                                _debugPanel.ON1_Lump_txt.Text = FindResource("MechaErr").ToString();
+                                _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
+                                _debugPanel.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialMechaMonitorIO;
+                                _debugPanel.ON2_Lump_txt.Text = FindResource("MechaErr").ToString();
                             }
                             else if (_programUnitData.selItemOnItem2.nType == 19)
                             {
                                 //SerialTimeout型
-                                _debugPanel.ON1_Type = UC_Debug.IO_Type.Else;
-                                _debugPanel.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialTimeoutMonitorIO;
-                                _debugPanel.ON1_Lump_txt.Text = FindResource("TimeoutErr").ToString();
+                                _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
+                                _debugPanel.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialTimeoutMonitorIO;
+                                _debugPanel.ON2_Lump_txt.Text = FindResource("TimeoutErr").ToString();
                             }
                             else if (_programUnitData.selItemOnItem2.nType == 31)
                             {
                                 //SerialScan型
-                                _debugPanel.ON1_Type = UC_Debug.IO_Type.Else;
-                                _debugPanel.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialScanMonitorIO;
-                                _debugPanel.ON1_Lump_txt.Text = FindResource("シリアル受信").ToString();
+                                _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
+                                _debugPanel.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialScanMonitorIO;
+                                _debugPanel.ON2_Lump_txt.Text = FindResource("シリアル受信").ToString();
                             }
                             else if (_programUnitData.selItemOnItem2.nType == 6)
                             {
@@ -1384,7 +1385,7 @@ namespace WelvaVia
                                 _debugPanel.ON2_Lump.IsEnabled = true;
                                 _debugPanel.ON2_Lump_Index = _programUnitData.selItemOnItem2.nID;
                             }
-                            else if (_programUnitData.selItemOnItem1.nType == 14)
+                            else if (_programUnitData.selItemOnItem2.nType == 14)
                             {
                                 //Jikoku型
                                 _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
@@ -1398,17 +1399,17 @@ namespace WelvaVia
                                 //SerialTime型
                                 _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
                             }
-                            else if (_programUnitData.selItemOnItem1.nType == 16)
+                            else if (_programUnitData.selItemOnItem2.nType == 16)
                             {
                                 //周期型 
                                 _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
-                                _debugPanel.ON1_Lump.Content = FindResource("周期").ToString();
+                                _debugPanel.ON2_Lump_txt.Text = FindResource("周期").ToString();
                             }
-                            else if (_programUnitData.selItemOnItem1.nType == 17)
+                            else if (_programUnitData.selItemOnItem2.nType == 17)
                             {
                                 //信号変化型
                                 _debugPanel.ON2_Type = UC_Debug.IO_Type.Else;
-                                _debugPanel.ON1_Lump.Content = FindResource("信号変化").ToString();
+                                _debugPanel.ON2_Lump_txt.Text = FindResource("信号変化").ToString();
                             }
 
                             // 入力ソースの各状態を表示
@@ -2346,12 +2347,15 @@ namespace WelvaVia
                     // button then starts a new thread.
                     monitorThr_Flg = false;
                 }
-                this.Dispatcher.Invoke((Action)(() =>
-                {      // メインスレッド以外からのアクセスの為
-                    Connect_PictureBox.Enabled = true;
-                    ForcedOutput_Button.IsEnabled = false;
-                    txtForcedOutput_Button.Content = FindResource("モニタ中").ToString();
-                }));
+                else
+                {
+                    this.Dispatcher.Invoke((Action)(() =>
+                    {      // メインスレッド以外からのアクセスの為
+                        Connect_PictureBox.Enabled = true;
+                        ForcedOutput_Button.IsEnabled = false;
+                        txtForcedOutput_Button.Content = FindResource("モニタ中").ToString();
+                    }));
+                }
             }
             // モニタ項目における変数の定義
             List<int> _lstSrc = new List<int>();
@@ -2418,11 +2422,16 @@ namespace WelvaVia
                             // pass. Anything pushed during the drain is popped in its place or
                             // waits for the next pass.
                             int Count = forceOutputDatas_Temp.Count;
+                            ForceOutputData[] _popped = new ForceOutputData[Count];
+                            for (int i = 0; i < Count; i++)
+                            {
+                                _popped[Count - 1 - i] = forceOutputDatas_Temp.Pop();
+                            }
                             for (int i = 0; i < Count; i++)
                             {
                                 // Each entry is sent with one Send_0MB_Singl call. The return
                                 // value does not stop the drain.
-                                _forceOutputData = forceOutputDatas_Temp.Pop();
+                                _forceOutputData = _popped[i];
                                 Common.ctrlUsbDevice.Send_0MB_Singl(_forceOutputData.IO_Type, _forceOutputData.IO_Index, _forceOutputData.OnOff);
                             }
                         }
