@@ -470,14 +470,18 @@ namespace WelvaVia
                             break;
                         // The correction must lie in -16..16 with at most one decimal place. 1.25
                         // is rejected because it differs from Math.Round(1.25, 1) by more than
-                        // 1e-9; 1.2 is kept. Text that Ex_France.TryParseFloat cannot parse leaves
-                        // corr at 0, which passes both checks.
+                        // 1e-9; 1.2 is kept. Text that Ex_France.TryParseFloat cannot parse
+                        // returns to its old text.
                         case "t_Correction":
                             double corr = 0;
                             double d;
                             if (Ex_France.TryParseFloat(TxtBox.Text, out d))
                             {
                                 corr = d;
+                            }
+                            else
+                            {
+                                TxtBox.Text = str;
                             }
                             if (corr < -16 || 16 < corr)
                             {
