@@ -51,11 +51,12 @@ namespace WelvaVia
 		/// window is built must not overwrite Common.m_nTab_Selection.
 		/// </summary>
 		private bool m_ConstFlg;
+		private bool m_bOKFlg;
 		private SelectedItem _selItem = new SelectedItem();
 
 		/// <summary>
-		/// Result of the dialog. OK leaves the edited copy here and Cancel sets it to null, so the
-		/// caller can tell a cancel by the null.
+		/// Result of the dialog. OK leaves the edited copy here; Cancel, or closing the window any
+		/// other way, sets it to null, so the caller can tell a cancel by the null.
 		/// </summary>
 		public SelectedItem NewselItem
 		{
@@ -847,7 +848,16 @@ namespace WelvaVia
 		private void BtnOK_Click(object sender, RoutedEventArgs e)
 		{
 			NewselItem = _NewselItem;
+			m_bOKFlg = true;
 			this.Close();
+		}
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			if (m_bOKFlg == false)
+			{
+				NewselItem = null;
+			}
+			base.OnClosing(e);
 		}
 		private void BtnCancel_Click(object sender, RoutedEventArgs e)
 		{
@@ -856,7 +866,7 @@ namespace WelvaVia
 		}
 		/// <summary>
 		/// Renames a signal memo through the pencil icon. The group comes from the enclosing list's
-		/// caption, and the row comes from the ListView's selected index.
+		/// caption, and the row comes from the position of the clicked item in the ListView.
 		/// </summary>
 		public void PicPencil_MouseDown(Pen pen)
 		{
@@ -871,8 +881,8 @@ namespace WelvaVia
 			{
 				_StrItem = VisualTreeHelperWrapper.FindAncestor<CustomBookmarklist>(pen).LabelContent.ToString();
 			}
-			int _nNICHI = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).SelectedIndex;
-			// The icon can be clicked without a selected row. Nothing is edited then.
+			int _nNICHI = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).ItemContainerGenerator.IndexFromContainer(VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen));
+			// When the clicked row cannot be found, nothing is edited.
 			if (_nNICHI == -1)
 			{
 				return;
