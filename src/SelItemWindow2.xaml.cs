@@ -1430,11 +1430,13 @@ namespace WelvaVia
 						else if ((int)_NewselItem.nData == 0)
 						{
 							rdoON.IsChecked = true;
+							_NewselItem.nData = 1;
 						}
 					}
 					else
 					{
 						rdoON.IsChecked = true;
+						_NewselItem.nData = 1;
 					}
 				}
 				else
