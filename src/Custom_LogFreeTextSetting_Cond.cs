@@ -265,7 +265,7 @@ namespace WelvaVia
                  { item = 22; }
 
                 //値の設定に使用する構造体
-                SelectedItem NewselItem = new SelectedItem() { nType = item, nID = SigSele.Tag_Num, signalitem = SigSele.signalitem };
+                SelectedItem NewselItem = new SelectedItem() { nType = item, nID = SigSele.Tag_Num - 1, signalitem = SigSele.signalitem };
                 //親フォームのプログラムデータ
                 ProgramData parent_default = new ProgramData() { selItemOnItem1 = NewselItem };
 

@@ -395,55 +395,55 @@ namespace WelvaVia
                 {
                     lstList_RUN.txtSet(0);
                 }
-                // Only the list matching nType is highlighted, using the one-based nID converted
-                // to a zero-based row. RUN is tested separately with its fixed row 0.
+                // Only the list matching nType is highlighted, using the zero-based nID directly
+                // as the row. RUN is tested separately with its fixed row 0.
                 if (_NewselItem.nType == SelectedItem.TYPE_in)
                 {
-                    lstList_IN.txtSet(_NewselItem.nID - 1);
+                    lstList_IN.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_out)
                 {
-                    lstList_OUT.txtSet(_NewselItem.nID - 1);
+                    lstList_OUT.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_flg)
                 {
-                    lstList_FLAG.txtSet(_NewselItem.nID - 1);
+                    lstList_FLAG.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_TP)
                 {
-                    lstList_TP.txtSet(_NewselItem.nID - 1);
+                    lstList_TP.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_ether)
                 {
-                    lstList_Ether.txtSet(_NewselItem.nID - 1);
+                    lstList_Ether.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_Timer)
                 {
-                    lstList_TIMER.txtSet(_NewselItem.nID - 1);
+                    lstList_TIMER.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_Counter)
                 {
-                    lstList_COUNTER.txtSet(_NewselItem.nID - 1);
+                    lstList_COUNTER.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_clock)
                 {
-                    lstList_JIKOKU.txtSet(_NewselItem.nID - 1);
+                    lstList_JIKOKU.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_tima)
                 {
-                    lstList_TPJIKOKU.txtSet(_NewselItem.nID - 1);
+                    lstList_TPJIKOKU.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_multi)
                 {
-                    lstList_MULTI.txtSet(_NewselItem.nID - 1);
+                    lstList_MULTI.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_Free)
                 {
-                    lstList_FREE.txtSet(_NewselItem.nID - 1);
+                    lstList_FREE.txtSet(_NewselItem.nID);
                 }
                 else if (_NewselItem.nType == SelectedItem.TYPE_Serial)
                 {
-                    lstList_SERIAL.txtSet(_NewselItem.nID - 1);
+                    lstList_SERIAL.txtSet(_NewselItem.nID);
                 }
             }
         }
@@ -525,10 +525,9 @@ namespace WelvaVia
                 else if (ItemListCount == (int)lstNumOn.In)
                 {
                     _NewselItem.nType = SelectedItem.TYPE_in;
-                    // nID is stored here as the zero-based list index, yet SelectedIndexDisplay
-                    // restores a list with nID - 1. For example, picking the third IN row stores
-                    // nID 2, and reopening the dialog highlights row index 1, so the two methods
-                    // only agree if nID is shifted elsewhere.
+                    // nID is stored here as the zero-based list index, and SelectedIndexDisplay
+                    // restores the list with the same nID. For example, picking the third IN row
+                    // stores nID 2, and reopening the dialog highlights row index 2.
                     _NewselItem.nID = n_SelectedIndex;
                     _NewselItem.signalitem = MainWindow.m_CommonData.signalIN[_NewselItem.nID];
                     FlgbitOnoff = true;
