@@ -1199,9 +1199,9 @@ namespace WelvaVia
                 strNM = VisualTreeHelperWrapper.FindAncestor<CustomBookmarklist>(pen).LabelContent.ToString();
             }
 
-            // A pencil clicked on a row that is not the selected row leaves SelectedIndex at -1,
-            // and the method returns before the memo dialog opens.
-            int nListSelectedIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).SelectedIndex;
+            // The index is taken from the row that holds the clicked pencil; when that row is not
+            // found in the list, the method returns before the memo dialog opens.
+            int nListSelectedIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).ItemContainerGenerator.IndexFromContainer(VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen));
             if (nListSelectedIndex == -1)
             {
                 return;
