@@ -374,7 +374,8 @@ namespace WelvaVia
 
 		/// <summary>
 		/// For each of Tag_kind, Tag_Num and ONOFF_Num, records the list indexes whose value
-		/// appears at least twice, then intersects those lists. Example: kinds {1,1,0,2} and tags
+		/// appears at least twice, then intersects those lists in pairs. Dup_All3 instead holds the
+		/// indexes whose kind, tag number and ON/OFF all equal another input's. Example: kinds {1,1,0,2} and tags
 		/// {5,5,5,0} give DupKind {0,1}, DupTagNum {0,1,2}, and Dup_Kind_Tag {0,1}.
 		/// </summary>
 		public DuplicateCheckResult CheckDuplicates(
@@ -394,9 +395,12 @@ namespace WelvaVia
 			result.Dup_Kind_OnOff = result.DupKind.Intersect(result.DupOnOff).ToList();
 			result.Dup_Tag_OnOff = result.DupTagNum.Intersect(result.DupOnOff).ToList();
 
-			result.Dup_All3 = result.DupKind
-				.Intersect(result.DupTagNum)
-				.Intersect(result.DupOnOff)
+			result.Dup_All3 = data
+				.Select((x, index) => new { x.Tag_kind, x.Tag_Num, x.ONOFF_Num, index })
+				.Where(x => x.Tag_kind != 0 && x.Tag_Num != 0 && x.ONOFF_Num != 0)
+				.GroupBy(x => new { x.Tag_kind, x.Tag_Num, x.ONOFF_Num })
+				.Where(g => g.Count() >= 2)
+				.SelectMany(g => g.Select(x => x.index))
 				.ToList();
 
 			return result;
@@ -791,7 +795,7 @@ namespace WelvaVia
 					}
 				}
 				//消してる
-				for (int PT = 0; PT < free_data_6.Count; PT++, PT++)
+				for (int PT = 0; PT + 1 < free_data_6.Count; PT++, PT++)
 				{
 					int i1 = free_data_cope.Btn.IndexOf(free_data_6[PT]);
 					int i2 = free_data_cope.Btn.IndexOf(free_data_6[PT + 1]);
@@ -863,12 +867,11 @@ namespace WelvaVia
 					Err_No = 312,
 					Err_Messege = FindResource("改行が33回以上使用されています").ToString(),
 				};
-				// These marks go to the entry picked by g_Func_SelectItem[1] (1-based), which may
-				// not be the entry i that was counted.
-				Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[0].Err.err.Add(err);
+				// These marks go to the entry i that was counted.
+				Common.g_Func_Free[i].Btn[0].Err.err.Add(err);
 				for (int a = 0; a < GK_Err_sint.Count; a++)
 				{
-					Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[GK_Err_sint[a]].Err.Set_Err_Message_Ene(true);
+					Common.g_Func_Free[i].Btn[GK_Err_sint[a]].Err.Set_Err_Message_Ene(true);
 				}
 				ErrorFlag = false;
 			}
@@ -880,10 +883,10 @@ namespace WelvaVia
 					Err_No = 312,
 					Err_Messege = FindResource("カッコ()が31回以上使用されています").ToString(),
 				};
-				Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[0].Err.err.Add(err);
+				Common.g_Func_Free[i].Btn[0].Err.err.Add(err);
 				for (int a = 0; a < GK_Err_sint.Count; a++)
 				{
-					Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[GK_Err_sint[a]].Err.Set_Err_Message_Ene(true);
+					Common.g_Func_Free[i].Btn[GK_Err_sint[a]].Err.Set_Err_Message_Ene(true);
 				}
 				ErrorFlag = false;
 			}
