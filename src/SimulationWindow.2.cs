@@ -166,10 +166,9 @@ namespace WelvaVia
                 }
                 else
                 {
-                    // This pads the header only. When the count runs past Serial_NUM, the buffer
-                    // holds just "0DF" plus the block number, which is padded to 62 characters
-                    // with '\0'.
-                    serialBuf = serialBuf.PadRight(62, '\0');
+                    // When the count runs past Serial_NUM, one blank entry of 62 '\0' characters
+                    // is appended.
+                    serialBuf += "".PadRight(62, '\0');
                 }
 
                 // 8件ごとに格納
