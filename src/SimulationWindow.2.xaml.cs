@@ -1628,27 +1628,27 @@ namespace WelvaVia {
                         }
                         else if (programData.selItemOnItem2.nType == 18)
                         {
-                            uC_Debug.ON1_Type = UserControls.UC_Debug.IO_Type.Else;
-                            uC_Debug.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialCutMonitorIO;
-                            uC_Debug.ON1_Lump_txt.Text = FindResource("CutErr").ToString();
+                            uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
+                            uC_Debug.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialCutMonitorIO;
+                            uC_Debug.ON2_Lump_txt.Text = FindResource("CutErr").ToString();
                         }
                         else if (programData.selItemOnItem2.nType == 20)
                         {
-                            uC_Debug.ON1_Type = UserControls.UC_Debug.IO_Type.Else;
-                            uC_Debug.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialMechaMonitorIO;
-                            uC_Debug.ON1_Lump_txt.Text = FindResource("MechaErr").ToString();
+                            uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
+                            uC_Debug.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialMechaMonitorIO;
+                            uC_Debug.ON2_Lump_txt.Text = FindResource("MechaErr").ToString();
                         }
                         else if (programData.selItemOnItem2.nType == 19)
                         {
-                            uC_Debug.ON1_Type = UserControls.UC_Debug.IO_Type.Else;
-                            uC_Debug.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialTimeoutMonitorIO;
-                            uC_Debug.ON1_Lump_txt.Text = FindResource("TimeoutErr").ToString();
+                            uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
+                            uC_Debug.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialTimeoutMonitorIO;
+                            uC_Debug.ON2_Lump_txt.Text = FindResource("TimeoutErr").ToString();
                         }
                         else if (programData.selItemOnItem2.nType == 31)
                         {
-                            uC_Debug.ON1_Type = UserControls.UC_Debug.IO_Type.Else;
-                            uC_Debug.ON1_Lump.DataContext = MainWindow.m_CommonData.SerialScanMonitorIO;
-                            uC_Debug.ON1_Lump_txt.Text = FindResource("シリアル受信").ToString();
+                            uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
+                            uC_Debug.ON2_Lump.DataContext = MainWindow.m_CommonData.SerialScanMonitorIO;
+                            uC_Debug.ON2_Lump_txt.Text = FindResource("シリアル受信").ToString();
                         }
                         else if (programData.selItemOnItem2.nType == 6)
                         {
@@ -1685,7 +1685,7 @@ namespace WelvaVia {
                             uC_Debug.ON2_Lump.IsEnabled = true;
                             uC_Debug.ON2_Lump_Index = programData.selItemOnItem2.nID;
                         }
-                        else if (programData.selItemOnItem1.nType == 14)
+                        else if (programData.selItemOnItem2.nType == 14)
                         {
                             uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
                             uC_Debug.ON2_Lump_txt.Text = MainWindow.m_CommonData.signalJIKOKU[programData.selItemOnItem2.nID].strCommand;
@@ -1697,15 +1697,15 @@ namespace WelvaVia {
                         {
                             uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
                         }
-                        else if (programData.selItemOnItem1.nType == 16)
+                        else if (programData.selItemOnItem2.nType == 16)
                         {
                             uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
-                            uC_Debug.ON1_Lump.Content = FindResource("周期").ToString();
+                            uC_Debug.ON2_Lump_txt.Text = FindResource("周期").ToString();
                         }
-                        else if (programData.selItemOnItem1.nType == 17)
+                        else if (programData.selItemOnItem2.nType == 17)
                         {
                             uC_Debug.ON2_Type = UserControls.UC_Debug.IO_Type.Else;
-                            uC_Debug.ON1_Lump.Content = FindResource("信号変化").ToString();
+                            uC_Debug.ON2_Lump_txt.Text = FindResource("信号変化").ToString();
                         }
                         // This switch text is written for every ON2 type, including ones whose
                         // lamp is hidden.
