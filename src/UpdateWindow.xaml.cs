@@ -292,6 +292,7 @@ namespace WelvaVia
                 {
                     Common.main.MessageBox_Ex_Window(0, 0, FindResource(@"接続されているコントローラがバージョンファイルと一致しません。").ToString() + "\r\n" + FindResource(@"【バージョンファイル】").ToString() + m_CTStatus.CT_Name + "\r\n" + FindResource(@"【接続コントローラ】").ToString() + Common.UpContName + "\r\n" + FindResource(@" 対応したバージョンファイルを選択してください。").ToString());
                     bOK = false;
+                    return;
                 }
 
 
@@ -328,7 +329,7 @@ namespace WelvaVia
                 }
 
                 Common.UpCont = true;
-                Application.Current.Dispatcher.Invoke(async delegate
+                await ((Func<Task>)(async delegate
                 {
                     IsEnabled = false;
                     Task.Run(() =>
@@ -494,7 +495,7 @@ namespace WelvaVia
 
                     Common.main.MessageBox_Ex_Window(0, 0, FindResource(@"コントローラのバージョンアップが完了しました。").ToString());
                     Close();
-                });
+                }))();
             }
             catch (Exception ex)
             {
