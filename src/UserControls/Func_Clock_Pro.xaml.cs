@@ -1653,7 +1653,7 @@ namespace WelvaVia.UserControls
                 T_Start_HMIN = T_Start_HMIN.Add(T1);
                 // If adding one minute moves into another hour (start at mm:59), the end is kept
                 // equal to the start and the start minute is moved back by one when it is above 0.
-                if (T_Start_HMIN.Hours != Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].End_HourMin_Data.Hour)
+                if (T_Start_HMIN.Hours != Common.g_Func_Clock[Common.g_Func_SelectItem[1] - 1].HourMin_Data.Hour)
                 {
                     T_Start_HMIN = T_Start_HMIN.Subtract(T1);
 
