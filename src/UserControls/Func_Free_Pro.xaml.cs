@@ -685,6 +685,8 @@ namespace WelvaVia.UserControls
                 // further away leaves it in lst_tag_IN_out4 as crossing.
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
+                    Checkzzz = false;
+                    d = 1;
                     if (!(btn_selected_size_last + d < btn_Func_Free_Select_Freebtns_lst.Count))
                     {
                         break;
@@ -720,6 +722,7 @@ namespace WelvaVia.UserControls
                 // lst_tag_IN_out4.
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
+                    Checkzzz = false;
                     if (!(btn_selected_size - d >= 0))
                     {
                         break;
@@ -970,6 +973,8 @@ namespace WelvaVia.UserControls
 
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
+                    Checkzzz = false;
+                    d = 1;
                     if (!(btn_selected_size_last + d < btn_Func_Free_Select_Freebtns_lst.Count))
                     {
                         break;
@@ -1002,6 +1007,7 @@ namespace WelvaVia.UserControls
 
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
+                    Checkzzz = false;
                     if (!(btn_selected_size - d >= 0))
                     {
                         break;
@@ -2054,7 +2060,7 @@ namespace WelvaVia.UserControls
 
                         for (int i = 0; i < Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Count; i++)
                         {
-                            if (Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Ex_Tag == System.Convert.ToInt32(Insert_Tag))
+                            if (Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Tag == 3 && Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Ex_Tag == System.Convert.ToInt32(Insert_Tag))
                             {
                                 Insert_List = i;
                                 break;
@@ -2820,7 +2826,12 @@ namespace WelvaVia.UserControls
 
                     pnl_Func_Free_Select_Freepnl.Children.RemoveRange(pnl_stock, pnl_Func_Free_Select_Freepnl.Children.Count - pnl_stock);
                     StackPanel free_pnl = new StackPanel();
-                    free_pnl.Name = "free_pnl" + (free_pnl_Clum.Children.Count + 1).ToString();
+                    int pnl_no = free_pnl_Clum.Children.Count + 1;
+                    while (free_pnl_Clum.Children.OfType<StackPanel>().Any(p => p.Name == "free_pnl" + pnl_no.ToString()))
+                    {
+                        pnl_no++;
+                    }
+                    free_pnl.Name = "free_pnl" + pnl_no.ToString();
                     free_pnl.Orientation = Orientation.Horizontal;
                     free_pnl.HorizontalAlignment = HorizontalAlignment.Left;
                     free_pnl.Height = 57;
@@ -2832,6 +2843,14 @@ namespace WelvaVia.UserControls
                     }
 
                     free_pnl_Clum.Children.Insert(Free_Clum_num, free_pnl);
+
+                    for (int i = 0; i < Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Count; i++)
+                    {
+                        if (Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Tag == 3 && Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Ex_Tag >= pnl_name)
+                        {
+                            pnl_name = Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Ex_Tag + 1;
+                        }
+                    }
 
                     Button free_btn = new Button();
                     // pnl_name only increases, except when a break is deleted, and it becomes both
