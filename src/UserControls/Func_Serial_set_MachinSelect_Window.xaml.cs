@@ -171,10 +171,9 @@ namespace WelvaVia.UserControls
           }
         }
 
-        // The entry is looked up by position in Machine_u_lst. After a delete the list can be
-        // shorter than the stored index, which throws ArgumentOutOfRangeException and lands in the
-        // catch below.
-        this.lst2_File_u_Add(Common.Machine_u_lst[index].Kind);
+        // The lower lists are filled by the remembered maker and category names, so a deleted or
+        // renamed name simply leaves them empty.
+        this.lst2_File_u_Add(maker);
 
         for (int i = 0; i < Common.viewItems_Machine_u_lst2.Count; i++)
         {
@@ -184,7 +183,7 @@ namespace WelvaVia.UserControls
           }
         }
 
-        this.lst3_File_u_Add(Common.Machine_u_lst[index].Kind, Common.Machine_u_lst[index].Type);
+        this.lst3_File_u_Add(maker, kind);
 
         for (int i = 0; i < Common.viewItems_Machine_u_lst3.Count; i++)
         {
@@ -229,6 +228,10 @@ namespace WelvaVia.UserControls
       if (item == null) return;
 
       Common.Machine_Lst_Maker mak = (Common.Machine_Lst_Maker)this.lst1.SelectedItem;
+      if (mak == null)
+      {
+        return;
+      }
       this.lst3_File_Add(mak.Maker, item.Type);
       this.btn_OK.IsEnabled = false;
 
@@ -525,6 +528,10 @@ namespace WelvaVia.UserControls
       }
 
       Common.Machine_Lst_Maker mak = (Common.Machine_Lst_Maker)this.lst1_u.SelectedItem;
+      if (mak == null)
+      {
+        return;
+      }
       this.lst3_File_u_Add(mak.Maker, item.Type);
       this.btn_OK.IsEnabled = false;
     }
@@ -916,10 +923,10 @@ namespace WelvaVia.UserControls
               }
             }
 
-            // The live settings follow the rename only when they point at exactly the entry being
-            // renamed. Only a model rename also changes the displayed machine name.
-            if (Common.g_Func_Serial_Set.MechaData.Model == iteumEx.Model &&
-              Common.g_Func_Serial_Set.MechaData.Kind == iteumEx.Kind &&
+            // The live settings follow the rename only when they point at the entry being renamed
+            // or at something under it. Only a model rename also changes the displayed machine name.
+            if ((Flag != (int)MachineClass.Change_Class_Type.Model || Common.g_Func_Serial_Set.MechaData.Model == iteumEx.Model) &&
+              (Flag == (int)MachineClass.Change_Class_Type.Maker || Common.g_Func_Serial_Set.MechaData.Kind == iteumEx.Kind) &&
               Common.g_Func_Serial_Set.MechaData.Maker == iteumEx.Maker)
             {
               if (Flag == (int)MachineClass.Change_Class_Type.Maker)
