@@ -358,10 +358,15 @@ namespace WelvaVia
             // 警告メッセージ①
             if (bRun == false)
             {
-                // The message reads "Write log settings?"; answering no returns with the
-                // controller possibly already forced off.
+                // The message reads "Write log settings?"; answering no releases the forced OFF
+                // before returning.
                 if (mainWindow.MessageBox_Ex_Window((int)MessageKind.Ask, (int)ConfirmType.WriteRegi, FindResource("ログの設定を書き込みます。よろしいですか？").ToString()) == false)
                 {
+                    if (Common.ctrlUsbDevice.Ready_USB(mainWindow.Handle) == true)
+                    {
+                        Common.ctrlUsbDevice.ForceOutput_0RS(false);
+                        Common.ctrlUsbDevice.CloseDeviceHandle();
+                    }
                     return;
                 }
             }
@@ -399,6 +404,8 @@ namespace WelvaVia
             // プログレス処理用タスク
             Task displayTask = new Task(new Action(() =>
             {
+                try
+                {
                 // The task runs on a thread-pool thread. Every UI or USB-handle call inside it is
                 // marshalled back with Dispatcher.Invoke.
                 if (mainWindow.Write_Log() == true)
@@ -474,9 +481,9 @@ namespace WelvaVia
                             }
                         }
 
-                        // Progress, closing the window and re-enabling the main window happen only
-                        // when both writes succeed. On any earlier failure inside the task, the
-                        // main window stays disabled.
+                        // Progress and the completion message are set only when both writes
+                        // succeed. On any earlier exit, the finally below closes the window and
+                        // re-enables the main window.
                         MainWindow.m_CommonData.Progress = 100;
 
                         Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -484,12 +491,27 @@ namespace WelvaVia
                             if (windowPrg != null)
                             {
                                 windowPrg.Close();
+                                windowPrg = null;
                             }
 
                             mainWindow.IsEnabled = true;
                             MainWindow.m_CommonData.StatusBarMsg = this.FindResource("書込みが完了しました。").ToString();
                         }));
                     }
+                }
+                }
+                finally
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        if (windowPrg != null)
+                        {
+                            windowPrg.Close();
+                            windowPrg = null;
+                        }
+
+                        mainWindow.IsEnabled = true;
+                    }));
                 }
             }));
             // Start returns immediately, so DebugTxtDisplay below runs while the write is still in
