@@ -191,14 +191,14 @@ namespace WelvaVia
                     Signal_trigger_OFF();
                 }
                 // Sec5m_Flag reaching 2 marks every second 5 ms tick, so RUN_TIME counts 10 ms
-                // units and 200 of them make 2 s per RUN_TIME_SEC step if the tick really is 5 ms.
+                // units and 100 of them make 1 s per RUN_TIME_SEC step if the tick really is 5 ms.
                 // The counts cascade to minutes, hours and days with no upper limit on days.
                 if (Sec5m_Flag == 2)
                 {
                     if (RUN_flag == 1)
                     {
                         RUN_TIME++;
-                        if (RUN_TIME == 200)
+                        if (RUN_TIME == 100)
                         {
                             RUN_TIME = 0;
                             RUN_TIME_SEC++;
