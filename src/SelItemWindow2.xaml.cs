@@ -1602,7 +1602,7 @@ namespace WelvaVia
 				strName = VisualTreeHelperWrapper.FindAncestor<CustomBookmarklist>(pen).LabelContent.ToString();
 			}
 
-			int nSelectedIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).SelectedIndex;
+			int nSelectedIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).ItemContainerGenerator.IndexFromContainer(VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen));
 			if (nSelectedIndex == -1) return;
 			string strWrite = "";
 			// Matching is by the display label, so these strings must equal the ContentLabel and

@@ -1221,8 +1221,8 @@ namespace WelvaVia
                 listname = VisualTreeHelperWrapper.FindAncestor<CustomSelectlist>(pen).ContentLabel.ToString();
             if (listname == "")
                 listname = VisualTreeHelperWrapper.FindAncestor<CustomBookmarklist>(pen).LabelContent.ToString();
-            int nListIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).SelectedIndex;
-            // No row is selected, so there is no memo to edit.
+            int nListIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).ItemContainerGenerator.IndexFromContainer(VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen));
+            // The clicked row is not found in the list, so there is no memo to edit.
             if (nListIndex == -1)
                 return;
 

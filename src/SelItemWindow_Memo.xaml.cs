@@ -891,7 +891,7 @@ namespace WelvaVia
                 strlabel = VisualTreeHelperWrapper.FindAncestor<CustomBookmarklist>(pen).LabelContent.ToString();
             }
 
-            int n_SelectedIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).SelectedIndex;
+            int n_SelectedIndex = VisualTreeHelperWrapper.FindAncestor<ListView>(pen).ItemContainerGenerator.IndexFromContainer(VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen));
             if(n_SelectedIndex == -1)return;
 
             string str_Text = "";
