@@ -334,11 +334,17 @@ namespace WelvaVia
                         }
                     }
                 }
+                else
+                {
+                    mainWindow.MessageBox_Ex_Window((int)MessageKind.Ask, (int)ConfirmType.UsbFoceErr, FindResource("強制OFFに失敗しました。").ToString());
+                    return;
+                }
 
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             finally
             {
