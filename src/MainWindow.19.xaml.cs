@@ -580,12 +580,17 @@ namespace WelvaVia
                                 }
                             }
                         }
+                        else
+                        {
+                            bRet = false;
+                        }
 #endregion
                     }));
                 }
                 catch (Exception er)
                 {
                     MessageBox.Show(er.Message);
+                    bRet = false;
                 }
                 finally
                 {
@@ -774,13 +779,13 @@ namespace WelvaVia
                     if (_class.WinComu_cbox1_Check)
                     {
                         m_CommonData.UnitMax = (int)((double)(1 / (double)cnt) * 100);
-                        // The result of Read is overwritten by Read_Pro, so only the result of the
-                        // second read decides whether the later areas run.
+                        // Read_Pro runs only when Read succeeded, and both results decide whether
+                        // the later areas run.
                         ret = Read();
                         m_CommonData.UnitEnd = m_CommonData.UnitEnd + m_CommonData.UnitMax;
 
                         m_CommonData.UnitMax = (int)((double)(1 / (double)cnt) * 100);
-                        ret = Read_Pro();
+                        ret = ret && Read_Pro();
                         m_CommonData.UnitEnd = m_CommonData.UnitEnd + m_CommonData.UnitMax;
                     }
 
