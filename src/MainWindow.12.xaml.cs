@@ -563,9 +563,9 @@ namespace WelvaVia
             }
             catch (Exception ex)
             {
-                // Exceptions are shown to the user and then fall through to return bRet. bRet may
-                // still be true if the throw came after the last check.
+                // Exceptions are shown to the user, and the method then returns false.
                 MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -671,6 +671,7 @@ namespace WelvaVia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -765,6 +766,7 @@ namespace WelvaVia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -1064,6 +1066,7 @@ namespace WelvaVia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {

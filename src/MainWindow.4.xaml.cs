@@ -697,6 +697,7 @@ namespace WelvaVia
             {
 
                 System.Windows.MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -763,6 +764,7 @@ namespace WelvaVia
             {
 
                 System.Windows.MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -829,6 +831,7 @@ namespace WelvaVia
             {
 
                 System.Windows.MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -921,6 +924,7 @@ namespace WelvaVia
             {
 
                 System.Windows.MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -1006,6 +1010,7 @@ namespace WelvaVia
             {
 
                 System.Windows.MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
@@ -1108,6 +1113,7 @@ namespace WelvaVia
             {
 
                 System.Windows.MessageBox.Show(ex.Message);
+                bRet = false;
             }
             finally
             {
