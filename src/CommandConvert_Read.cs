@@ -2,7 +2,7 @@
 {
     /// <summary>
     /// 読み込んだプログラム１行分のコマンド（CommandConvert_Write の逆向き）。
-    /// 装置から読んだとき (MainWindow.4.xaml.cs) もファイルから読んだとき (ReadFile) も、
+    /// 装置から読んだとき (MainWindow.ProgramWriteRead.cs) もファイルから読んだとき (ReadFile) も、
     /// CommandRead で解析する直前に対の２行をここへ置く。
     /// </summary>
     public static class CommandConvert_Read

@@ -235,7 +235,7 @@ namespace WelvaVia
             public G_Func_Clock_Text Set_Text { get; set; } = new G_Func_Clock_Text();
             public int Type { get; set; }
             public int EneDisa { get; set; }
-            /// <summary>Starts at one minute: Clock_Reset (MainWindow.13) sets the end one minute after the start, and Func_Clock_Pro.ONtime_Pro derives the end from ONaccept.</summary>
+            /// <summary>Starts at one minute: Clock_Reset (MainWindow.FuncReset) sets the end one minute after the start, and Func_Clock_Pro.ONtime_Pro derives the end from ONaccept.</summary>
             public int ONaccept { get; set; } = 1;
             public int MyHour { get; set; }
         }

@@ -113,7 +113,7 @@ namespace WelvaVia
         /// <summary>Received characters of one serial value (the reply field is 50 characters).</summary>
         public const int D_MIN_SERI_REC_NUM = 1;
         public const int D_MAX_SERI_REC_NUM = 50;
-        /// <summary>Characters per log line: 30 to 3000, as the check's message says (MainWindow.19 "バイト数は30～3000のみ設定できます。").</summary>
+        /// <summary>Characters per log line: 30 to 3000, as the check's message says (MainWindow.LogCheckMonitor "バイト数は30～3000のみ設定できます。").</summary>
         public const int D_MIN_BYTE = 30;
         public const int D_MAX_BYTE = 3000;
 
@@ -129,7 +129,7 @@ namespace WelvaVia
         /// <summary>
         /// The whole timeout (minutes * 60 + seconds): one second to one hour. The controller
         /// reports one hour as 60 minutes (CtrlUsbDevice.6, "t.Hours == 1" gives Timeout_Min 60),
-        /// so the minutes box takes 60 and the total check (MainWindow.16 "全体☆新設上限")
+        /// so the minutes box takes 60 and the total check (MainWindow.ClockParaCheck "全体☆新設上限")
         /// bounds the sum.
         /// </summary>
         public const int D_MIN_TimeOutSec = 1;

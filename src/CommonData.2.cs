@@ -6,14 +6,14 @@ namespace WelvaVia
 {
     /// <summary>
     /// Construction of the tables. Signal names and choice-table names follow the start-up
-    /// code in MainWindow.2.xaml.cs, which fills the same names again (from the language
+    /// code in MainWindow.Startup.cs, which fills the same names again (from the language
     /// dictionary) for m_CommonData; a fresh instance such as m_Comp_CommonData gets them here.
     /// </summary>
     public partial class CommonData
     {
         #region 下請け
         /// <summary>
-        /// Text of a string resource of the application (the keys MainWindow.2 uses). Outside
+        /// Text of a string resource of the application (the keys MainWindow.Startup uses). Outside
         /// the UI thread, or when no dictionary holds the key, the key itself is used.
         /// Kept as the one lookup helper: CommonData is no element (no FindResource), and
         /// MainWindow.m_CommonData is built before Common.main exists (no MessageMake).
@@ -166,7 +166,7 @@ namespace WelvaVia
             // the controller type code that CommandConvert_Write.ONCommand_ONCondition sends for
             // it: IN 1, OUT 2, FLAG 3, Multi 6, Ether 4, TP 5, timer/counter/serial values 15,
             // clock 14, TP clock 28, RUN 11, INIT 12, ... Row 15 (barcode match) carries 13 as
-            // MainWindow.2 sets it. Rows 5 and 23 to 27 carry no item and send 0.
+            // MainWindow.Startup sets it. Rows 5 and 23 to 27 carry no item and send 0.
             int[] onItem = new int[] {
                 0, 1, 2, 3, 6, 0, 11, 12, 4, 5,
                 15, 15, 7, 15, 14, 13, 22, 23, 24, 25,
@@ -372,7 +372,7 @@ namespace WelvaVia
             Link(logOutSettingData.signalSERIAL, signalSERIAL);
             Link(logOutSettingData.signalBARCODETEXT, signalBARCODETEXT);
 
-            // Five main tabs (MainWindow.2 Para_Check), three log tabs.
+            // Five main tabs (DataCompare_Hikaku), three log tabs.
             Tab_err_color = new ObservableCollection<bool>(new bool[5]);
             Tab_err_color_Log = new ObservableCollection<bool>(new bool[3]);
         }

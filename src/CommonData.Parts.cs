@@ -212,7 +212,7 @@ namespace WelvaVia
     [Serializable]
     public class CycleData : CommonDataNotify
     {
-        // Start values as CycleClear / EtherPameterClear (MainWindow.13) set them.
+        // Start values as CycleClear / EtherPameterClear (MainWindow.FuncReset) set them.
         private double _Timer = 1;
         private double _Counter = 1;
         private double _Serial = Common.D_DEF_CYCLE;

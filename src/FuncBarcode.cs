@@ -2,7 +2,7 @@ namespace WelvaVia.Flash
 {
     /// <summary>
     /// バーコードその他 (Func_Barcode_Other) のエラー表示と g_Err_Func_Barcode.Err[] の番号の対応。
-    /// Main_Function.Disp_Chenge と MainWindow.2.cs の差異チェックが使う番号と同じ。
+    /// Main_Function.Disp_Chenge と MainWindow.CompareHighlight.cs の差異チェックが使う番号と同じ。
     /// </summary>
     public static class FuncBarcode
     {

@@ -69,7 +69,7 @@ namespace WelvaVia.UserControls
                 lbl_Write.Add(sig);
                 lbl_Write_ONOFF.Add(onoff);
             }
-            // 差異チェック (MainWindow.2.cs) と同じ番号：3=テキストクリア, 4=登録クリア
+            // 差異チェック (MainWindow.CompareHighlight.cs) と同じ番号：3=テキストクリア, 4=登録クリア
             err_TextClear.DataContext = Common.g_Err_Func.g_Err_Func_Barcode.Err[3];
             err_WriteClear.DataContext = Common.g_Err_Func.g_Err_Func_Barcode.Err[4];
 
