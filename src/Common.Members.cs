@@ -66,7 +66,7 @@ namespace WelvaVia
         public const double D_MAX_TIMER = 9999.9;
         // The wait time (dTime1), the OFF times (dTime2/3) and the count (nCountNum) of a program
         // row go in four-hex-digit fields, the times in tenths (CommandConvert_Write
-        // TimeCommand_Status / ONCommand_Joutai "X4"; SimulationWindow.2 reads them with
+        // TimeCommand_Status / ONCommand_Joutai "X4"; SimulationWindow.LoadProgram reads them with
         // AtoH_4digits), so each maximum is the largest value the field holds.
         public const double D_MIN_OFFTIME = 0.0;
         public const double D_MAX_OFFTIME = 6553.5;
@@ -128,7 +128,7 @@ namespace WelvaVia
         public const int D_MAX_Sec = 59;
         /// <summary>
         /// The whole timeout (minutes * 60 + seconds): one second to one hour. The controller
-        /// reports one hour as 60 minutes (CtrlUsbDevice.6, "t.Hours == 1" gives Timeout_Min 60),
+        /// reports one hour as 60 minutes (CtrlUsbDevice.Parameters, "t.Hours == 1" gives Timeout_Min 60),
         /// so the minutes box takes 60 and the total check (MainWindow.ClockParaCheck "全体☆新設上限")
         /// bounds the sum.
         /// </summary>
