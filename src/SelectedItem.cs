@@ -15,7 +15,7 @@ namespace WelvaVia
     {
         #region nType の値（ON条件側の番号）
         // 値は CommandConvert_Write.ONCommand_ONCondition の switch、シミュレータ
-        // (SimulationWindow.2.xaml.cs) と SelItemWindow_All の switch が使う番号に合わせてある。
+        // (SimulationWindow.Constructor.cs) と SelItemWindow_All の switch が使う番号に合わせてある。
         // 例: 1 → 装置種別 1 (IN)、8 → 4 (ETHER)、9 → 5 (TP)、4 → 6 (MULTI)、12 → 7 (FREE)、
         // 10/11/13 → 特殊機能（タイマ/カウンタ/シリアル）、14 → 14 (時刻)、22 → 28 (TP時刻)。
         public const int TYPE_in = 1;                   // IN
