@@ -2212,20 +2212,20 @@ namespace WelvaVia
                 return;
             }
 
-            for (int zzz = 0; zzz < viewItems.Count; zzz++)
+            for (int hit = 0; hit < viewItems.Count; hit++)
             {
                 // strNo is taken as a 1-based number. Every listed item needs a numeric strNo, or
                 // Convert throws.
-                int listview_srcSelectIndex = Convert.ToInt32(viewItems[zzz].signalitem.strNo) - 1;
+                int listview_srcSelectIndex = Convert.ToInt32(viewItems[hit].signalitem.strNo) - 1;
 
                 // The main list to select in is the one holding the row found: an OUT row selects
                 // in lstOut and a FLAG row in lstFlg, other hits move no selection, and later items
                 // overwrite earlier ones, so the last match stays selected.
-                if (MainWindow.m_CommonData.signalOUT.Contains(viewItems[zzz].signalitem))
+                if (MainWindow.m_CommonData.signalOUT.Contains(viewItems[hit].signalitem))
                 {
                     this.FrmMain.lstOut.SelectedIndex = listview_srcSelectIndex;
                 }
-                else if (MainWindow.m_CommonData.signalFLAG.Contains(viewItems[zzz].signalitem))
+                else if (MainWindow.m_CommonData.signalFLAG.Contains(viewItems[hit].signalitem))
                 {
                     this.FrmMain.lstFlg.SelectedIndex = listview_srcSelectIndex;
                 }

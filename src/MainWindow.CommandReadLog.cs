@@ -747,39 +747,39 @@ namespace WelvaVia
             {
                 // The new ProgramData is thrown away. The loop edits the existing objects held in
                 // the common data.
-                ProgramData GinP = new ProgramData();
+                ProgramData programRow = new ProgramData();
                 if (j < CommonData.OUT_NUM)
                 {
-                    GinP = m_CommonData.programOutData[j];
+                    programRow = m_CommonData.programOutData[j];
                 }
                 else
                 {
-                    GinP = m_CommonData.programFlgData[j - CommonData.OUT_NUM];
+                    programRow = m_CommonData.programFlgData[j - CommonData.OUT_NUM];
                 }
 
-                GinP.SelColorClear();
-                GinP.Enable = false;
+                programRow.SelColorClear();
+                programRow.Enable = false;
                 SelectedItem item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnItem1 = item;
+                programRow.selItemOnItem1 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnItem2 = item;
+                programRow.selItemOnItem2 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnSwitch1 = item;
+                programRow.selItemOnSwitch1 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnSwitch2 = item;
+                programRow.selItemOnSwitch2 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnConnect = item;
+                programRow.selItemOnConnect = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnSituation = item;
+                programRow.selItemOnSituation = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnTime = item;
+                programRow.selItemOnTime = item;
                 item = new SelectedItem();
                 // The off-side first item defaults to an input-type item with id 1 and the off
                 // pattern, named from the second selItemOffItem1 label. All other slots become
@@ -790,40 +790,40 @@ namespace WelvaVia
                 item.signalitem = s;
                 item.nID = 1;
                 item.nData = (int)OUTPattern.Off;
-                GinP.selItemOffItem1 = item;
+                programRow.selItemOffItem1 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOffItem2 = item;
+                programRow.selItemOffItem2 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOffSwitch1 = item;
+                programRow.selItemOffSwitch1 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOffSwitch2 = item;
+                programRow.selItemOffSwitch2 = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOffConnect = item;
+                programRow.selItemOffConnect = item;
                 item = new SelectedItem();
                 item.nType = (int)SignalType.Nothing;
-                GinP.selItemOnOffPattern = item;
+                programRow.selItemOnOffPattern = item;
                 // The first time defaults to 0. The second and third times and the count default
                 // to 1.
                 ValueData_DirectOrHensu nData = new ValueData_DirectOrHensu();
                 nData.Type = 0;
                 nData.Value = 0;
-                GinP.dTime1 = nData;
+                programRow.dTime1 = nData;
                 nData = new ValueData_DirectOrHensu();
                 nData.Type = 0;
                 nData.Value = 1;
-                GinP.dTime2 = nData;
+                programRow.dTime2 = nData;
                 nData = new ValueData_DirectOrHensu();
                 nData.Type = 0;
                 nData.Value = 1;
-                GinP.dTime3 = nData;
+                programRow.dTime3 = nData;
                 nData = new ValueData_DirectOrHensu();
                 nData.Type = 0;
                 nData.Value = 1;
-                GinP.nCountNum = nData;
+                programRow.nCountNum = nData;
 
             }
         }
@@ -833,44 +833,44 @@ namespace WelvaVia
         {
             // Unlike ProgramClear, this gives empty SelectedItem objects, which keep their own
             // defaults instead of being set to Nothing.
-            ProgramData GinP = m_CommonData.logOutProgram;
-            GinP.Enable = false;
-            GinP.selItemOnItem1 = new SelectedItem();
-            GinP.selItemOnItem2 = new SelectedItem();
-            GinP.selItemOnSwitch1 = new SelectedItem();
-            GinP.selItemOnSwitch2 = new SelectedItem();
-            GinP.selItemOnConnect = new SelectedItem();
-            GinP.selItemOnSituation = new SelectedItem();
-            GinP.selItemOnTime = new SelectedItem();
-            GinP.selItemOffItem1 = new SelectedItem();
-            GinP.selItemOffItem1 = new SelectedItem();
-            GinP.selItemOffItem2 = new SelectedItem();
-            GinP.selItemOffSwitch1 = new SelectedItem();
-            GinP.selItemOffConnect = new SelectedItem();
-            GinP.selItemOffSwitch2 = new SelectedItem();
-            GinP.selItemOnOffPattern = new SelectedItem();
-            GinP.dTime1 = new ValueData_DirectOrHensu();
-            GinP.dTime2 = new ValueData_DirectOrHensu();
-            GinP.dTime3 = new ValueData_DirectOrHensu();
-            GinP.nCountNum = new ValueData_DirectOrHensu();
+            ProgramData programRow = m_CommonData.logOutProgram;
+            programRow.Enable = false;
+            programRow.selItemOnItem1 = new SelectedItem();
+            programRow.selItemOnItem2 = new SelectedItem();
+            programRow.selItemOnSwitch1 = new SelectedItem();
+            programRow.selItemOnSwitch2 = new SelectedItem();
+            programRow.selItemOnConnect = new SelectedItem();
+            programRow.selItemOnSituation = new SelectedItem();
+            programRow.selItemOnTime = new SelectedItem();
+            programRow.selItemOffItem1 = new SelectedItem();
+            programRow.selItemOffItem1 = new SelectedItem();
+            programRow.selItemOffItem2 = new SelectedItem();
+            programRow.selItemOffSwitch1 = new SelectedItem();
+            programRow.selItemOffConnect = new SelectedItem();
+            programRow.selItemOffSwitch2 = new SelectedItem();
+            programRow.selItemOnOffPattern = new SelectedItem();
+            programRow.dTime1 = new ValueData_DirectOrHensu();
+            programRow.dTime2 = new ValueData_DirectOrHensu();
+            programRow.dTime3 = new ValueData_DirectOrHensu();
+            programRow.nCountNum = new ValueData_DirectOrHensu();
 
             // Sets each selector's border back to a 1-pixel light grey outline.
-            GinP.Sel01_1_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.Sel01_1_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.Sel01_2_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.Sel01_2_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.Sel01_3_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.Sel01_3_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.Sel01_8_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.Sel01_8_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.Sel01_4_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.Sel01_4_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.Sel01_5_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.Sel01_5_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.OUT_Enabled.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.OUT_Enabled.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
-            GinP.SelSetting.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
-            GinP.SelSetting.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.Sel01_1_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.Sel01_1_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.Sel01_2_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.Sel01_2_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.Sel01_3_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.Sel01_3_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.Sel01_8_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.Sel01_8_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.Sel01_4_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.Sel01_4_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.Sel01_5_01.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.Sel01_5_01.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.OUT_Enabled.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.OUT_Enabled.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
+            programRow.SelSetting.BorderColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(200, 200, 200));
+            programRow.SelSetting.BorderThick = new System.Windows.Thickness(1, 1, 1, 1);
 
             // This is the default byte setting for the log. It is a hex literal equal to 1000.
             m_CommonData.LogParaData.Byte = 0x3e8;

@@ -248,11 +248,11 @@ namespace WelvaVia
 
                     // Remember the user's category selections; the finally block puts them back
                     // after the load forces them all on.
-                    bool Bar_Flg = _class.WinComu_cbox1_Check;
-                    bool Mid_Flg = _class.WinComu_cbox2_Check;
-                    bool Paul_Flg = _class.WinComu_cbox3_Check;
-                    bool Err_Flg = _class.WinComu_cbox4_Check;
-                    bool Lab_Flg = _class.WinComu_cbox5_Check;
+                    bool savedProgramCheck = _class.WinComu_cbox1_Check;
+                    bool savedMemoCheck = _class.WinComu_cbox2_Check;
+                    bool savedCbox3Check = _class.WinComu_cbox3_Check;
+                    bool savedLogCheck = _class.WinComu_cbox4_Check;
+                    bool savedParameterCheck = _class.WinComu_cbox5_Check;
 
 
                     try
@@ -499,11 +499,11 @@ namespace WelvaVia
                         System.GC.Collect();
 
                         // Restore the category selections saved before the load.
-                        _class.WinComu_cbox1_Check = Bar_Flg;
-                        _class.WinComu_cbox2_Check = Mid_Flg;
-                        _class.WinComu_cbox3_Check = Paul_Flg;
-                        _class.WinComu_cbox4_Check = Err_Flg;
-                        _class.WinComu_cbox5_Check = Lab_Flg;
+                        _class.WinComu_cbox1_Check = savedProgramCheck;
+                        _class.WinComu_cbox2_Check = savedMemoCheck;
+                        _class.WinComu_cbox3_Check = savedCbox3Check;
+                        _class.WinComu_cbox4_Check = savedLogCheck;
+                        _class.WinComu_cbox5_Check = savedParameterCheck;
 
                         // The completion message and the undo state update happen only if nothing
                         // set bRet to false.

@@ -2994,13 +2994,13 @@ namespace WelvaVia
                 }                
             }
 
-            CalculatorWindow hoge = new CalculatorWindow(dt.Value1, nMode);
-            hoge.ShowDialog();
+            CalculatorWindow calculator = new CalculatorWindow(dt.Value1, nMode);
+            calculator.ShowDialog();
             // A null selItem means the calculator was cancelled, and the previous value and text
             // stay unchanged.
-            if (hoge.selItem != null)
+            if (calculator.selItem != null)
             {
-                dt.Value1 = (ValueData_DirectOrHensu)hoge.selItem;
+                dt.Value1 = (ValueData_DirectOrHensu)calculator.selItem;
                 _NewselItem.nData = dt;
                 switch (dt.Value1.Type)
                 {
@@ -3079,11 +3079,11 @@ namespace WelvaVia
             {
                 nMode = 2;
             }
-            CalculatorWindow hoge = new CalculatorWindow(dt.Value2, nMode);
-            hoge.ShowDialog();
-            if (hoge.selItem != null)
+            CalculatorWindow calculator = new CalculatorWindow(dt.Value2, nMode);
+            calculator.ShowDialog();
+            if (calculator.selItem != null)
             {
-                dt.Value2 = (ValueData_DirectOrHensu)hoge.selItem;
+                dt.Value2 = (ValueData_DirectOrHensu)calculator.selItem;
                 _NewselItem.nData = dt;
                 switch (dt.Value2.Type)
                 {
@@ -3151,12 +3151,12 @@ namespace WelvaVia
             {
                 dt.Value = ValueData_DirectOrHensu.D_MIN_VALUE;
             }
-            CalculatorWindow hoge = new CalculatorWindow(dt, (int)CommonData.CALCULATOR_CONNECT.MODE_7);
-            hoge.ShowDialog();
+            CalculatorWindow calculator = new CalculatorWindow(dt, (int)CommonData.CALCULATOR_CONNECT.MODE_7);
+            calculator.ShowDialog();
             // The calculator result is cast before the null check, so a cancelled calculator
             // leaves dt null and nothing changes. A chosen value forces the period type (16) and
             // checks its button.
-            dt = (ValueData_DirectOrHensu)hoge.selItem;
+            dt = (ValueData_DirectOrHensu)calculator.selItem;
             if (dt != null)
             {
                 _NewselItem.nType = 16;
@@ -3187,11 +3187,11 @@ namespace WelvaVia
             BarcodeData dt = (BarcodeData)_NewselItem.nData;
             int nMode = 0;
             nMode = 2;
-            CalculatorWindow hoge = new CalculatorWindow(dt.Value1, nMode);
-            hoge.ShowDialog();
-            if (hoge.selItem != null)
+            CalculatorWindow calculator = new CalculatorWindow(dt.Value1, nMode);
+            calculator.ShowDialog();
+            if (calculator.selItem != null)
             {
-                dt.Value1 = (ValueData_DirectOrHensu)hoge.selItem;
+                dt.Value1 = (ValueData_DirectOrHensu)calculator.selItem;
                 _NewselItem.nData = dt;
                 switch (dt.Value1.Type)
                 {
@@ -3229,11 +3229,11 @@ namespace WelvaVia
             BarcodeData dt = (BarcodeData)_NewselItem.nData;
             int nMode = 0;
             nMode = 2;
-            CalculatorWindow hoge = new CalculatorWindow(dt.Value2, nMode);
-            hoge.ShowDialog();
-            if (hoge.selItem != null)
+            CalculatorWindow calculator = new CalculatorWindow(dt.Value2, nMode);
+            calculator.ShowDialog();
+            if (calculator.selItem != null)
             {
-                dt.Value2 = (ValueData_DirectOrHensu)hoge.selItem;
+                dt.Value2 = (ValueData_DirectOrHensu)calculator.selItem;
                 _NewselItem.nData = dt;
                 switch (dt.Value2.Type)
                 {

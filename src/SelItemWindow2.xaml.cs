@@ -1100,22 +1100,22 @@ namespace WelvaVia
 					if (n_SelectedIndex == 0)
 					{
 						#region "-"の場合
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = "-";
+						SignalItem signal = new SignalItem();
+						signal.strName = "-";
 						// "-" clears the selection. Type Off, ID 0 and data 0 give no ON/OFF
 						// state.
 						_NewselItem.nType = (int)SelectedItem.nTypeON.Off;
 						_NewselItem.nID = 0;
 						_NewselItem.nData = 0;
-						_NewselItem.signalitem = di_othind;
+						_NewselItem.signalitem = signal;
 						#endregion
 					}
 					else if (n_SelectedIndex == 1)
 					{
 						#region RUNの場合
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("RUN").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("RUN").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nType = (int)SelectedItem.nTypeON.Time_RUN_On;
 						_NewselItem.nID = 1;
 						// The current radio state is carried over. If neither radio is checked,
@@ -1134,9 +1134,9 @@ namespace WelvaVia
 					else if (n_SelectedIndex == 2)
 					{
 						#region INITの場合
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("INIT").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("INIT").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nType = (int)SelectedItem.nTypeON.Time_RUN_Off;
 						_NewselItem.nID = 1;
 						if (rdoON.IsChecked == true)
@@ -1257,9 +1257,9 @@ namespace WelvaVia
 					if (n_SelectedIndex == 0)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.ErrSERIAL;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("切出しｴﾗｰ").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("切出しｴﾗｰ").ToString();
+						_NewselItem.signalitem = signal;
 						// These fixed-name entries have no index of their own, so nID is always 1
 						// and nData 1.
 						_NewselItem.nID = 1;
@@ -1268,36 +1268,36 @@ namespace WelvaVia
 					if (n_SelectedIndex == 1)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.ErrSERIALTIMEOUT;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("ﾀｲﾑｱｳﾄｴﾗｰ").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("ﾀｲﾑｱｳﾄｴﾗｰ").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
 					if (n_SelectedIndex == 2)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.ErrSERIALMECHA;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("機器ｱﾗｰﾑ").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("機器ｱﾗｰﾑ").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
 					if (n_SelectedIndex == 3)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.ErrSERIALANS;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("シリアル受信").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("シリアル受信").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
 					if (n_SelectedIndex == 4)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.SerialTrim;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("シリアル切り出し失敗").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("シリアル切り出し失敗").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
@@ -1352,9 +1352,9 @@ namespace WelvaVia
 					else if (n_SelectedIndex == 2)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.BC_Run;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("ﾊﾞｰｺｰﾄﾞｽｷｬﾝ").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("ﾊﾞｰｺｰﾄﾞｽｷｬﾝ").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
@@ -1376,27 +1376,27 @@ namespace WelvaVia
 					else if (n_SelectedIndex == 5)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.BtnMemoryClear;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("バーコードテキストクリア").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("バーコードテキストクリア").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
 					else if (n_SelectedIndex == 6)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.BtnMemoryClear1;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("バーコード登録クリア").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("バーコード登録クリア").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
 					else if (n_SelectedIndex == 7)
 					{
 						_NewselItem.nType = (int)SelectedItem.nTypeON.Err_MojiorErr;
-						SignalItem di_othind = new SignalItem();
-						di_othind.strName = this.FindResource("バーコード切り出し失敗").ToString();
-						_NewselItem.signalitem = di_othind;
+						SignalItem signal = new SignalItem();
+						signal.strName = this.FindResource("バーコード切り出し失敗").ToString();
+						_NewselItem.signalitem = signal;
 						_NewselItem.nID = 1;
 						_NewselItem.nData = 1;
 					}
@@ -1404,9 +1404,9 @@ namespace WelvaVia
 				else if (ItemListCount == (int)lstCountOn.Log)//LOGここから
 				{
 					_NewselItem.nType = (int)SelectedItem.nTypeON.Logerr;
-					SignalItem di_othind = new SignalItem();
-					di_othind.strName = this.FindResource("ログエラー").ToString();
-					_NewselItem.signalitem = di_othind;
+					SignalItem signal = new SignalItem();
+					signal.strName = this.FindResource("ログエラー").ToString();
+					_NewselItem.signalitem = signal;
 					_NewselItem.nID = 1;
 					_NewselItem.nData = 1;
 					bOnOff = false;

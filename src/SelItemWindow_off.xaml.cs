@@ -129,43 +129,43 @@ namespace WelvaVia
             _NewselItem = CopyHelper.DeepCopy(selItem);
 
             ObservableCollection<SelItemWindow2.bindClass> lstRun_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            SelItemWindow2.bindClass gg_ = new SelItemWindow2.bindClass();
-            gg_.LabelText = "-";
-            gg_.OnlyName = true;
-            lstRun_.Add(gg_);
+            SelItemWindow2.bindClass runRow = new SelItemWindow2.bindClass();
+            runRow.LabelText = "-";
+            runRow.OnlyName = true;
+            lstRun_.Add(runRow);
 
-            gg_ = new SelItemWindow2.bindClass();
-            gg_.LabelText = this.FindResource("ONCond").ToString();
-            gg_.OnlyName = true;
+            runRow = new SelItemWindow2.bindClass();
+            runRow.LabelText = this.FindResource("ONCond").ToString();
+            runRow.OnlyName = true;
             // The ON-condition entry is disabled when the step's ON side already uses the types
             // tested here, 2, 21 or 31.
             if (_programData.selItemOnSituation.nType == 2)
             {
-             gg_.ItemEnabled = false;
+             runRow.ItemEnabled = false;
             }
             if (_programData.selItemOnItem1.nType == 21 || _programData.selItemOnItem2.nType == 21 ||
              _programData.selItemOnItem1.nType == 31 || _programData.selItemOnItem2.nType == 31)
             {
-             gg_.ItemEnabled = false;
+             runRow.ItemEnabled = false;
             }
-            lstRun_.Add(gg_);
+            lstRun_.Add(runRow);
 
-            gg_ = new SelItemWindow2.bindClass();
-            gg_.LabelText = this.FindResource("RUN").ToString();
-            gg_.OnlyName = true;
-            lstRun_.Add(gg_);
+            runRow = new SelItemWindow2.bindClass();
+            runRow.LabelText = this.FindResource("RUN").ToString();
+            runRow.OnlyName = true;
+            lstRun_.Add(runRow);
             lstList_RUN.SelListItems = lstRun_;
             lstList_RUN_.SelListItem = lstRun_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstIn_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.IN_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalIN[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalIN[i].strName;
-                lstIn_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalIN[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalIN[i].strName;
+                lstIn_.Add(row);
             }
             lstList_IN.SelListItems = lstIn_;
             lstList_IN_.SelListItem = lstIn_;
@@ -173,12 +173,12 @@ namespace WelvaVia
             ObservableCollection<SelItemWindow2.bindClass> lstOut_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.OUT_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalOUT[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalOUT[i].strName;
-                lstOut_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalOUT[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalOUT[i].strName;
+                lstOut_.Add(row);
             }
             lstList_OUT.SelListItems = lstOut_;
             lstList_OUT_.SelListItem = lstOut_;
@@ -186,12 +186,12 @@ namespace WelvaVia
             ObservableCollection<SelItemWindow2.bindClass> lstFlg_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.FLAG_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalFLAG[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalFLAG[i].strName;
-                lstFlg_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalFLAG[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalFLAG[i].strName;
+                lstFlg_.Add(row);
             }
             lstList_FLAG.SelListItems = lstFlg_;
             lstList_FLAG_.SelListItem = lstFlg_;
@@ -199,12 +199,12 @@ namespace WelvaVia
             ObservableCollection<SelItemWindow2.bindClass> lstTP_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.TP_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalTP[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalTP[i].strName;
-                lstTP_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalTP[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalTP[i].strName;
+                lstTP_.Add(row);
             }
             lstList_TP.SelListItems = lstTP_;
             lstList_TP_.SelListItem = lstTP_;
@@ -212,12 +212,12 @@ namespace WelvaVia
             ObservableCollection<SelItemWindow2.bindClass> lstEther_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.ETHER_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalETHER[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalETHER[i].strName;
-                lstEther_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalETHER[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalETHER[i].strName;
+                lstEther_.Add(row);
             }
             lstList_Ether.SelListItems = lstEther_;
             lstList_Ether_.SelListItem = lstEther_;
@@ -256,12 +256,12 @@ namespace WelvaVia
             ObservableCollection<SelItemWindow2.bindClass> lstMulti_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.MULTI_BIT_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalMulti[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalMulti[i].strName;
-                lstMulti_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalMulti[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalMulti[i].strName;
+                lstMulti_.Add(row);
             }
             lstList_MULTI.SelListItems = lstMulti_;
             lstList_MULTI_.SelListItem = lstMulti_;
@@ -272,44 +272,44 @@ namespace WelvaVia
             }
 
             ObservableCollection<SelItemWindow2.bindClass> lstNext_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            SelItemWindow2.bindClass gg2 = new SelItemWindow2.bindClass();
-            gg2.LabelText = this.FindResource("次のﾊﾞｰｺｰﾄﾞ").ToString();
-            gg2.OnlyName = true;
+            SelItemWindow2.bindClass nextRow = new SelItemWindow2.bindClass();
+            nextRow.LabelText = this.FindResource("次のﾊﾞｰｺｰﾄﾞ").ToString();
+            nextRow.OnlyName = true;
             // "Next barcode" is offered only when ON item 1 has type 15 and its signal name does
             // not contain "SER". "Next serial" is offered when the type is 13, 18, 19 or 20, or
             // when the name contains "SER".
             if (_programData.selItemOnItem1.nType != 15)
             {
-                gg2.ItemEnabled = false;
+                nextRow.ItemEnabled = false;
             }
             if (_programData.selItemOnItem1.signalitem.strName.Contains("SER"))
             {
-                gg2.ItemEnabled = false;
+                nextRow.ItemEnabled = false;
             }
-            lstNext_.Add(gg2);
+            lstNext_.Add(nextRow);
 
-            gg2 = new SelItemWindow2.bindClass();
-            gg2.LabelText = this.FindResource("次のシリアル").ToString();
-            gg2.OnlyName = true;
+            nextRow = new SelItemWindow2.bindClass();
+            nextRow.LabelText = this.FindResource("次のシリアル").ToString();
+            nextRow.OnlyName = true;
             if (_programData.selItemOnItem1.nType != 13 && _programData.selItemOnItem1.nType != 18 && _programData.selItemOnItem1.nType != 20 
                 && _programData.selItemOnItem1.nType != 19
                 && !_programData.selItemOnItem1.signalitem.strName.Contains("SER"))
             {
-                gg2.ItemEnabled = false;
+                nextRow.ItemEnabled = false;
             }
-            lstNext_.Add(gg2);
+            lstNext_.Add(nextRow);
             lstList_NEXT.SelListItems = lstNext_;
             lstList_NEXT_.SelListItem = lstNext_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstJikoku_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.JIKOKU_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalJIKOKU[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalJIKOKU[i].strName;
-                lstJikoku_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalJIKOKU[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalJIKOKU[i].strName;
+                lstJikoku_.Add(row);
             }
             lstList_JIKOKU.SelListItems = lstJikoku_;
             lstList_JIKOKU_.SelListItem = lstJikoku_;
@@ -317,12 +317,12 @@ namespace WelvaVia
             ObservableCollection<SelItemWindow2.bindClass> lstTPJikoku_ = new ObservableCollection<SelItemWindow2.bindClass>();
             for (int i = 0; i < (int)CommonData.TPJIKOKU_NUM; i++)
             {
-                SelItemWindow2.bindClass gg = new SelItemWindow2.bindClass();
-                gg.No = i;
-                gg.No_Disp = (i + 1) + ":";
-                gg.LabelMemo = MainWindow.m_CommonData.signalTPJIKOKU[i].strMemo;
-                gg.LabelText = MainWindow.m_CommonData.signalTPJIKOKU[i].strName;
-                lstTPJikoku_.Add(gg);
+                SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
+                row.No = i;
+                row.No_Disp = (i + 1) + ":";
+                row.LabelMemo = MainWindow.m_CommonData.signalTPJIKOKU[i].strMemo;
+                row.LabelText = MainWindow.m_CommonData.signalTPJIKOKU[i].strName;
+                lstTPJikoku_.Add(row);
             }
             lstList_TPJIKOKU.SelListItems = lstTPJikoku_;
             lstList_TPJIKOKU_.SelListItem = lstTPJikoku_;
@@ -1253,7 +1253,7 @@ namespace WelvaVia
 
             // The row's own bindClass is updated as well as the shared signal table, because the
             // list shows LabelMemo from the bound object rather than from the table.
-            SelItemWindow2.bindClass gg = (SelItemWindow2.bindClass)VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen).DataContext;
+            SelItemWindow2.bindClass row = (SelItemWindow2.bindClass)VisualTreeHelperWrapper.FindAncestor<ListBoxItem>(pen).DataContext;
 
             // Only the label names listed here write the memo back; for any other name the dialog
             // still opens, but its text is dropped.
@@ -1261,7 +1261,7 @@ namespace WelvaVia
             {
                 case "IN":
                     MainWindow.m_CommonData.signalIN[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_IN.SelList != null)
                     {
                         lstList_IN.SelList.Items.Refresh();
@@ -1273,7 +1273,7 @@ namespace WelvaVia
                     break;
                 case "OUT":
                     MainWindow.m_CommonData.signalOUT[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_OUT.SelList != null)
                     {
                         lstList_OUT.SelList.Items.Refresh();
@@ -1285,7 +1285,7 @@ namespace WelvaVia
                     break;
                 case "FLG":
                     MainWindow.m_CommonData.signalFLAG[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_FLAG.SelList != null)
                     {
                         lstList_FLAG.SelList.Items.Refresh();
@@ -1297,7 +1297,7 @@ namespace WelvaVia
                     break;
                 case "Ether":
                     MainWindow.m_CommonData.signalETHER[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_Ether.SelList != null)
                     {
                         lstList_Ether.SelList.Items.Refresh();
@@ -1309,7 +1309,7 @@ namespace WelvaVia
                     break;
                 case "複数選択":
                     MainWindow.m_CommonData.signalMulti[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_MULTI.SelList != null)
                     {
                         lstList_MULTI.SelList.Items.Refresh();
@@ -1321,7 +1321,7 @@ namespace WelvaVia
                     break;
                 case "TP":
                     MainWindow.m_CommonData.signalTP[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_TP.SelList != null)
                     {
                         lstList_TP.SelList.Items.Refresh();
@@ -1333,7 +1333,7 @@ namespace WelvaVia
                     break;
                 case "時刻":
                     MainWindow.m_CommonData.signalJIKOKU[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_JIKOKU.SelList != null)
                     {
                         lstList_JIKOKU.SelList.Items.Refresh();
@@ -1345,7 +1345,7 @@ namespace WelvaVia
                     break;
                 case "TP時刻":
                     MainWindow.m_CommonData.signalTPJIKOKU[nListSelectedIndex].strMemo = win.str_Text;
-                    gg.LabelMemo = win.str_Text;
+                    row.LabelMemo = win.str_Text;
                     if (lstList_TPJIKOKU.SelList != null)
                     {
                         lstList_TPJIKOKU.SelList.Items.Refresh();

@@ -614,9 +614,9 @@ namespace WelvaVia.UserControls
                 if (btn_selected_size >= btn_selected_size_last)
                 {
                     chenge_size = true;
-                    int svvv = btn_selected_size;
+                    int oldStart = btn_selected_size;
                     btn_selected_size = btn_selected_size_last;
-                    btn_selected_size_last = svvv;
+                    btn_selected_size_last = oldStart;
                 }
 
                 lst_tag.Clear();
@@ -678,14 +678,14 @@ namespace WelvaVia.UserControls
                 }
 
                 int d = 1;
-                bool Checkzzz = false;
+                bool partnerFound = false;
 
                 // A half-pair is allowed when its partner sits in the run of parentheses right
                 // after the range end. Such partners go to lst_tag_IN_out3. A partner found
                 // further away leaves it in lst_tag_IN_out4 as crossing.
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
-                    Checkzzz = false;
+                    partnerFound = false;
                     d = 1;
                     if (!(btn_selected_size_last + d < btn_Func_Free_Select_Freebtns_lst.Count))
                     {
@@ -696,7 +696,7 @@ namespace WelvaVia.UserControls
                     {
                         if (lst_tag_IN_out2[i] == (System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[btn_selected_size_last + d].Tag)))
                         {
-                            Checkzzz = true;
+                            partnerFound = true;
                             lst_tag_IN_out3.Add(lst_tag_IN_out2[i]);
                             break;
                         }
@@ -709,7 +709,7 @@ namespace WelvaVia.UserControls
                         }
                     }
 
-                    if (!Checkzzz)
+                    if (!partnerFound)
                     {
                         lst_tag_IN_out4.Add(lst_tag_IN_out2[i]);
                     }
@@ -722,7 +722,7 @@ namespace WelvaVia.UserControls
                 // lst_tag_IN_out4.
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
-                    Checkzzz = false;
+                    partnerFound = false;
                     if (!(btn_selected_size - d >= 0))
                     {
                         break;
@@ -737,7 +737,7 @@ namespace WelvaVia.UserControls
                     {
                         if (lst_tag_IN_out2[i] == (System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[btn_selected_size - d].Tag)))
                         {
-                            Checkzzz = true;
+                            partnerFound = true;
                             lst_tag_IN_out4.Remove(lst_tag_IN_out2[i]);
                             break;
                         }
@@ -750,7 +750,7 @@ namespace WelvaVia.UserControls
                         }
                     }
 
-                    if (!Checkzzz)
+                    if (!partnerFound)
                     {
                         lst_tag_IN_out4.Add(lst_tag_IN_out2[i]);
                     }
@@ -910,9 +910,9 @@ namespace WelvaVia.UserControls
                 if (btn_selected_size >= btn_selected_size_last)
                 {
                     chenge_size = true;
-                    int svvv = btn_selected_size;
+                    int oldStart = btn_selected_size;
                     btn_selected_size = btn_selected_size_last;
-                    btn_selected_size_last = svvv;
+                    btn_selected_size_last = oldStart;
                 }
 
                 lst_tag.Clear();
@@ -969,11 +969,11 @@ namespace WelvaVia.UserControls
                 }
 
                 int d = 1;
-                bool Checkzzz = false;
+                bool partnerFound = false;
 
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
-                    Checkzzz = false;
+                    partnerFound = false;
                     d = 1;
                     if (!(btn_selected_size_last + d < btn_Func_Free_Select_Freebtns_lst.Count))
                     {
@@ -984,7 +984,7 @@ namespace WelvaVia.UserControls
                     {
                         if (lst_tag_IN_out2[i] == (System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[btn_selected_size_last + d].Tag)))
                         {
-                            Checkzzz = true;
+                            partnerFound = true;
                             lst_tag_IN_out3.Add(lst_tag_IN_out2[i]);
                             break;
                         }
@@ -997,7 +997,7 @@ namespace WelvaVia.UserControls
                         }
                     }
 
-                    if (!Checkzzz)
+                    if (!partnerFound)
                     {
                         lst_tag_IN_out4.Add(lst_tag_IN_out2[i]);
                     }
@@ -1007,7 +1007,7 @@ namespace WelvaVia.UserControls
 
                 for (int i = 0; i < lst_tag_IN_out2.Count; i++)
                 {
-                    Checkzzz = false;
+                    partnerFound = false;
                     if (!(btn_selected_size - d >= 0))
                     {
                         break;
@@ -1022,7 +1022,7 @@ namespace WelvaVia.UserControls
                     {
                         if (lst_tag_IN_out2[i] == (System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[btn_selected_size - d].Tag)))
                         {
-                            Checkzzz = true;
+                            partnerFound = true;
                             lst_tag_IN_out4.Remove(lst_tag_IN_out2[i]);
                             break;
                         }
@@ -1035,7 +1035,7 @@ namespace WelvaVia.UserControls
                         }
                     }
 
-                    if (!Checkzzz)
+                    if (!partnerFound)
                     {
                         lst_tag_IN_out4.Add(lst_tag_IN_out2[i]);
                     }
@@ -1986,29 +1986,29 @@ namespace WelvaVia.UserControls
                     }
 
 
-                    Common.G_Func_Free_Data spa0_Iti = new Common.G_Func_Free_Data();
-                    Common.G_Func_Free_Data spaN_Iti = new Common.G_Func_Free_Data();
-                    Common.G_Func_Free_Data nya_Iti = new Common.G_Func_Free_Data();
+                    Common.G_Func_Free_Data signalStep = new Common.G_Func_Free_Data();
+                    Common.G_Func_Free_Data onOffStep = new Common.G_Func_Free_Data();
+                    Common.G_Func_Free_Data andOrStep = new Common.G_Func_Free_Data();
 
-                    spa0_Iti.Tag = 0;
-                    spa0_Iti.Name = "-";
+                    signalStep.Tag = 0;
+                    signalStep.Name = "-";
                     // Tag_Num 3 on a signal slot refers to the third RUN-list entry, which is "-".
-                    spa0_Iti.Tag_Num = 3;
-                    spa0_Iti.Tag_kind = 0;
-                    spaN_Iti.Tag = 1;
-                    spaN_Iti.Name = "-";
-                    spaN_Iti.Tag_Num = 1;
-                    spaN_Iti.Tag_kind = 0;
-                    nya_Iti.Tag = 2;
-                    nya_Iti.Name = "-";
-                    nya_Iti.Tag_kind = 0;
-                    nya_Iti.Tag_Num = 1;
+                    signalStep.Tag_Num = 3;
+                    signalStep.Tag_kind = 0;
+                    onOffStep.Tag = 1;
+                    onOffStep.Name = "-";
+                    onOffStep.Tag_Num = 1;
+                    onOffStep.Tag_kind = 0;
+                    andOrStep.Tag = 2;
+                    andOrStep.Name = "-";
+                    andOrStep.Tag_kind = 0;
+                    andOrStep.Tag_Num = 1;
 
                     // The stored data is shifted the same way as the buttons: three placeholders
                     // at the selected index, then the last three steps are removed.
-                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(btn_size_num, spa0_Iti);
-                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(btn_size_num + 1, spaN_Iti);
-                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(btn_size_num + 2, nya_Iti);
+                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(btn_size_num, signalStep);
+                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(btn_size_num + 1, onOffStep);
+                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(btn_size_num + 2, andOrStep);
 
                     Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Count - 1);
                     Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Count - 1);
@@ -2040,20 +2040,20 @@ namespace WelvaVia.UserControls
                         pnl_Func_Free_Select_Freepnl.Children.Remove(btn_Func_Free_Select_Freebtn);
                         btn_Func_Free_Select_Freebtns_lst.Remove(btn_Func_Free_Select_Freebtn);
 
-                        StackPanel Test = (StackPanel)free_pnl_Clum.Children[free_Clum_Num];
-                        Button[] fuck_sake = new Button[Test.Children.Count];
+                        StackPanel nextLinePanel = (StackPanel)free_pnl_Clum.Children[free_Clum_Num];
+                        Button[] nextLineButtons = new Button[nextLinePanel.Children.Count];
 
-                        for (int i = 0; i < Test.Children.Count; i++)
+                        for (int i = 0; i < nextLinePanel.Children.Count; i++)
                         {
-                            fuck_sake[i] = (Button)Test.Children[i];
+                            nextLineButtons[i] = (Button)nextLinePanel.Children[i];
                         }
-                        Test.Children.Clear();
-                        free_pnl_Clum.Children.Remove(Test);
+                        nextLinePanel.Children.Clear();
+                        free_pnl_Clum.Children.Remove(nextLinePanel);
 
 
-                        for (int i = 0; i < fuck_sake.Length; i++)
+                        for (int i = 0; i < nextLineButtons.Length; i++)
                         {
-                            pnl_Func_Free_Select_Freepnl.Children.Add(fuck_sake[i]);
+                            pnl_Func_Free_Select_Freepnl.Children.Add(nextLineButtons[i]);
                         }
 
                         int Insert_List = 0;
@@ -2102,32 +2102,32 @@ namespace WelvaVia.UserControls
                             }
                         }
 
-                        int a_Itein = System.Convert.ToInt32(btn_Func_Free_Select_Freebtn.Tag);
-                        int b_Itein = 0;
-                        int c_Itein = 0;
-                        int d_Itein = 0;
+                        int parenTag = System.Convert.ToInt32(btn_Func_Free_Select_Freebtn.Tag);
+                        int halvesFound = 0;
+                        int firstHalfIndex = 0;
+                        int secondHalfIndex = 0;
 
                         // The first two stored steps with this tag are the two halves. The later
                         // one is removed first, so the earlier index stays valid.
                         for (int i = 0; i < Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Count; i++)
                         {
-                            if (Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Tag == a_Itein)
+                            if (Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i].Tag == parenTag)
                             {
-                                if (b_Itein == 0)
+                                if (halvesFound == 0)
                                 {
-                                    c_Itein = i;
-                                    b_Itein++;
+                                    firstHalfIndex = i;
+                                    halvesFound++;
                                 }
                                 else
                                 {
-                                    d_Itein = i;
+                                    secondHalfIndex = i;
                                     break;
                                 }
                             }
                         }
 
-                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(d_Itein);
-                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(c_Itein);
+                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(secondHalfIndex);
+                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(firstHalfIndex);
                     }
                     else
                     {
@@ -2165,34 +2165,34 @@ namespace WelvaVia.UserControls
                             }
                         }
 
-                        Common.G_Func_Free_Data spa0_Iti = new Common.G_Func_Free_Data();
-                        Common.G_Func_Free_Data spaN_Iti = new Common.G_Func_Free_Data();
-                        Common.G_Func_Free_Data nya_Iti = new Common.G_Func_Free_Data();
+                        Common.G_Func_Free_Data signalStep = new Common.G_Func_Free_Data();
+                        Common.G_Func_Free_Data onOffStep = new Common.G_Func_Free_Data();
+                        Common.G_Func_Free_Data andOrStep = new Common.G_Func_Free_Data();
 
-                        spa0_Iti.Tag = 0;
-                        spa0_Iti.Name = "-";
-                        spa0_Iti.Tag_Num = 3;
-                        spa0_Iti.Tag_kind = 0;
-                        spaN_Iti.Tag = 1;
-                        spaN_Iti.Name = "-";
-                        spaN_Iti.Tag_Num = 1;
-                        spaN_Iti.Tag_kind = 0;
-                        nya_Iti.Tag = 2;
-                        nya_Iti.Name = "-";
-                        nya_Iti.Tag_kind = 0;
-                        nya_Iti.Tag_Num = 1;
+                        signalStep.Tag = 0;
+                        signalStep.Name = "-";
+                        signalStep.Tag_Num = 3;
+                        signalStep.Tag_kind = 0;
+                        onOffStep.Tag = 1;
+                        onOffStep.Name = "-";
+                        onOffStep.Tag_Num = 1;
+                        onOffStep.Tag_kind = 0;
+                        andOrStep.Tag = 2;
+                        andOrStep.Name = "-";
+                        andOrStep.Tag_kind = 0;
+                        andOrStep.Tag_Num = 1;
 
                         // Deleting a signal removes three steps. Three empty steps are appended to
                         // the stored data first, and matching buttons are added to the last line
                         // below, which keeps the total length unchanged.
-                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Add(nya_Iti);
-                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Add(spa0_Iti);
-                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Add(spaN_Iti);
+                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Add(andOrStep);
+                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Add(signalStep);
+                        Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Add(onOffStep);
 
-                        StackPanel Test2 = (StackPanel)free_pnl_Clum.Children[free_pnl_Clum.Children.Count - 1];
+                        StackPanel lastLinePanel = (StackPanel)free_pnl_Clum.Children[free_pnl_Clum.Children.Count - 1];
 
                         int Insert_List_A2 = 0;
-                        Button Insert_Nya2 = new Button();
+                        Button andOrButton = new Button();
                         bool same_pnl = false;
 
                         if (end_size)
@@ -2201,7 +2201,7 @@ namespace WelvaVia.UserControls
                             {
                                 if (System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2)
                                 {
-                                    Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                    andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                     Insert_List_A2 = i;
                                     break;
                                 }
@@ -2213,9 +2213,9 @@ namespace WelvaVia.UserControls
                             pnl_Func_Free_Select_Freepnl.Children.RemoveRange(b, 2);
                             Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveRange(size_b, 2);
                             btn_Func_Free_Select_Freebtns_lst.RemoveRange(size_b, 2);
-                            pnl_Func_Free_Select_Freepnl.Children.Remove(Insert_Nya2);
+                            pnl_Func_Free_Select_Freepnl.Children.Remove(andOrButton);
                             Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_List_A2);
-                            btn_Func_Free_Select_Freebtns_lst.Remove(Insert_Nya2);
+                            btn_Func_Free_Select_Freebtns_lst.Remove(andOrButton);
                         }
 
                         if (kakko_end)
@@ -2224,7 +2224,7 @@ namespace WelvaVia.UserControls
                             {
                                 if ((System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2))
                                 {
-                                    Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                    andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                     Insert_List_A2 = i;
                                     end_non = false;
                                     panel_check = (StackPanel)btn_Func_Free_Select_Freebtns_lst[i].Parent;
@@ -2267,15 +2267,15 @@ namespace WelvaVia.UserControls
                                 {
                                     if ((System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2))
                                     {
-                                        Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                        andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                         Insert_List_A2 = i;
                                         break;
                                     }
                                 }
 
                                 int Insert_A = size_b;
-                                List<Button> Konya_Gohan = new List<Button>();
-                                List<Common.G_Func_Free_Data> Konya_Gohan_Data = new List<Common.G_Func_Free_Data>();
+                                List<Button> movedParens = new List<Button>();
+                                List<Common.G_Func_Free_Data> movedParensData = new List<Common.G_Func_Free_Data>();
 
                                 pnl_Func_Free_Select_Freepnl.Children.RemoveRange(b, 2);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveRange(size_b, 2);
@@ -2283,9 +2283,9 @@ namespace WelvaVia.UserControls
                                 // Adjusted by two because the signal and ON/OFF in front of it
                                 // were already removed.
                                 Insert_List_A2 = Insert_List_A2 - 2;
-                                pnl_Func_Free_Select_Freepnl.Children.Remove(Insert_Nya2);
+                                pnl_Func_Free_Select_Freepnl.Children.Remove(andOrButton);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_List_A2);
-                                btn_Func_Free_Select_Freebtns_lst.Remove(Insert_Nya2);
+                                btn_Func_Free_Select_Freebtns_lst.Remove(andOrButton);
 
                                 for (int i = size_b; i < btn_Func_Free_Select_Freebtns_lst.Count; i++)
                                 {
@@ -2294,32 +2294,32 @@ namespace WelvaVia.UserControls
                                         break;
                                     }
 
-                                    Konya_Gohan.Add(btn_Func_Free_Select_Freebtns_lst[i]);
-                                    Konya_Gohan_Data.Add(Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i]);
+                                    movedParens.Add(btn_Func_Free_Select_Freebtns_lst[i]);
+                                    movedParensData.Add(Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn[i]);
                                 }
 
-                                for (int i1 = 0; i1 < Konya_Gohan.Count; i1++)
+                                for (int i1 = 0; i1 < movedParens.Count; i1++)
                                 {
-                                    pnl_Func_Free_Select_Freepnl.Children.Remove(Konya_Gohan[i1]);
+                                    pnl_Func_Free_Select_Freepnl.Children.Remove(movedParens[i1]);
                                     Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_A);
 
-                                    btn_Func_Free_Select_Freebtns_lst.Remove(Konya_Gohan[i1]);
+                                    btn_Func_Free_Select_Freebtns_lst.Remove(movedParens[i1]);
                                     Insert_A++;
                                 }
 
-                                // Inserts before the last two children of that line. yonn is the
+                                // Inserts before the last two children of that line. listInsertPos is the
                                 // matching position in the button list, found from its last child.
-                                int pyon = panel_check.Children.Count - 2;
-                                int yonn = btn_Func_Free_Select_Freebtns_lst.IndexOf((Button)(panel_check.Children[panel_check.Children.Count - 1])) - 1;
+                                int panelInsertPos = panel_check.Children.Count - 2;
+                                int listInsertPos = btn_Func_Free_Select_Freebtns_lst.IndexOf((Button)(panel_check.Children[panel_check.Children.Count - 1])) - 1;
 
-                                for (int i = 0; i < Konya_Gohan.Count; i++)
+                                for (int i = 0; i < movedParens.Count; i++)
                                 {
-                                    panel_check.Children.Insert(pyon, Konya_Gohan[i]);
-                                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(yonn, Konya_Gohan_Data[i]);
-                                    btn_Func_Free_Select_Freebtns_lst.Insert(yonn, Konya_Gohan[i]);
+                                    panel_check.Children.Insert(panelInsertPos, movedParens[i]);
+                                    Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.Insert(listInsertPos, movedParensData[i]);
+                                    btn_Func_Free_Select_Freebtns_lst.Insert(listInsertPos, movedParens[i]);
 
-                                    pyon++;
-                                    yonn++;
+                                    panelInsertPos++;
+                                    listInsertPos++;
                                 }
                             }
                             else if (zurazura && same_pnl != false)
@@ -2328,14 +2328,14 @@ namespace WelvaVia.UserControls
                                 {
                                     if ((System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2))
                                     {
-                                        Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                        andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                         Insert_List_A2 = i;
                                         break;
                                     }
                                 }
-                                pnl_Func_Free_Select_Freepnl.Children.Remove(Insert_Nya2);
+                                pnl_Func_Free_Select_Freepnl.Children.Remove(andOrButton);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_List_A2);
-                                btn_Func_Free_Select_Freebtns_lst.Remove(Insert_Nya2);
+                                btn_Func_Free_Select_Freebtns_lst.Remove(andOrButton);
                                 pnl_Func_Free_Select_Freepnl.Children.RemoveRange(b, 2);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveRange(size_b, 2);
                                 btn_Func_Free_Select_Freebtns_lst.RemoveRange(size_b, 2);
@@ -2346,14 +2346,14 @@ namespace WelvaVia.UserControls
                                 {
                                     if ((System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2))
                                     {
-                                        Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                        andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                         Insert_List_A2 = i;
                                         break;
                                     }
                                 }
-                                pnl_Func_Free_Select_Freepnl.Children.Remove(Insert_Nya2);
+                                pnl_Func_Free_Select_Freepnl.Children.Remove(andOrButton);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_List_A2);
-                                btn_Func_Free_Select_Freebtns_lst.Remove(Insert_Nya2);
+                                btn_Func_Free_Select_Freebtns_lst.Remove(andOrButton);
                                 pnl_Func_Free_Select_Freepnl.Children.RemoveRange(b, 2);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveRange(size_b, 2);
                                 btn_Func_Free_Select_Freebtns_lst.RemoveRange(size_b, 2);
@@ -2364,7 +2364,7 @@ namespace WelvaVia.UserControls
                                 {
                                     if ((System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2))
                                     {
-                                        Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                        andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                         Insert_List_A2 = i;
                                         break;
                                     }
@@ -2374,9 +2374,9 @@ namespace WelvaVia.UserControls
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveRange(size_b, 2);
                                 btn_Func_Free_Select_Freebtns_lst.RemoveRange(size_b, 2);
                                 Insert_List_A2 = Insert_List_A2 - 2;
-                                pnl_Func_Free_Select_Freepnl.Children.Remove(Insert_Nya2);
+                                pnl_Func_Free_Select_Freepnl.Children.Remove(andOrButton);
                                 Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_List_A2);
-                                btn_Func_Free_Select_Freebtns_lst.Remove(Insert_Nya2);
+                                btn_Func_Free_Select_Freebtns_lst.Remove(andOrButton);
                             }
                         }
                         else
@@ -2385,14 +2385,14 @@ namespace WelvaVia.UserControls
                             {
                                 if ((System.Convert.ToInt32(btn_Func_Free_Select_Freebtns_lst[i].Tag) == 2))
                                 {
-                                    Insert_Nya2 = btn_Func_Free_Select_Freebtns_lst[i];
+                                    andOrButton = btn_Func_Free_Select_Freebtns_lst[i];
                                     Insert_List_A2 = i;
                                     break;
                                 }
                             }
-                            pnl_Func_Free_Select_Freepnl.Children.Remove(Insert_Nya2);
+                            pnl_Func_Free_Select_Freepnl.Children.Remove(andOrButton);
                             Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveAt(Insert_List_A2);
-                            btn_Func_Free_Select_Freebtns_lst.Remove(Insert_Nya2);
+                            btn_Func_Free_Select_Freebtns_lst.Remove(andOrButton);
                             pnl_Func_Free_Select_Freepnl.Children.RemoveRange(b, 2);
                             Common.g_Func_Free[Common.g_Func_SelectItem[1] - 1].Btn.RemoveRange(size_b, 2);
                             btn_Func_Free_Select_Freebtns_lst.RemoveRange(size_b, 2);
@@ -2431,9 +2431,9 @@ namespace WelvaVia.UserControls
 
                         // The appended empty steps match the stored order AND/OR, signal, ON/OFF
                         // added above. Both lists must agree index for index.
-                        Test2.Children.Add(btn_new_ANDOR);
-                        Test2.Children.Add(btn_new_sig);
-                        Test2.Children.Add(btn_new_ONOFF);
+                        lastLinePanel.Children.Add(btn_new_ANDOR);
+                        lastLinePanel.Children.Add(btn_new_sig);
+                        lastLinePanel.Children.Add(btn_new_ONOFF);
 
                         btn_Func_Free_Select_Freebtns_lst.Add(btn_new_ANDOR);
                         btn_Func_Free_Select_Freebtns_lst.Add(btn_new_sig);

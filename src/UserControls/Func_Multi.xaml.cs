@@ -717,13 +717,13 @@ namespace WelvaVia.UserControls
             // list to reach the other.
             Common.g_Func_Multi[Common.g_Func_SelectItem[1] - 1].Data_Select_lst.Clear();
 
-            List<int> listIthoge = new List<int>();
+            List<int> inTagNums = new List<int>();
 
             for (int i = 0; i < listIN.Count; i++)
             {
-                listIthoge.Add(listIN[i].Tag_Num);
+                inTagNums.Add(listIN[i].Tag_Num);
             }
-            listIthoge.Sort();
+            inTagNums.Sort();
             // For each sorted Tag_Num, moves the entry with that number to position i. Tag_Num is
             // unique within one kind, so each pass places exactly one entry. Example: Tag_Nums [5,
             // 2] are sorted to [2, 5], the entry with 2 moves to index 0, and the entry with 5
@@ -732,7 +732,7 @@ namespace WelvaVia.UserControls
             {
                 for (int j = 0; j < listIN.Count; j++)
                 {
-                    if (listIthoge[i] == listIN[j].Tag_Num)
+                    if (inTagNums[i] == listIN[j].Tag_Num)
                     {
                         multi_selected_lst_class a = listIN[j];
                         listIN.Remove(listIN[j]);
@@ -748,18 +748,18 @@ namespace WelvaVia.UserControls
             }
 
 
-            List<int> listOthoge = new List<int>();
+            List<int> outTagNums = new List<int>();
 
             for (int i = 0; i < listOUT.Count; i++)
             {
-                listOthoge.Add(listOUT[i].Tag_Num);
+                outTagNums.Add(listOUT[i].Tag_Num);
             }
-            listOthoge.Sort();
+            outTagNums.Sort();
             for (int i = 0; i < listOUT.Count; i++)
             {
                 for (int j = 0; j < listOUT.Count; j++)
                 {
-                    if (listOthoge[i] == listOUT[j].Tag_Num)
+                    if (outTagNums[i] == listOUT[j].Tag_Num)
                     {
                         multi_selected_lst_class a = listOUT[j];
                         listOUT.Remove(listOUT[j]);
@@ -774,18 +774,18 @@ namespace WelvaVia.UserControls
                 Common.g_Func_Multi[Common.g_Func_SelectItem[1] - 1].Data_Select_lst.Add(listOUT[i]);
             }
             
-            List<int> listFthoge = new List<int>();
+            List<int> flgTagNums = new List<int>();
 
             for (int i = 0; i < listFLG.Count; i++)
             {
-                listFthoge.Add(listFLG[i].Tag_Num);
+                flgTagNums.Add(listFLG[i].Tag_Num);
             }
-            listFthoge.Sort();
+            flgTagNums.Sort();
             for (int i = 0; i < listFLG.Count; i++)
             {
                 for (int j = 0; j < listFLG.Count; j++)
                 {
-                    if (listFthoge[i] == listFLG[j].Tag_Num)
+                    if (flgTagNums[i] == listFLG[j].Tag_Num)
                     {
                         multi_selected_lst_class a = listFLG[j];
                         listFLG.Remove(listFLG[j]);

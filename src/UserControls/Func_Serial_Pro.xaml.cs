@@ -428,14 +428,14 @@ namespace WelvaVia.UserControls
         private void lbl_RecCount_MouseDown(object sender, MouseButtonEventArgs e)
         {
             //カルキュレータの設定
-            double yincueq = 0;
-            double yincueqw;
+            double startValue = 0;
+            double parsedValue;
             // If the label text is not a number, the calculator starts from 0.
-            if (Ex_France.TryParseFloat(((Label)sender).Content.ToString(), out yincueqw))
+            if (Ex_France.TryParseFloat(((Label)sender).Content.ToString(), out parsedValue))
             {
-                yincueq = yincueqw;
+                startValue = parsedValue;
             }
-            CalculatorWindow2 cw = new CalculatorWindow2(yincueq, false, Common.D_MIN_SERI_REC_NUM, Common.D_MAX_SERI_REC_NUM);
+            CalculatorWindow2 cw = new CalculatorWindow2(startValue, false, Common.D_MIN_SERI_REC_NUM, Common.D_MAX_SERI_REC_NUM);
             cw.Owner = mainFunc.mainwindow;
             cw.ShowDialog();
 
@@ -511,24 +511,24 @@ namespace WelvaVia.UserControls
             //2022.12.27 処理を追加
             for (int i = 0; i < Common.OUT_NUM + Common.FLG_NUM; i++)
             {
-                ProgramData PWMOut_data = new ProgramData();
-                ProgramData PWMOut_data_données_avant = new ProgramData();
+                ProgramData programRow = new ProgramData();
+                ProgramData oldProgramRow = new ProgramData();
                 if (i < Common.OUT_NUM)
                 {
-                    PWMOut_data = MainWindow.m_CommonData.programOutData[i];
+                    programRow = MainWindow.m_CommonData.programOutData[i];
                 }
                 else
                 {
-                    PWMOut_data = MainWindow.m_CommonData.programFlgData[i - Common.OUT_NUM];
+                    programRow = MainWindow.m_CommonData.programFlgData[i - Common.OUT_NUM];
                 }
 
                 //出力仕様に当てはまる出力をサーチする
-                if (PWMOut_data.selItemOnItem1.nType == 13 || PWMOut_data.selItemOnItem1.signalitem.strName.Contains("SER"))
+                if (programRow.selItemOnItem1.nType == 13 || programRow.selItemOnItem1.signalitem.strName.Contains("SER"))
                 {
                     // A deep copy is passed, so the conversion reads the old item while the live
                     // entry's selItemOnItem1 is replaced.
-                    PWMOut_data_données_avant = CopyHelper.DeepCopy(PWMOut_data);
-                    PWMOut_data.selItemOnItem1 = CustomInputBox.Serial_Barcode_ItemChange(PWMOut_data_données_avant);
+                    oldProgramRow = CopyHelper.DeepCopy(programRow);
+                    programRow.selItemOnItem1 = CustomInputBox.Serial_Barcode_ItemChange(oldProgramRow);
 
                 }
             }
@@ -626,53 +626,53 @@ namespace WelvaVia.UserControls
         private void txtTimeout_MouseDown(object sender, MouseButtonEventArgs e)
         {
             //カルキュレータの設定
-            double yincu = 0;
-            double stousc = 0;
-            double stousc1 = 0;
-            Label sediarea = (Label)sender;
-            double yincue;
+            double startValue = 0;
+            double maxValue = 0;
+            double minValue = 0;
+            Label clickedLabel = (Label)sender;
+            double parsedValue;
 
-            if (Ex_France.TryParseFloat(sediarea.Content.ToString(), out yincue))
+            if (Ex_France.TryParseFloat(clickedLabel.Content.ToString(), out parsedValue))
             {
-                yincu = yincue;
+                startValue = parsedValue;
             }
 
             //読み込み位置、読み込み桁数、カウンタインデックスは下限1、上限9999,50,200
-            if (sediarea.Name == "txtReadPosi")
+            if (clickedLabel.Name == "txtReadPosi")
             {
-                stousc = 9999;
-                stousc1 = 1;
+                maxValue = 9999;
+                minValue = 1;
             }
-            else if (sediarea.Name == "txtReadLength")
+            else if (clickedLabel.Name == "txtReadLength")
             {
-                stousc = 50;
-                stousc1 = 1;
+                maxValue = 50;
+                minValue = 1;
             }
-            else if (sediarea.Name == "lbl_CountIndex")
+            else if (clickedLabel.Name == "lbl_CountIndex")
             {
-                stousc = 200;
-                stousc1 = 1;
+                maxValue = 200;
+                minValue = 1;
             }
 
             // For any other label both limits stay 0.
-            CalculatorWindow2 cw = new CalculatorWindow2(yincu, false, stousc1, stousc);
+            CalculatorWindow2 cw = new CalculatorWindow2(startValue, false, minValue, maxValue);
             cw.Owner = mainFunc.mainwindow;
             cw.ShowDialog();
-            int valueww;
+            int newValue;
             // A result that is not an integer is ignored, but an undo step is still recorded.
-            if (Int32.TryParse(cw.selItem.ToString(), out valueww))
+            if (Int32.TryParse(cw.selItem.ToString(), out newValue))
             {
-                if (sediarea.Name == "txtReadPosi")
+                if (clickedLabel.Name == "txtReadPosi")
                 {
-                    Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Clip_Start = valueww;
+                    Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Clip_Start = newValue;
                 }
-                else if (sediarea.Name == "txtReadLength")
+                else if (clickedLabel.Name == "txtReadLength")
                 {
-                    Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Clip_End = valueww;
+                    Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Clip_End = newValue;
                 }
-                else if (sediarea.Name == "lbl_CountIndex")
+                else if (clickedLabel.Name == "lbl_CountIndex")
                 {
-                    Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].CountIndex = valueww;
+                    Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].CountIndex = newValue;
                 }
             }
             MainWindow.undo_redo_setting();
