@@ -81,47 +81,47 @@ namespace WelvaVia {
             CtrlSelectLabel Sel01_1_01 = (GetTemplateChild("Sel01_1_01") as CtrlSelectLabel);
             if (Sel01_1_01 != null) {
                 // 類種名称１
-                Sel01_1_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_1_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_2_01 = (this.GetTemplateChild("Sel01_2_01") as CtrlSelectLabel);
             if (Sel01_2_01 != null) {
                 // タイマ名称１
-                Sel01_2_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_2_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_3_01 = (this.GetTemplateChild("Sel01_3_01") as CtrlSelectLabel);
             if (Sel01_3_01 != null) {
                 // カウンタ名称１
-                Sel01_3_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_3_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_4_01 = (this.GetTemplateChild("Sel01_4_01") as CtrlSelectLabel);
             if (Sel01_4_01 != null) {
                 // タイムスタンプ名称１
-                Sel01_4_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_4_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_5_01 = (this.GetTemplateChild("Sel01_5_01") as CtrlSelectLabel);
             if (Sel01_5_01 != null) {
                 // シリアル名称１
-                Sel01_5_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_5_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_6_01 = (this.GetTemplateChild("Sel01_6_01") as CtrlSelectLabel);
             if (Sel01_6_01 != null) {
                 // シリアル名称１
-                Sel01_6_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_6_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_11_01 = (this.GetTemplateChild("Sel01_11_01") as CtrlSelectLabel);
             if (Sel01_11_01 != null) {
                 // シリアル名称１
-                Sel01_11_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_11_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_6_03_value = (this.GetTemplateChild("Sel01_6_03_value") as CtrlSelectLabel);
             if (Sel01_6_03_value != null) {
                 // 値
-                Sel01_6_03_value.MouseDown += Sel01_6_03_Value_MouseUp;
+                Sel01_6_03_value.MouseDown += Sel01_6_03_Value_MouseDown;
             }
             CtrlSelectLabel Sel01_9_01 = (this.GetTemplateChild("Sel01_9_01") as CtrlSelectLabel);
             if (Sel01_9_01 != null) {
                 // ボタン
-                Sel01_9_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_9_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_2_02 = (this.GetTemplateChild("Sel01_2_02") as CtrlSelectLabel);
             if (Sel01_2_02 != null) {
@@ -161,37 +161,37 @@ namespace WelvaVia {
             CtrlSelectLabel Sel01_10_01 = (this.GetTemplateChild("Sel01_10_01") as CtrlSelectLabel);
             if (Sel01_10_01 != null) {
                 // ゲートタイマ
-                Sel01_10_01.MouseDown += Sel01_1_01_MouseUp;
+                Sel01_10_01.MouseDown += Sel01_1_01_MouseDown;
             }
             CtrlSelectLabel Sel01_2_03_Time = (this.GetTemplateChild("Sel01_2_03_Time") as CtrlSelectLabel);
             if (Sel01_2_03_Time != null) {
                 // 時間
-                Sel01_2_03_Time.MouseDown += Sel01_2_03_Value_MouseUp;
+                Sel01_2_03_Time.MouseDown += Sel01_2_03_Value_MouseDown;
             }
             CtrlSelectLabel Sel01_3_03_Counter = (this.GetTemplateChild("Sel01_3_03_Counter") as CtrlSelectLabel);
             if (Sel01_3_03_Counter != null) {
                 // カウンタ値
-                Sel01_3_03_Counter.MouseDown += Sel01_2_03_Value_MouseUp;
+                Sel01_3_03_Counter.MouseDown += Sel01_2_03_Value_MouseDown;
             }
             CtrlSelectLabel Sel01_5_03_Serial = (this.GetTemplateChild("Sel01_5_03_Serial") as CtrlSelectLabel);
             if (Sel01_5_03_Serial != null) {
                 // バーコード(SER)
-                Sel01_5_03_Serial.MouseDown += Sel01_2_03_Value_MouseUp;
+                Sel01_5_03_Serial.MouseDown += Sel01_2_03_Value_MouseDown;
             }
             CtrlSelectLabel Sel01_7_01 = (this.GetTemplateChild("Sel01_7_01") as CtrlSelectLabel);
             if (Sel01_7_01 != null) {
                 // 繋 OR り
-                Sel01_7_01.MouseDown += Sel01_7_01_MouseUp;
+                Sel01_7_01.MouseDown += Sel01_7_01_MouseDown;
             }
             CtrlSelectLabel Sel01_8_01 = (this.GetTemplateChild("Sel01_8_01") as CtrlSelectLabel);
             if (Sel01_8_01 != null) {
                 // 類種名称2
-                Sel01_8_01.MouseDown += Sel01_8_01_MouseUp;
+                Sel01_8_01.MouseDown += Sel01_8_01_MouseDown;
             }
             CtrlSelectLabel Sel01_12_01 = (this.GetTemplateChild("Sel01_12_01") as CtrlSelectLabel);
             if (Sel01_12_01 != null) {
                 // 一致信号
-                Sel01_12_01.MouseDown += Sel01_8_01_MouseUp;
+                Sel01_12_01.MouseDown += Sel01_8_01_MouseDown;
             }
             CtrlSelectLabel Sel01_12_03 = (this.GetTemplateChild("Sel01_12_03") as CtrlSelectLabel);
             if (Sel01_12_03 != null) {
@@ -202,103 +202,103 @@ namespace WelvaVia {
             CtrlSelectLabel Sel02_1_01 = (this.GetTemplateChild("Sel02_1_01") as CtrlSelectLabel);
             if (Sel02_1_01 != null) {
                 // 条件
-                Sel02_1_01.MouseDown += Sel02_1_01_MouseUp;
+                Sel02_1_01.MouseDown += Sel02_1_01_MouseDown;
             }
             CtrlSelectLabel Sel02_1_02 = (this.GetTemplateChild("Sel02_1_02") as CtrlSelectLabel);
             if (Sel02_1_02 != null) {
                 // タイマ
-                Sel02_1_02.MouseDown += Sel02_1_02_MouseUp;
+                Sel02_1_02.MouseDown += Sel02_1_02_MouseDown;
             }
             CtrlSelectLabel Sel02_1_03 = (this.GetTemplateChild("Sel02_1_03") as CtrlSelectLabel);
             if (Sel02_1_03 != null) {
                 // 時間
-                Sel02_1_03.MouseDown += Sel02_1_03_MouseUp;
+                Sel02_1_03.MouseDown += Sel02_1_03_MouseDown;
             }
             CtrlSelectLabel Sel01_6_04 = (this.GetTemplateChild("Sel01_6_04") as CtrlSelectLabel);
             if (Sel01_6_04 != null) {
                 // 一致条件
-                Sel01_6_04.MouseDown += Sel01_6_04_MouseUp;
+                Sel01_6_04.MouseDown += Sel01_6_04_MouseDown;
             }
             CtrlSelectLabel Sel01_1_02 = (this.GetTemplateChild("Sel01_1_02") as CtrlSelectLabel);
             if (Sel01_1_02 != null) {
                 // 一致条件
-                Sel01_1_02.MouseDown += Sel01_6_04_MouseUp;
+                Sel01_1_02.MouseDown += Sel01_6_04_MouseDown;
             }
             CtrlSelectLabel Sel01_8_02 = (this.GetTemplateChild("Sel01_8_02") as CtrlSelectLabel);
             if (Sel01_8_02 != null) {
                 // 一致条件
-                Sel01_8_02.MouseDown += Sel01_12_04_MouseUp;
+                Sel01_8_02.MouseDown += Sel01_12_04_MouseDown;
             }
             CtrlSelectLabel Sel01_9_02 = (this.GetTemplateChild("Sel01_9_02") as CtrlSelectLabel);
             if (Sel01_9_02 != null) {
                 // 一致条件
-                Sel01_9_02.MouseDown += Sel01_6_04_MouseUp;
+                Sel01_9_02.MouseDown += Sel01_6_04_MouseDown;
             }
             CtrlSelectLabel Sel01_11_02 = (this.GetTemplateChild("Sel01_11_02") as CtrlSelectLabel);
             if (Sel01_11_02 != null) {
                 // 一致条件
-                Sel01_11_02.MouseDown += Sel01_6_04_MouseUp;
+                Sel01_11_02.MouseDown += Sel01_6_04_MouseDown;
             }
             CtrlSelectLabel Sel01_12_02 = (GetTemplateChild("Sel01_12_02") as CtrlSelectLabel);
             if (Sel01_12_02 != null) {
                 // 一致条件
-                Sel01_12_02.MouseDown += Sel01_12_04_MouseUp;
+                Sel01_12_02.MouseDown += Sel01_12_04_MouseDown;
             }
             CtrlSelectLabel Sel02_2_02 = (this.GetTemplateChild("Sel02_2_02") as CtrlSelectLabel);
             if (Sel02_2_02 != null) {
                 // タイマ
-                Sel02_2_02.MouseDown += Sel02_2_02_MouseUp;
+                Sel02_2_02.MouseDown += Sel02_2_02_MouseDown;
             }
             CtrlSelectLabel Sel02_2_03 = (this.GetTemplateChild("Sel02_2_03") as CtrlSelectLabel);
             if (Sel02_2_03 != null) {
                 //　時間
-                Sel02_2_03.MouseDown += Sel02_1_03_MouseUp;
+                Sel02_2_03.MouseDown += Sel02_1_03_MouseDown;
             }
             CtrlSelectLabel Sel02_2_01 = (this.GetTemplateChild("Sel02_2_01") as CtrlSelectLabel);
             if (Sel02_2_01 != null) {
                 // 条件
-                Sel02_2_01.MouseDown += Sel02_1_01_MouseUp;
+                Sel02_2_01.MouseDown += Sel02_1_01_MouseDown;
             }
             CtrlSelectLabel Sel02_3_05 = (this.GetTemplateChild("Sel02_3_05") as CtrlSelectLabel);
             if (Sel02_3_05 != null) {
                 // カウンタ
-                Sel02_3_05.MouseDown += Sel02_3_05_MouseUp;
+                Sel02_3_05.MouseDown += Sel02_3_05_MouseDown;
             }
             CtrlSelectLabel Sel02_3_01 = (this.GetTemplateChild("Sel02_3_01") as CtrlSelectLabel);
             if (Sel02_3_01 != null) {
                 // 条件
-                Sel02_3_01.MouseDown += Sel02_1_01_MouseUp;
+                Sel02_3_01.MouseDown += Sel02_1_01_MouseDown;
             }
             CtrlSelectLabel Sel02_3_02 = (this.GetTemplateChild("Sel02_3_02") as CtrlSelectLabel);
             if (Sel02_3_02 != null) {
                 //　タイマ
-                Sel02_3_02.MouseDown += Sel02_3_02_MouseUp;
+                Sel02_3_02.MouseDown += Sel02_3_02_MouseDown;
             }
             CtrlSelectLabel Sel02_3_03 = (this.GetTemplateChild("Sel02_3_03") as CtrlSelectLabel);
             if (Sel02_3_03 != null) {
                 // 時間
-                Sel02_3_03.MouseDown += Sel02_1_03_MouseUp;
+                Sel02_3_03.MouseDown += Sel02_1_03_MouseDown;
             }
 
             CtrlSelectLabel Sel03_1_01 = (this.GetTemplateChild("Sel03_1_01") as CtrlSelectLabel);
             if (Sel03_1_01 != null) {
                 // 類種名称１
-                Sel03_1_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_1_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_2_01 = (this.GetTemplateChild("Sel03_2_01") as CtrlSelectLabel);
             if (Sel03_2_01 != null) {
                 // タイマ名称１
-                Sel03_2_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_2_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_2_02 = (this.GetTemplateChild("Sel03_2_02") as CtrlSelectLabel);
             if (Sel03_2_02 != null) {
                 // タイマ
-                Sel03_2_02.MouseDown += Sel03_2_02_MouseUp;
+                Sel03_2_02.MouseDown += Sel03_2_02_MouseDown;
             }
             CtrlSelectLabel Sel03_3_01 = (this.GetTemplateChild("Sel03_3_01") as CtrlSelectLabel);
             if (Sel03_3_01 != null) {
                 // 条件名称１
-                Sel03_3_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_3_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_8_02 = (this.GetTemplateChild("Sel03_8_02") as CtrlSelectLabel);
             if (Sel03_8_02 != null) {
@@ -313,7 +313,7 @@ namespace WelvaVia {
             CtrlSelectLabel Sel03_9_02 = (this.GetTemplateChild("Sel03_9_02") as CtrlSelectLabel);
             if (Sel03_9_02 != null) {
                 // 一致条件名称１
-                Sel03_9_02.MouseDown += Sel03_9_02_MouseUp;
+                Sel03_9_02.MouseDown += Sel03_9_02_MouseDown;
             }
             CtrlSelectLabel Sel03_10_03 = (this.GetTemplateChild("Sel03_10_03") as CtrlSelectLabel);
             if (Sel03_10_03 != null) {
@@ -323,77 +323,77 @@ namespace WelvaVia {
             CtrlSelectLabel Sel03_10_02 = (this.GetTemplateChild("Sel03_10_02") as CtrlSelectLabel);
             if (Sel03_10_02 != null) {
                 // 一致条件名称１
-                Sel03_10_02.MouseDown += Sel03_10_02_MouseUp;
+                Sel03_10_02.MouseDown += Sel03_10_02_MouseDown;
             }
             CtrlSelectLabel Sel03_8_01 = (this.GetTemplateChild("Sel03_8_01") as CtrlSelectLabel);
             if (Sel03_8_01 != null) {
                 // ゲートタイマ
-                Sel03_8_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_8_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_9_01 = (this.GetTemplateChild("Sel03_9_01") as CtrlSelectLabel);
             if (Sel03_9_01 != null) {
                 // インタ
-                Sel03_9_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_9_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_10_01 = (this.GetTemplateChild("Sel03_10_01") as CtrlSelectLabel);
             if (Sel03_10_01 != null) {
                 // 一致信号
-                Sel03_10_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_10_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_13_01 = (this.GetTemplateChild("Sel03_13_01") as CtrlSelectLabel);
             if (Sel03_13_01 != null) {
                 // ゲートタイマ
-                Sel03_13_01.MouseDown += Sel03_1_01_MouseUp;
+                Sel03_13_01.MouseDown += Sel03_1_01_MouseDown;
             }
             CtrlSelectLabel Sel03_4_01 = (this.GetTemplateChild("Sel03_4_01") as CtrlSelectLabel);
             if (Sel03_4_01 != null) {
                 // 繋 OR り
-                Sel03_4_01.MouseDown += Sel03_4_01_MouseUp;
+                Sel03_4_01.MouseDown += Sel03_4_01_MouseDown;
             }
             CtrlSelectLabel Sel03_1_02 = (this.GetTemplateChild("Sel03_1_02") as CtrlSelectLabel);
             if (Sel03_1_02 != null) {
                 // タイマ
-                Sel03_1_02.MouseDown += Sel03_10_02_MouseUp;
+                Sel03_1_02.MouseDown += Sel03_10_02_MouseDown;
             }
             CtrlSelectLabel Sel03_5_01 = (this.GetTemplateChild("Sel03_5_01") as CtrlSelectLabel);
             if (Sel03_5_01 != null) {
                 // 類種名称２
-                Sel03_5_01.MouseDown += Sel03_5_01_MouseUp;
+                Sel03_5_01.MouseDown += Sel03_5_01_MouseDown;
             }
             CtrlSelectLabel Sel03_6_01 = (this.GetTemplateChild("Sel03_6_01") as CtrlSelectLabel);
             if (Sel03_6_01 != null) {
                 // タイマ名称２
-                Sel03_6_01.MouseDown += Sel03_5_01_MouseUp;
+                Sel03_6_01.MouseDown += Sel03_5_01_MouseDown;
             }
             CtrlSelectLabel Sel03_6_02 = (this.GetTemplateChild("Sel03_6_02") as CtrlSelectLabel);
             if (Sel03_6_02 != null) {
                 //　タイマ
-                Sel03_6_02.MouseDown += Sel03_6_02_MouseUp;
+                Sel03_6_02.MouseDown += Sel03_6_02_MouseDown;
             }
             CtrlSelectLabel Sel03_11_01 = (this.GetTemplateChild("Sel03_11_01") as CtrlSelectLabel);
             if (Sel03_11_01 != null) {
                 // 条件名称２
-                Sel03_11_01.MouseDown += Sel03_5_01_MouseUp;
+                Sel03_11_01.MouseDown += Sel03_5_01_MouseDown;
             }
             CtrlSelectLabel Sel03_11_02 = (this.GetTemplateChild("Sel03_11_02") as CtrlSelectLabel);
             if (Sel03_11_02 != null) {
                 // 条件
-                Sel03_11_02.MouseDown += Sel03_11_02_MouseUp;
+                Sel03_11_02.MouseDown += Sel03_11_02_MouseDown;
             }
             CtrlSelectLabel Sel03_7_01 = (this.GetTemplateChild("Sel03_7_01") as CtrlSelectLabel);
             if (Sel03_7_01 != null) {
                 // 類種名称２
-                Sel03_7_01.MouseDown += Sel03_5_01_MouseUp;
+                Sel03_7_01.MouseDown += Sel03_5_01_MouseDown;
             }
             CtrlSelectLabel Sel03_12_01 = (this.GetTemplateChild("Sel03_12_01") as CtrlSelectLabel);
             if (Sel03_12_01 != null) {
                 // 類種名称２
-                Sel03_12_01.MouseDown += Sel03_5_01_MouseUp;
+                Sel03_12_01.MouseDown += Sel03_5_01_MouseDown;
             }
             CtrlSelectLabel Sel03_14_01 = (this.GetTemplateChild("Sel03_14_01") as CtrlSelectLabel);
             if (Sel03_14_01 != null) {
                 // 一致信号
-                Sel03_14_01.MouseDown += Sel03_5_01_MouseUp;
+                Sel03_14_01.MouseDown += Sel03_5_01_MouseDown;
             }
             CtrlSelectLabel Sel03_12_02 = (GetTemplateChild("Sel03_12_02") as CtrlSelectLabel);
             if (Sel03_12_02 != null) {
@@ -408,13 +408,13 @@ namespace WelvaVia {
             CtrlSelectLabel Sel03_5_02 = (this.GetTemplateChild("Sel03_5_02") as CtrlSelectLabel);
             if (Sel03_5_02 != null) {
                 // 一致条件名称１
-                Sel03_5_02.MouseDown += Sel03_11_02_MouseUp;
+                Sel03_5_02.MouseDown += Sel03_11_02_MouseDown;
             }
 
             CtrlSelectLabel Sel04_0_01 = this.GetTemplateChild("Sel04_0_01") as CtrlSelectLabel;
             if (Sel04_0_01 != null) {
                 // 条件
-                Sel04_0_01.MouseDown += Sel04_0_01_MouseUp;
+                Sel04_0_01.MouseDown += Sel04_0_01_MouseDown;
             }
 
             ToolTip ON1_ToolTip = this.GetTemplateChild("ON1_ToolTip") as ToolTip;
@@ -1915,9 +1915,9 @@ namespace WelvaVia {
         #region マウスクリック時処理
 
         /// <summary>
-        /// Runs on MouseDown although named MouseUp; only a pressed left button opens the picker.
+        /// Runs on MouseDown; only a pressed left button opens the picker.
         /// </summary>
-        private void Sel01_1_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_1_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2078,7 +2078,7 @@ namespace WelvaVia {
             MainWindow.undo_redo_setting();
         }
 
-        private void Sel01_6_03_Value_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_6_03_Value_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2116,7 +2116,7 @@ namespace WelvaVia {
             }
         }
 
-        private void Sel01_6_04_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_6_04_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2141,7 +2141,7 @@ namespace WelvaVia {
 
             }
         }
-        private void Sel01_12_04_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_12_04_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2167,7 +2167,7 @@ namespace WelvaVia {
             }
         }
 
-        private void Sel01_7_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_7_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2190,7 +2190,7 @@ namespace WelvaVia {
                 }
             }
         }
-        private void Sel01_8_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_8_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2218,7 +2218,7 @@ namespace WelvaVia {
                 programData.Sel01_12_01.BorderThick = new Thickness(1, 1, 1, 1);
             }
         }
-        private void Sel01_2_03_Value_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel01_2_03_Value_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2248,7 +2248,7 @@ namespace WelvaVia {
             }
         }
 
-        private void Sel02_1_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel02_1_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2270,7 +2270,7 @@ namespace WelvaVia {
                 }
             }
         }
-        private void Sel02_1_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel02_1_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2292,7 +2292,7 @@ namespace WelvaVia {
             }
 
         }
-        private void Sel02_1_03_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel02_1_03_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2313,7 +2313,7 @@ namespace WelvaVia {
                 }
             }
         }
-        private void Sel02_2_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel02_2_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2333,7 +2333,7 @@ namespace WelvaVia {
                 MainWindow.undo_redo_setting();
             }
         }
-        private void Sel02_3_05_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel02_3_05_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2351,7 +2351,7 @@ namespace WelvaVia {
                 }
             }
         }
-        private void Sel02_3_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel02_3_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2370,7 +2370,7 @@ namespace WelvaVia {
             }
 
         }
-        private void Sel03_1_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_1_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2394,7 +2394,7 @@ namespace WelvaVia {
 
             }
         }
-        private void Sel03_2_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_2_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2412,7 +2412,7 @@ namespace WelvaVia {
                 }
             }
         }
-        private void Sel03_4_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_4_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2436,7 +2436,7 @@ namespace WelvaVia {
 
             }
         }
-        private void Sel03_10_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_10_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2459,7 +2459,7 @@ namespace WelvaVia {
                 MainWindow.undo_redo_setting();
             }
         }
-        private void Sel03_11_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_11_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2482,7 +2482,7 @@ namespace WelvaVia {
                 MainWindow.undo_redo_setting();
             }
         }
-        private void Sel03_5_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_5_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2520,7 +2520,7 @@ namespace WelvaVia {
 
             }
         }
-        private void Sel03_9_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_9_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2544,7 +2544,7 @@ namespace WelvaVia {
             }
         }
 
-        private void Sel03_6_02_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel03_6_02_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;
@@ -2563,7 +2563,7 @@ namespace WelvaVia {
 
             }
         }
-        private void Sel04_0_01_MouseUp(object sender, MouseButtonEventArgs e) {
+        private void Sel04_0_01_MouseDown(object sender, MouseButtonEventArgs e) {
             // 左クリックを確認
             if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed) {
                 ProgramData programData;

@@ -22,7 +22,7 @@ namespace WelvaVia
         {
             base.OnApplyTemplate();
             // ペンの処理
-            this.MouseUp += PicPencil_MouseDown;
+            this.MouseUp += PicPencil_MouseUp;
 
             // Outside a CustomSelectlist the pen must sit inside a CustomBookmarklist, whose
             // LabelContent is read instead.
@@ -57,10 +57,10 @@ namespace WelvaVia
         }
 
         /// <summary>
-        /// Wired to MouseUp despite its name. The window type name must match exactly, so
-        /// subclasses and other windows ignore the click.
+        /// The window type name must match exactly, so subclasses and other windows ignore the
+        /// click.
         /// </summary>
-        private void PicPencil_MouseDown(object sender, MouseButtonEventArgs e)
+        private void PicPencil_MouseUp(object sender, MouseButtonEventArgs e)
         {
             Window win = VisualTreeHelperWrapper.FindAncestor<Window>((Pen)sender);
 
