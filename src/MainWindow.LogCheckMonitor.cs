@@ -371,11 +371,9 @@ namespace WelvaVia
         /// </summary>
         private async void monitor_btn_Click(object sender, RoutedEventArgs e)
         {
-            #region rev1.0.0.17  20200415 warning
             // bRet becomes true only once the monitor window has been opened. The finally block
             // uses it to keep the main window disabled while the monitor is showing.
             int i; bool bRet = false;
-            #endregion
             this.IsEnabled = false;
             try
             {

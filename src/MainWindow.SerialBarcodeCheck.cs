@@ -37,7 +37,7 @@ namespace WelvaVia
             int ope_symbol = 0;
             List<int> ListIsTag = new List<int>();
             // The value 4 means no CTRL button has been seen yet on this line. It keeps the
-            // operator check at line 115 from running on the first CTRL.
+            // operator-mixing check (Tag_kind != pre_op) from running on the first CTRL.
             int pre_op = 4;  //数値前の演算子情報を格納する
 
             for (int i = 0; i < Common.Free_NUM; i++)
@@ -54,7 +54,7 @@ namespace WelvaVia
                     for (int j = 0; j < Common.g_Func_Free[i].Btn.Count; j++)
                     {
                         // Only buttons other than "-", "↲", "(" and ")" count as executable. A
-                        // line made only of those fails at line 229.
+                        // line made only of those fails the IsExe check after the loop.
                         if (Common.g_Func_Free[i].Btn[j].Name != "-" && Common.g_Func_Free[i].Btn[j].Name != "↲" && Common.g_Func_Free[i].Btn[j].Name != "(" && Common.g_Func_Free[i].Btn[j].Name != ")")
                         {
                             IsExe = true;

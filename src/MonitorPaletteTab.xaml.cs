@@ -715,7 +715,7 @@ namespace WelvaVia
             // バーコードテキストクリア
             UC = new UC_MonitorLump();
             // Captions for the remaining barcode and log lamps are resource keys looked up through
-            // this control, which resolve because of the copy made at line 159.
+            // this control, which resolve because the constructor copies the main window's Resources.
             UC.IO_Button.Content = this.FindResource("バーコードテキストクリア").ToString();
             // モニターウィンドの記録
             UC.MonitorWin = Monitorwindow;

@@ -166,7 +166,6 @@ namespace WelvaVia
             Common.main.test_num = 12;
 
             // Deviceの状態を確認しURB通信(USB I/F制御)オープン処理
-            // #113893
             if (!Common.ctrlUsbDevice.Ready_USB(MainWindow.m_CommonData.main.Handle))
             {
                 MainWindow.m_CommonData.StatusBarMsg = this.FindResource("通信に失敗しました。").ToString();
@@ -244,10 +243,10 @@ namespace WelvaVia
                 if ((TimeOut_minutes_Input != null) && (TimeOut_seconds_Input != null))
                 {
                     TimeOut_minutes_Input.IsEnabled = true;
-                    TimeOut_seconds_Input.IsEnabled = true;// #98121
-                    // #117499 Change light color
+                    TimeOut_seconds_Input.IsEnabled = true;
+                    // Labels are black when enabled and gray when disabled
                     TimeOut_minutes_Label.Foreground = Brushes.Black;
-                    TimeOut_seconds_Label.Foreground = Brushes.Black;// #98121
+                    TimeOut_seconds_Label.Foreground = Brushes.Black;
                 }
             }
             else if (rb == TimeOut_OFF_RadioButton)
@@ -256,8 +255,8 @@ namespace WelvaVia
                 if ((TimeOut_minutes_Input != null) && (TimeOut_seconds_Input != null))
                 {
                     TimeOut_minutes_Input.IsEnabled = false;
-                    TimeOut_seconds_Input.IsEnabled = false;// #98121
-                    // #117499 Change light color
+                    TimeOut_seconds_Input.IsEnabled = false;
+                    // Labels are black when enabled and gray when disabled
                     TimeOut_minutes_Label.Foreground = Brushes.Gray;
                     TimeOut_seconds_Label.Foreground = Brushes.Gray;
                 }
@@ -290,7 +289,7 @@ namespace WelvaVia
                     Date_Minute_Input.IsEnabled = false;
                     Date_Second_Input.IsEnabled = false;
 
-                    // #117499 Change light color
+                    // Labels are black when enabled and gray when disabled
                     Date_Now_Input.Foreground = Brushes.Black;
                     Date_Now_RadioButton.Foreground = Brushes.Black;
                     Date_Manual_RadioButton.Foreground = Brushes.Gray;
@@ -319,11 +318,11 @@ namespace WelvaVia
                     Date_Hour_Input.IsEnabled = true;
                     Date_Minute_Input.IsEnabled = true;
                     Date_Second_Input.IsEnabled = true;
-                    // #117499 Change light color
+                    // Labels are black when enabled and gray when disabled
                     Date_Now_Input.Foreground = Brushes.Gray;
                     Date_Now_RadioButton.Foreground = Brushes.Gray;
                     Date_Manual_RadioButton.Foreground = Brushes.Black;
-                    // #117499 Change light color
+                    // Labels are black when enabled and gray when disabled
                     Date_year_Label.Foreground = Brushes.Black;
                     Date_month_Label.Foreground = Brushes.Black;
                     Date_day_Label.Foreground = Brushes.Black;
@@ -567,10 +566,9 @@ namespace WelvaVia
         }
 
         #region Parameter_Other
-        // #119114 Move To Event Code Behind from Parameter.xaml
+        // LostFocus handler wired in Parameter.xaml
         private void TextBox_LostFocus_1(object sender, RoutedEventArgs e)
         {
-            //#98199
             ct_Lenge_pnl.Visibility = System.Windows.Visibility.Hidden; 
             ((TextBox)sender).GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             MainWindow.undo_redo_setting();
@@ -659,8 +657,8 @@ namespace WelvaVia
             ct_Lenge_pnl.Visibility = System.Windows.Visibility.Visible;
         }
 
-        // #119114 Move To Event Code Behind from Parameter.xaml
-        private void TextBox_LostFocus_2(object sender, RoutedEventArgs e)//#156101
+        // LostFocus handler wired in Parameter.xaml
+        private void TextBox_LostFocus_2(object sender, RoutedEventArgs e)
         {
             TextBox TxtBox = (TextBox)sender;
 

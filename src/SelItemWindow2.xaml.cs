@@ -1585,7 +1585,7 @@ namespace WelvaVia
 		}
 
 		/// <summary>
-		/// パレットボタンのイベントハンドラ 20150721 VRESION 2.1
+		/// パレットボタンのイベントハンドラ
 		/// </summary>
 		/// <param name="pen"></param>
 		public void PicPencil_MouseDown(Pen pen)

@@ -32,10 +32,10 @@ namespace WelvaVia.Forms
             ObservableCollection<BarcodeList> _BarcodeLise_Items = new ObservableCollection<BarcodeList>();
 
             // All five read-only boxes take their values from the one shared monitorData object.
-            ReadBarcode_Text.DataContext = MainWindow.m_CommonData.monitorData;     //20140902 Rev26 バーコード追加対応
-            ReadBarcode_Text_set2.DataContext = MainWindow.m_CommonData.monitorData;     //20140902 Rev26 バーコード追加対応
-            MutchBarcode_Text.DataContext = MainWindow.m_CommonData.monitorData;    //20140902 Rev26 バーコード追加対応
-            MutchBarcode_Text_set2.DataContext = MainWindow.m_CommonData.monitorData;    //20140902 Rev26 バーコード追加対応
+            ReadBarcode_Text.DataContext = MainWindow.m_CommonData.monitorData;
+            ReadBarcode_Text_set2.DataContext = MainWindow.m_CommonData.monitorData;
+            MutchBarcode_Text.DataContext = MainWindow.m_CommonData.monitorData;
+            MutchBarcode_Text_set2.DataContext = MainWindow.m_CommonData.monitorData;
             FreeText.DataContext = MainWindow.m_CommonData.monitorData;
 
 			//バーコードデータ部品（テキスト）

@@ -314,7 +314,7 @@ namespace WelvaVia.UserControls
         //2021.10.26 テストボタン追加項目
         //受信データの行数表示で、バインディングをするための
         //データーコンテクスト、本来ここに記載するようなものではないが、エラーが発生するので再度バインドする
-        public void v110Bind()
+        public void RebindSelectedSerial()
         {
             // Resets both DataContext and the binding so the record count and the reference combo
             // point at the currently selected serial entry again.
@@ -470,7 +470,7 @@ namespace WelvaVia.UserControls
             commandWindow.ShowDialog();
             if (commandWindow.SendCommand != null)
             {
-                //2021.11.2 v1.10 の送信文字列を挿入
+                //送信文字列を設定
                 Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Send_Command_Data = commandWindow.SendCommand;
 
                 //2022.5.27 対応する排他処理を記載
@@ -507,8 +507,7 @@ namespace WelvaVia.UserControls
             }
             MainWindow.undo_redo_setting();
 
-            //要求１３ シリアル文を変更したとき、出力機能性の比較テーブルが更新されない不具合の対応
-            //2022.12.27 処理を追加
+            //シリアル文を変更したら、それを参照する出力・フラグ行の比較テーブルを更新する
             for (int i = 0; i < Common.OUT_NUM + Common.FLG_NUM; i++)
             {
                 ProgramData programRow = new ProgramData();

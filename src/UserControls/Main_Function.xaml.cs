@@ -598,7 +598,7 @@ namespace WelvaVia.UserControls
             int i;
             int i1,i2;
 
-            // The current Item is saved before the refresh and written back at line 785, so the
+            // The current Item is saved before the refresh and written back after the refresh, so the
             // branch chosen below is the unit selected when the call began.
             int item = Common.tree_Select_Info.Item;
             string week1 = "";
@@ -1480,7 +1480,7 @@ namespace WelvaVia.UserControls
                     Common.chenge.Set_Func_serial_lbl9_Text(Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Clip_Start.ToString());
                     Common.chenge.Set_Func_serial_lbl11_Text(Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].Clip_End.ToString());
 
-                    Com_Serial_Window.v110Bind();
+                    Com_Serial_Window.RebindSelectedSerial();
 
                     Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].ClearData_Data.item_class.signalitem = Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].ClearData_Data.item_class.signalitem;
                     Com_Serial_Window.lbl_SigSelect_LastClear.DataContext = Common.g_Func_Serial[Common.g_Func_SelectItem[1] - 1].ClearData_Data.item_class;
@@ -1647,7 +1647,7 @@ namespace WelvaVia.UserControls
             {
                 // The flag is set while the clock fields are loaded, so that text-changed handlers
                 // can tell these writes apart from user edits. It is cleared at the end of the
-                // branch. An exception before line 1829 would leave it set.
+                // branch. An exception before that would leave it set.
                 Common.IsTextChanged_STOP = true;
 
                 MainWindow.m_CommonData.Set_Func_clock_lbl_name_Text(MainWindow.m_CommonData.signalJIKOKU[Common.g_Func_SelectItem[1] - 1].strMemo);
