@@ -67,7 +67,7 @@ namespace WelvaVia
                 int resetVal = Convert.ToInt32(work[tim].Reset_Data[0].Chenge_Num * 10d);
                 snd_cmd += work[tim].EneDisa.ToString("X1")
                          + work[tim].countUPDOWN.ToString("X1")
-                         + ((int)work[tim].Unit).ToString("X1")
+                         + work[tim].Unit.ToString("X1")
                          + work[tim].Count_Data[0].Tag_kind.ToString("X2")
                          + work[tim].Count_Data[0].Tag_Num.ToString("X4")
                          + work[tim].Count_Data[0].ONOFF_Num.ToString("X1")
@@ -175,7 +175,7 @@ namespace WelvaVia
             for (int ctr = 0; ctr < Common.Counta_NUM; ctr++)
             {
                 var counter = (Common.UpCont == false) ? Common.g_Func_Counta[ctr] : Common.g_Func_Counta_Read[ctr];
-                snd_cmd += ((int)counter.EneDisa).ToString("X1");
+                snd_cmd += counter.EneDisa.ToString("X1");
                 for (int k = 0; k < nIndec; k++)
                 {
                     if (k < counter.INDEC_Data.Count)
@@ -187,8 +187,8 @@ namespace WelvaVia
                         }
                         snd_cmd += indec.Tag_kind.ToString("X2")
                                  + indec.Tag_Num.ToString("X4")
-                                 + ((int)indec.ONOFF_Num).ToString("X1")
-                                 + ((int)indec.Chenge_Num).ToString("X2");
+                                 + indec.ONOFF_Num.ToString("X1")
+                                 + indec.Chenge_Num.ToString("X2");
                     }
                     else
                     {
@@ -197,8 +197,8 @@ namespace WelvaVia
                 }
                 snd_cmd += counter.RES_Data[0].Tag_kind.ToString("X2")
                          + counter.RES_Data[0].Tag_Num.ToString("X4")
-                         + ((int)counter.RES_Data[0].ONOFF_Num).ToString("X1")
-                         + ((int)counter.RES_Data[0].Chenge_Num).ToString("X5");
+                         + counter.RES_Data[0].ONOFF_Num.ToString("X1")
+                         + counter.RES_Data[0].Chenge_Num.ToString("X5");
                 nInFrame++;
 
                 if (nInFrame == COUNTER_PER_FRAME || ctr == Common.Counta_NUM - 1)

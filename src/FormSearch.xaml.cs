@@ -1221,7 +1221,7 @@ namespace WelvaVia
                         Common.g_Func_Tima[i].Count_Data[0].Tag_kind = Tag_kind_Of(replaceCommand.nType);
                         // Tag_Num is 1-based while nID is 0-based. For example, nID 4 is stored as
                         // Tag_Num 5.
-                        Common.g_Func_Tima[i].Count_Data[0].Tag_Num = (int)replaceCommand.nID + 1;
+                        Common.g_Func_Tima[i].Count_Data[0].Tag_Num = replaceCommand.nID + 1;
                         // Signal is rebuilt from the new kind and number so it matches the tag
                         // just written.
                         Common.g_Func_Tima[i].Count_Data[0].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Tima[i].Count_Data[0].Tag_kind, Common.g_Func_Tima[i].Count_Data[0].Tag_Num);
@@ -1235,7 +1235,7 @@ namespace WelvaVia
                     {
                         Common.g_Func_Tima[i].Reset_Data[0].item_class.signalitem = replaceCommand.signalitem;
                         Common.g_Func_Tima[i].Reset_Data[0].Tag_kind = Tag_kind_Of(replaceCommand.nType);
-                        Common.g_Func_Tima[i].Reset_Data[0].Tag_Num = (int)replaceCommand.nID + 1;
+                        Common.g_Func_Tima[i].Reset_Data[0].Tag_Num = replaceCommand.nID + 1;
                         Common.g_Func_Tima[i].Reset_Data[0].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Tima[i].Reset_Data[0].Tag_kind, Common.g_Func_Tima[i].Reset_Data[0].Tag_Num);
 
                         Checkbool = true;
@@ -1260,7 +1260,7 @@ namespace WelvaVia
                         {
                             Common.g_Func_Counta[i].INDEC_Data[j].item_class.signalitem = replaceCommand.signalitem;
                             Common.g_Func_Counta[i].INDEC_Data[j].Tag_kind = Tag_kind_Of(replaceCommand.nType);
-                            Common.g_Func_Counta[i].INDEC_Data[j].Tag_Num = (int)replaceCommand.nID + 1;
+                            Common.g_Func_Counta[i].INDEC_Data[j].Tag_Num = replaceCommand.nID + 1;
                             Common.g_Func_Counta[i].INDEC_Data[j].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Counta[i].INDEC_Data[j].Tag_kind, Common.g_Func_Counta[i].INDEC_Data[j].Tag_Num);
 
                             Checkbool = true;
@@ -1272,7 +1272,7 @@ namespace WelvaVia
                     {
                         Common.g_Func_Counta[i].RES_Data[0].item_class.signalitem = replaceCommand.signalitem;
                         Common.g_Func_Counta[i].RES_Data[0].Tag_kind = Tag_kind_Of(replaceCommand.nType);
-                        Common.g_Func_Counta[i].RES_Data[0].Tag_Num = (int)replaceCommand.nID + 1;
+                        Common.g_Func_Counta[i].RES_Data[0].Tag_Num = replaceCommand.nID + 1;
                         Common.g_Func_Counta[i].RES_Data[0].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Counta[i].RES_Data[0].Tag_kind, Common.g_Func_Counta[i].RES_Data[0].Tag_Num);
 
                         Checkbool = true;
@@ -1361,7 +1361,7 @@ namespace WelvaVia
                         // 置換設定へ反映
                         Common.g_Func_Serial[i].item_class.signalitem = replaceCommand.signalitem;
                         Common.g_Func_Serial[i].Send_Signal_Tag_kind = Tag_kind_Of(replaceCommand.nType);
-                        Common.g_Func_Serial[i].Send_Signal_Tag_Num = (int)replaceCommand.nID + 1;
+                        Common.g_Func_Serial[i].Send_Signal_Tag_Num = replaceCommand.nID + 1;
                         Common.g_Func_Serial[i].Send_Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Serial[i].Send_Signal_Tag_kind, Common.g_Func_Serial[i].Send_Signal_Tag_Num);
                         viewItems.Add(list);
                         res = true;
@@ -1416,7 +1416,7 @@ namespace WelvaVia
                     {
                         Common.g_Func_Barcode.Write[i].item_class.signalitem = replaceCommand.signalitem;
                         Common.g_Func_Barcode.Write[i].Tag_Kind = Tag_kind_Of(replaceCommand.nType);
-                        Common.g_Func_Barcode.Write[i].Tag_Num = (int)replaceCommand.nID + 1;
+                        Common.g_Func_Barcode.Write[i].Tag_Num = replaceCommand.nID + 1;
                         Common.g_Func_Barcode.Write[i].Signal = Common.ctrlUsbDevice.Signal_Swich(Common.g_Func_Barcode.Write[i].Tag_Kind, Common.g_Func_Barcode.Write[i].Tag_Num);
                         viewItems.Add(list);
                         res = true;
@@ -1439,7 +1439,7 @@ namespace WelvaVia
                     {
                         Common.g_Func_Free[i].Btn[j].Name = replaceCommand.signalitem.strName;
                         Common.g_Func_Free[i].Btn[j].Tag_kind = Tag_kind_Of(replaceCommand.nType);
-                        Common.g_Func_Free[i].Btn[j].Tag_Num = (int)replaceCommand.nID + 1;
+                        Common.g_Func_Free[i].Btn[j].Tag_Num = replaceCommand.nID + 1;
                         check = true;
                         res = true;
                     }
@@ -1666,7 +1666,7 @@ namespace WelvaVia
                 {
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.signalitem = replaceCommand.signalitem;
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
-                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num = (int)replaceCommand.nID + 1;
+                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num = replaceCommand.nID + 1;
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Signal = replaceCommand.signalitem.strName;
                     LogFreeText_Founc = true;
                 }
@@ -1674,7 +1674,7 @@ namespace WelvaVia
                 {
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.signalitem = replaceCommand.signalitem;
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Kind = Tag_kind_Of(replaceCommand.nType);
-                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num = (int)replaceCommand.nID + 1;
+                    MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Tag_Num = replaceCommand.nID + 1;
                     MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_memo.Signal = replaceCommand.signalitem.strName;
                     LogFreeText_Founc = true;
                 }

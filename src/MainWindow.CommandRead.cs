@@ -54,7 +54,7 @@ namespace WelvaVia
             }
             else
             {
-                prData = m_Comp_CommonData.programFlgData[n - (int)CommonData.OUT_NUM];
+                prData = m_Comp_CommonData.programFlgData[n - CommonData.OUT_NUM];
             }
 
             // #define

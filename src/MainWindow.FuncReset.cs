@@ -525,10 +525,10 @@ namespace WelvaVia
                     G_Func_Clock_Data.Calender_Data.Month = dtt.Month;
                     G_Func_Clock_Data.Calender_Data.Day = dtt.Day;
                     G_Func_Clock_Data.Calender_Data.Week = week;
-                    G_Func_Clock_Data.HourMin_Data.Hour = Convert.ToInt32(dtt.Hour.ToString());
-                    G_Func_Clock_Data.HourMin_Data.Min = Convert.ToInt32(dtt.Minute.ToString());
-                    G_Func_Clock_Data.End_HourMin_Data.Hour = Convert.ToInt32(dtt2.Hour.ToString());
-                    G_Func_Clock_Data.End_HourMin_Data.Min = Convert.ToInt32(dtt2.Minute.ToString());
+                    G_Func_Clock_Data.HourMin_Data.Hour = dtt.Hour;
+                    G_Func_Clock_Data.HourMin_Data.Min = dtt.Minute;
+                    G_Func_Clock_Data.End_HourMin_Data.Hour = dtt2.Hour;
+                    G_Func_Clock_Data.End_HourMin_Data.Min = dtt2.Minute;
                     // These are static fields on Func_Clock_Pro, so clearing them here affects
                     // every clock view, not just this entry. They are cleared once for each entry
                     // in the loop.
@@ -582,10 +582,10 @@ namespace WelvaVia
                 G_Func_Clock_Data.Calender_Data.Month = dtt.Month;
                 G_Func_Clock_Data.Calender_Data.Day = dtt.Day;
                 G_Func_Clock_Data.Calender_Data.Week = week;
-                G_Func_Clock_Data.HourMin_Data.Hour = Convert.ToInt32(dtt.Hour.ToString());
-                G_Func_Clock_Data.HourMin_Data.Min = Convert.ToInt32(dtt.Minute.ToString());
-                G_Func_Clock_Data.End_HourMin_Data.Hour = Convert.ToInt32(dtt2.Hour.ToString());
-                G_Func_Clock_Data.End_HourMin_Data.Min = Convert.ToInt32(dtt2.Minute.ToString());
+                G_Func_Clock_Data.HourMin_Data.Hour = dtt.Hour;
+                G_Func_Clock_Data.HourMin_Data.Min = dtt.Minute;
+                G_Func_Clock_Data.End_HourMin_Data.Hour = dtt2.Hour;
+                G_Func_Clock_Data.End_HourMin_Data.Min = dtt2.Minute;
                 WelvaVia.UserControls.Func_Clock_Pro.Sun = "";
                 WelvaVia.UserControls.Func_Clock_Pro.Mon = "";
                 WelvaVia.UserControls.Func_Clock_Pro.Thr = "";

@@ -393,7 +393,7 @@ namespace WelvaVia
                             // Loading the comparison text list replaces the current list, so the
                             // user must confirm first. Declining returns before the file is
                             // opened.
-                            if (((UserControls.Main_Function)FunctionPanel.Children[0]).mainwindow.MessageBox_Ex_Window(1,1, "-" + this.FindResource("照合テキスト").ToString() + "-\n" + this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString().ToString()) == false)
+                            if (((UserControls.Main_Function)FunctionPanel.Children[0]).mainwindow.MessageBox_Ex_Window(1,1, "-" + this.FindResource("照合テキスト").ToString() + "-\n" + this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()) == false)
                             {
                                 return;
                             }

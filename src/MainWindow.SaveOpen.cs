@@ -94,7 +94,7 @@ namespace WelvaVia
                     case 3://Auto Scan キャンセル
                         // On cancel, Read_0DE(2) is issued before the device handle is closed.
                         Scan_Pro4_2();
-                        MessageBox_Ex_Window(0, 1, FindResource("スキャンキャンセルしました。").ToString().ToString());
+                        MessageBox_Ex_Window(0, 1, FindResource("スキャンキャンセルしました。").ToString());
                         //vCommonLib_500
                         Common.chenge.Set_Func_serial_set_lbl7_Text(FindResource("オートスキャン").ToString());
                         DoEvents();

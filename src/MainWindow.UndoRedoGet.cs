@@ -901,19 +901,19 @@ namespace WelvaVia
                 // parser.
                 bufint = Convert.ToInt32(Carry6.Substring(0, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_CommonData.cycleData.Timer = (double)bufdou / 100;
+                    m_CommonData.cycleData.Timer = bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(3, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_CommonData.cycleData.Counter = (double)bufdou / 100;
+                    m_CommonData.cycleData.Counter = bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(6, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_CommonData.cycleData.Serial = (double)bufdou / 100;
+                    m_CommonData.cycleData.Serial = bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(9, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_CommonData.cycleData.Barcode = (double)bufdou / 100;
+                    m_CommonData.cycleData.Barcode = bufdou / 100;
                 bufint = Convert.ToInt32(Carry6.Substring(12, 3), 16);
                 if (Ex_France.TryParseFloat(bufint.ToString(), out bufdou))
-                    m_CommonData.cycleData.SD = (double)bufdou / 100;
+                    m_CommonData.cycleData.SD = bufdou / 100;
 
 
                 m_CommonData.barcodeData.Keybord_Layout = undo_redo_Data[Number].KeybordLayoutGet();

@@ -577,7 +577,7 @@ namespace WelvaVia
         // リセット処理
         private void btnClear_Click(object sender, RoutedEventArgs e)
         {
-            if(false == MainWindow.m_CommonData.main.MessageBox_Ex_Window(1, 1, this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString().ToString()))
+            if(false == MainWindow.m_CommonData.main.MessageBox_Ex_Window(1, 1, this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()))
             {
                 return;
             }

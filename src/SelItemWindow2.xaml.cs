@@ -101,7 +101,7 @@ namespace WelvaVia
 
 			//2.IN
 			ObservableCollection<bindClass> lstIN = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.IN_NUM; i++)
+			for (int i = 0; i < CommonData.IN_NUM; i++)
 			{
 				bindClass bindIN = new bindClass();
 				bindIN.No = i;
@@ -118,7 +118,7 @@ namespace WelvaVia
 
 			//3.OUT
 			ObservableCollection<bindClass> lstOUT = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.OUT_NUM; i++)
+			for (int i = 0; i < CommonData.OUT_NUM; i++)
 			{
 				bindClass bindOUT = new bindClass();
 				bindOUT.No = i;
@@ -132,7 +132,7 @@ namespace WelvaVia
 
 			//4.FLAG
 			ObservableCollection<bindClass> lstFlag = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.FLAG_NUM; i++)
+			for (int i = 0; i < CommonData.FLAG_NUM; i++)
 			{
 				bindClass bindFlag = new bindClass();
 				bindFlag.No = i;
@@ -146,7 +146,7 @@ namespace WelvaVia
 
 			//NEW !!5.TP
 			ObservableCollection<bindClass> lstTP = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.TP_NUM; i++)
+			for (int i = 0; i < CommonData.TP_NUM; i++)
 			{
 				bindClass bindTP = new bindClass();
 				bindTP.No = i;
@@ -160,7 +160,7 @@ namespace WelvaVia
 
 			//6.ETHER
 			ObservableCollection<bindClass> lstEther = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.ETHER_NUM; i++)
+			for (int i = 0; i < CommonData.ETHER_NUM; i++)
 			{
 				bindClass bindEther = new bindClass();
 				bindEther.No = i;
@@ -174,7 +174,7 @@ namespace WelvaVia
 
 			//7.MULTI_BIT
 			ObservableCollection<bindClass> lstMultiSelBit = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.MULTI_BIT_NUM; i++)
+			for (int i = 0; i < CommonData.MULTI_BIT_NUM; i++)
 			{
 				bindClass bindMultiSelBit = new bindClass();
 				bindMultiSelBit.No = i;
@@ -188,7 +188,7 @@ namespace WelvaVia
 
 			//8FREE
 			ObservableCollection<bindClass> lstFree = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.FREE_NUM; i++)
+			for (int i = 0; i < CommonData.FREE_NUM; i++)
 			{
 				bindClass bindFree = new bindClass();
 				bindFree.No = i;
@@ -214,7 +214,7 @@ namespace WelvaVia
 
 			//10.TIMER
 			ObservableCollection<bindClass> lstTimer = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.TIMER_NUM; i++)
+			for (int i = 0; i < CommonData.TIMER_NUM; i++)
 			{
 				bindClass bindTimer = new bindClass();
 				bindTimer.No = i;
@@ -237,7 +237,7 @@ namespace WelvaVia
 
 			//10.COUNTER
 			ObservableCollection<bindClass> lstCounter = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.COUNTER_NUM; i++)
+			for (int i = 0; i < CommonData.COUNTER_NUM; i++)
 			{
 				bindClass bindCounter = new bindClass();
 				bindCounter.No = i;
@@ -260,7 +260,7 @@ namespace WelvaVia
 
 			//12.SERIAL
 			ObservableCollection<bindClass> lstSerial = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.SERIAL_NUM; i++)
+			for (int i = 0; i < CommonData.SERIAL_NUM; i++)
 			{
 				bindClass bindSerial = new bindClass();
 				bindSerial.No = i;
@@ -329,7 +329,7 @@ namespace WelvaVia
 
 			//13.JIKOKU
 			ObservableCollection<bindClass> lstJikoku = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.JIKOKU_NUM; i++)
+			for (int i = 0; i < CommonData.JIKOKU_NUM; i++)
 			{
 				bindClass bindJikoku = new bindClass();
 				bindJikoku.No = i;
@@ -352,7 +352,7 @@ namespace WelvaVia
 
 			//15.TPJIKOKU TP時刻
 			ObservableCollection<bindClass> lstTPJikoku = new ObservableCollection<bindClass>();
-			for (int i = 0; i < (int)CommonData.TPJIKOKU_NUM; i++)
+			for (int i = 0; i < CommonData.TPJIKOKU_NUM; i++)
 			{
 				bindClass bindTPJikoku = new bindClass();
 				bindTPJikoku.No = i;

@@ -158,7 +158,7 @@ namespace WelvaVia
             lstList_RUN_.SelListItem = lstRun_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstIn_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.IN_NUM; i++)
+            for (int i = 0; i < CommonData.IN_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -171,7 +171,7 @@ namespace WelvaVia
             lstList_IN_.SelListItem = lstIn_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstOut_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.OUT_NUM; i++)
+            for (int i = 0; i < CommonData.OUT_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -184,7 +184,7 @@ namespace WelvaVia
             lstList_OUT_.SelListItem = lstOut_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstFlg_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.FLAG_NUM; i++)
+            for (int i = 0; i < CommonData.FLAG_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -197,7 +197,7 @@ namespace WelvaVia
             lstList_FLAG_.SelListItem = lstFlg_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstTP_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.TP_NUM; i++)
+            for (int i = 0; i < CommonData.TP_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -210,7 +210,7 @@ namespace WelvaVia
             lstList_TP_.SelListItem = lstTP_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstEther_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.ETHER_NUM; i++)
+            for (int i = 0; i < CommonData.ETHER_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -254,7 +254,7 @@ namespace WelvaVia
             lstList_TIME_.SelListItem = lstTime_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstMulti_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.MULTI_BIT_NUM; i++)
+            for (int i = 0; i < CommonData.MULTI_BIT_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -302,7 +302,7 @@ namespace WelvaVia
             lstList_NEXT_.SelListItem = lstNext_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstJikoku_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.JIKOKU_NUM; i++)
+            for (int i = 0; i < CommonData.JIKOKU_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;
@@ -315,7 +315,7 @@ namespace WelvaVia
             lstList_JIKOKU_.SelListItem = lstJikoku_;
 
             ObservableCollection<SelItemWindow2.bindClass> lstTPJikoku_ = new ObservableCollection<SelItemWindow2.bindClass>();
-            for (int i = 0; i < (int)CommonData.TPJIKOKU_NUM; i++)
+            for (int i = 0; i < CommonData.TPJIKOKU_NUM; i++)
             {
                 SelItemWindow2.bindClass row = new SelItemWindow2.bindClass();
                 row.No = i;

@@ -295,7 +295,7 @@ namespace WelvaVia
                         // targetTime so that only the fields relevant to that schedule type are
                         // compared.
                         targetTime = new DateTime(m_SimulationData.ClockValueIO.SelectedDate.Year, m_SimulationData.ClockValueIO.SelectedDate.Month, m_SimulationData.ClockValueIO.SelectedDate.Day, hh, mm, 0);
-                        checkTime = new DateTime(Common.g_Func_Clock[i].Calender_Data.Year, (int)Common.g_Func_Clock[i].Calender_Data.Month, (int)Common.g_Func_Clock[i].Calender_Data.Day, Common.g_Func_Clock[i].HourMin_Data.Hour, (int)Common.g_Func_Clock[i].HourMin_Data.Min, 0);
+                        checkTime = new DateTime(Common.g_Func_Clock[i].Calender_Data.Year, Common.g_Func_Clock[i].Calender_Data.Month, Common.g_Func_Clock[i].Calender_Data.Day, Common.g_Func_Clock[i].HourMin_Data.Hour, Common.g_Func_Clock[i].HourMin_Data.Min, 0);
 
                         kako = Common.g_Func_Clock[i].ONaccept;
 						// For hourly operation, the simulated hour is replaced with the configured

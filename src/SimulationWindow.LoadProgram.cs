@@ -161,8 +161,8 @@ namespace WelvaVia
                                + serial.Send_Signal_Tag_Num.ToString("X4")
                                + serial.Send_Command_Data.PadRight(50, '\0')
                                + serial.Clip_Ene.ToString("X1")
-                               + ((int)serial.Clip_Start).ToString("X2")
-                               + ((int)serial.Clip_End).ToString("X2");
+                               + serial.Clip_Start.ToString("X2")
+                               + serial.Clip_End.ToString("X2");
                 }
                 else
                 {
@@ -231,7 +231,7 @@ namespace WelvaVia
                 int resetVal = Convert.ToInt32(timer.Reset_Data[0].Chenge_Num * 10d);
                 timBuf += timer.EneDisa.ToString("X1")
                         + timer.countUPDOWN.ToString("X1")
-                        + ((int)timer.Unit).ToString("X1")
+                        + timer.Unit.ToString("X1")
                         + timer.Count_Data[0].Tag_kind.ToString("X2")
                         + timer.Count_Data[0].Tag_Num.ToString("X4")
                         + timer.Count_Data[0].ONOFF_Num.ToString("X1")
@@ -306,7 +306,7 @@ namespace WelvaVia
             for (int ctr = 0; ctr < Common.Counta_NUM; ctr++)
             {
                 var counter = Common.g_Func_Counta[ctr];
-                cntBuf += ((int)counter.EneDisa).ToString("X1");
+                cntBuf += counter.EneDisa.ToString("X1");
                 // The decoder always reads 4 increment/decrement groups of 10 characters.
                 // INDEC_Data must therefore hold exactly 4 items, or every later field is
                 // misaligned.
@@ -316,13 +316,13 @@ namespace WelvaVia
                     cntBuf += ((int)indec.INorDEC).ToString("X1")
                             + indec.Tag_kind.ToString("X2")
                             + indec.Tag_Num.ToString("X4")
-                            + ((int)indec.ONOFF_Num).ToString("X1")
-                            + ((int)indec.Chenge_Num).ToString("X2");
+                            + indec.ONOFF_Num.ToString("X1")
+                            + indec.Chenge_Num.ToString("X2");
                 }
                 cntBuf += counter.RES_Data[0].Tag_kind.ToString("X2")
                         + counter.RES_Data[0].Tag_Num.ToString("X4")
-                        + ((int)counter.RES_Data[0].ONOFF_Num).ToString("X1")
-                        + ((int)counter.RES_Data[0].Chenge_Num).ToString("X5");
+                        + counter.RES_Data[0].ONOFF_Num.ToString("X1")
+                        + counter.RES_Data[0].Chenge_Num.ToString("X5");
 
                 // 8件ごとに格納
                 if ((ctr + 1) % 8 == 0)

@@ -84,7 +84,7 @@ namespace WelvaVia.UserControls
         private void btnClear_Click(object sender, RoutedEventArgs e)
         {
             // Nothing is reset unless the user confirms the discard prompt.
-            if (!mainFunc.mainwindow.MessageBox_Ex_Window(1, 1, this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString().ToString()))
+            if (!mainFunc.mainwindow.MessageBox_Ex_Window(1, 1, this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()))
             {
                 return;
             }

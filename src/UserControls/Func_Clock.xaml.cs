@@ -130,7 +130,7 @@ namespace WelvaVia.UserControls
 			// The dialog opens with the current label text, and its result is read after the modal
 			// call returns.
 			Func_Name_Win dlg = new Func_Name_Win(MainWindow.m_CommonData.Func_clock_lbl_name_Text);
-			dlg.Owner = (MainWindow)mainFunc.mainwindow;
+			dlg.Owner = mainFunc.mainwindow;
 			dlg.ShowDialog();
 
 			// The memo stores the bare name; parentheses are added only for the tree label below.

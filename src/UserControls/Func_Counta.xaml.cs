@@ -58,7 +58,7 @@ namespace WelvaVia.UserControls
 		private void Image_MouseDown(object sender, MouseButtonEventArgs e)
         {
 			Func_Name_Win dlg = new Func_Name_Win(MainWindow.m_CommonData.Func_counta_lbl_name_Text);
-			dlg.Owner = (MainWindow)mainFunc.mainwindow;
+			dlg.Owner = mainFunc.mainwindow;
 			dlg.ShowDialog();
 
 			// The memo keeps the bare name; the parenthesised form is only for the tree.

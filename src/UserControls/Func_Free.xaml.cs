@@ -54,7 +54,7 @@ namespace WelvaVia.UserControls
         private void Image_MouseDown(object sender, MouseButtonEventArgs e)
         {
             Func_Name_Win dlg = new Func_Name_Win(MainWindow.m_CommonData.Func_free_lbl_name_Text);
-            dlg.Owner = (MainWindow)mainFunc.mainwindow;
+            dlg.Owner = mainFunc.mainwindow;
             dlg.ShowDialog();
 
             // The bare name is stored as the memo; the tree label gets the parentheses.

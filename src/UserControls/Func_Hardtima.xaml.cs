@@ -35,12 +35,12 @@ namespace WelvaVia.UserControls
             // If the label text does not parse, the calculator opens at 0.
             if (Ex_France.TryParseFloat(((System.Windows.Controls.Label)sender).Content.ToString(), out dtemp) == true)
             {
-                dL = (double)dtemp;
+                dL = dtemp;
             }
 
             // The calculator is created with 5 and 6000 as its two numeric arguments.
             CalculatorWindow2 dlg = new CalculatorWindow2(dL, true, 5, 6000);
-            dlg.Owner = (MainWindow)mainFunc.mainwindow;
+            dlg.Owner = mainFunc.mainwindow;
             dlg.ShowDialog();
             // The label shows the dialog result as returned, but T1_Data changes only when that
             // text parses.
@@ -48,7 +48,7 @@ namespace WelvaVia.UserControls
             double dtemp2;
             if (Ex_France.TryParseFloat(dlg.selItem.ToString(), out dtemp2) == true)
             {
-                Common.g_Func_Hardtima.T1_Data = (double)dtemp2;
+                Common.g_Func_Hardtima.T1_Data = dtemp2;
             }
 
             // Records an undo step after every dialog, even when no value changed.
@@ -58,13 +58,13 @@ namespace WelvaVia.UserControls
         private void lbl_SigSelect2_MouseDown(object sender, MouseButtonEventArgs e)
         {
             CalculatorWindow2 dlg = new CalculatorWindow2(Convert.ToDouble(((System.Windows.Controls.Label)sender).Content.ToString()), true, 5, 6000);
-            dlg.Owner = (MainWindow)mainFunc.mainwindow;
+            dlg.Owner = mainFunc.mainwindow;
             dlg.ShowDialog();
             Common.chenge.Set_Func_Hardtima_lbl6_Text(dlg.selItem.ToString());
             double dtemp2;
             if (Ex_France.TryParseFloat(dlg.selItem.ToString(), out dtemp2) == true)
             {
-                Common.g_Func_Hardtima.T2_Data = (double)dtemp2;
+                Common.g_Func_Hardtima.T2_Data = dtemp2;
             }
 
             MainWindow.undo_redo_setting();

@@ -1221,7 +1221,7 @@ namespace WelvaVia.UserControls
         private void Image_MouseDown_Reset(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             if (!mainFunc.mainwindow.MessageBox_Ex_Window((int)Common.msg_kind.KIast_DLG, (int)Common.msg_kind.KNongouser,
-                this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString().ToString()))
+                this.FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()))
             {
                 return;
             }

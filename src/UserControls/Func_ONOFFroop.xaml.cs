@@ -59,7 +59,7 @@ namespace WelvaVia.UserControls
             }
 
             CalculatorWindow2 dlg = new CalculatorWindow2(dL, true, D_MIN_ONOFF_TIME, D_MAX_ONOFF_TIME);
-            dlg.Owner = (MainWindow)mainFunc.mainwindow;
+            dlg.Owner = mainFunc.mainwindow;
             dlg.ShowDialog();
 
             double dVal;

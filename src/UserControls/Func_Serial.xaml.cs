@@ -568,7 +568,7 @@ namespace WelvaVia.UserControls
         private void Image_MouseDown_Reset(object sender, MouseButtonEventArgs e)
         {
             // Nothing is changed unless the user confirms that the current data may be discarded.
-            if (mainFunc.mainwindow.MessageBox_Ex_Window(1, 1, FindResource("設定中のデータは破棄されます。よろしいですか？").ToString().ToString()) == false)
+            if (mainFunc.mainwindow.MessageBox_Ex_Window(1, 1, FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()) == false)
             {
                 return;
             }

@@ -608,7 +608,7 @@ namespace WelvaVia.UserControls
             object tmp1 = this.FindResource("設定中のデータは破棄されます。よろしいですか？");
             // Passing 1 for the second argument presumably changes the dialog's default button; a
             // false result cancels the reset with no changes.
-            if (!MainWindow.m_CommonData.main.MessageBox_Ex_Window(1, 1, tmp1.ToString().ToString()))
+            if (!MainWindow.m_CommonData.main.MessageBox_Ex_Window(1, 1, tmp1.ToString()))
             {
                 return;
             }

@@ -2252,15 +2252,15 @@ namespace WelvaVia.UserControls
                 // rows look enabled or disabled as a whole.
                 for (int i2 = 0; i2 < Common.IN_NUM; i2++)
                 {
-                    Common.g_Func_Multi[iTag - 1].Data_IN[i2].Func_multi_select_row_Rbtn1_Color = (int)iStatus;
+                    Common.g_Func_Multi[iTag - 1].Data_IN[i2].Func_multi_select_row_Rbtn1_Color = iStatus;
                 }
                 for (int i2 = 0; i2 < Common.OUT_NUM; i2++)
                 {
-                    Common.g_Func_Multi[iTag - 1].Data_OUT[i2].Func_multi_select_row_Rbtn1_Color = (int)iStatus;
+                    Common.g_Func_Multi[iTag - 1].Data_OUT[i2].Func_multi_select_row_Rbtn1_Color = iStatus;
                 }
                 for (int i2 = 0; i2 < Common.FLG_NUM; i2++)
                 {
-                    Common.g_Func_Multi[iTag - 1].Data_FLG[i2].Func_multi_select_row_Rbtn1_Color = (int)iStatus;
+                    Common.g_Func_Multi[iTag - 1].Data_FLG[i2].Func_multi_select_row_Rbtn1_Color = iStatus;
                 }
             }
             else if (cTreeViewData.Item == 3)
@@ -2293,7 +2293,7 @@ namespace WelvaVia.UserControls
         private void MenuItem_Click(Object sender, System.Windows.RoutedEventArgs e)
         {
             // Nothing is reset until the user confirms that the current data may be discarded.
-            if (!mainwindow.MessageBox_Ex_Window(1, 1, FindResource("設定中のデータは破棄されます。よろしいですか？").ToString().ToString()))
+            if (!mainwindow.MessageBox_Ex_Window(1, 1, FindResource("設定中のデータは破棄されます。よろしいですか？").ToString()))
             {
                 return;
             }
