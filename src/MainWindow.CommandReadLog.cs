@@ -745,9 +745,8 @@ namespace WelvaVia
             // Indexes at OUT_NUM and above select flag entry j - OUT_NUM.
             for (int j = 0; j < CommonData.OUT_NUM + CommonData.FLAG_NUM; j++)//プログラム情報がないとき初期化
             {
-                // The new ProgramData is thrown away. The loop edits the existing objects held in
-                // the common data.
-                ProgramData programRow = new ProgramData();
+                // The loop edits the existing objects held in the common data.
+                ProgramData programRow;
                 if (j < CommonData.OUT_NUM)
                 {
                     programRow = m_CommonData.programOutData[j];

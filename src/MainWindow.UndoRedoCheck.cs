@@ -682,7 +682,6 @@ namespace WelvaVia
 		{
 			undo_redo_Data.RemoveAt(0);                      //一番古いデータを消去
 			Undo_Redo_Data undo_redo = new Undo_Redo_Data(); //新しく作って
-			undo_redo = new Undo_Redo_Data();
 			undo_redo_Data.Add(undo_redo);			//最新のを追加
 		}
 

@@ -893,9 +893,7 @@ namespace WelvaVia
                 m_CommonData.etherData.MACAddress5 = str2[4];
                 m_CommonData.etherData.MACAddress6 = str2[5];
 
-                string Carry6;
-                Carry6 = "";
-                Carry6 = undo_redo_Data[Number].CycleGet();
+                string Carry6 = undo_redo_Data[Number].CycleGet();
                 // Five 3-hex cycle values in hundredths. For example, "1F4" is 500, which gives
                 // 5.00. The hex value is rendered back to text only to go through the same float
                 // parser.
