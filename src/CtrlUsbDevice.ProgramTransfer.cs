@@ -967,7 +967,7 @@ namespace WelvaVia
                     // In the first block each entry is 24 characters: the leading '0', 2 kind, 4
                     // number, 1 ON/OFF, 16 text. For example, entry 2 starts at offset 48, and its
                     // kind is read at offset 49.
-                    for (int i = 0; i < 10; i++)
+                    for (int i = 0; i < CommonData.FREETEXT_PRO_NUM; i++)
                     {
                         MainWindow.m_Comp_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind = Convert.ToInt32(readData.Substring(1 + i * 24, 2), 16);
                         MainWindow.m_Comp_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Num = Convert.ToInt32(readData.Substring(3 + i * 24, 4), 16);

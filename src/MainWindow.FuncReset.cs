@@ -366,7 +366,7 @@ namespace WelvaVia
             g_Func_Barcode.CutDatas.Clear();
             // Exactly two cut settings are built. Index 0 is used below, so the loop must add at
             // least one.
-            for (int ii = 0; ii < 2; ii++)
+            for (int ii = 0; ii < CommonData.BARCODE_SET_NUM; ii++)
             {
                 G_Func_Barcode_CutData cutdata = new G_Func_Barcode_CutData();
                 cutdata.IsCut_Ene = 0;
@@ -419,7 +419,7 @@ namespace WelvaVia
             // This repeats BarcodeOther_Reset, so both places must be changed together to keep the
             // two resets in step.
             g_Func_Barcode.CutDatas.Clear();
-            for (int ii = 0; ii < 2; ii++)
+            for (int ii = 0; ii < CommonData.BARCODE_SET_NUM; ii++)
             {
                 G_Func_Barcode_CutData cutdata = new G_Func_Barcode_CutData();
                 cutdata.IsCut_Ene = 0;

@@ -3210,7 +3210,7 @@ namespace WelvaVia
                                 }
 
                                 //バーコードテキスト
-                                for (int cnt = 0; cnt < 10; cnt++)
+                                for (int cnt = 0; cnt < CommonData.BARCODETEXT_NUM; cnt++)
                                 {
                                     if (m_CommonData.logOutSettingData.signalBARCODETEXT[cnt].Selected)
                                     {

@@ -317,7 +317,7 @@ namespace WelvaVia
 
                     //出力データ設定 
                     ObservableCollection<CustomInputBox> OutItems = new ObservableCollection<CustomInputBox>();
-                    for (int i = 0; i < 16; i++)
+                    for (int i = 0; i < CommonData.OUT_NUM; i++)
                     {
                         DataIn(m_CommonData.programOutData[i], newProgramData());    // the blank row
                         CustomInputBox newInput = new CustomInputBox();
@@ -330,7 +330,7 @@ namespace WelvaVia
                     lstOut.ItemsSource = OutItems;
 
                     FlgItems = new ObservableCollection<CustomInputBox>();
-                    for (int i = 0; i < 256; i++)
+                    for (int i = 0; i < CommonData.FLAG_NUM; i++)
                     {
                         DataIn(m_CommonData.programFlgData[i], newProgramData());    // the blank row
                         CustomInputBox newInput = new CustomInputBox();

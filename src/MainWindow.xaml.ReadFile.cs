@@ -1056,7 +1056,7 @@ namespace WelvaVia
                                 Common.g_Func_Barcode_Read.ClearData_WriteValue.item_class.signalitem = Common.ctrlUsbDevice.SignalItem_Convert(Common.g_Func_Barcode_Read.ClearData_WriteValue.Tag_Kind, Common.g_Func_Barcode_Read.ClearData_WriteValue.Tag_Num);
 
                                 int listnum = 4;
-                                for (int i = 0; i < 10; i++)
+                                for (int i = 0; i < CommonData.BARCODE_WRITE_NUM; i++)
                                 {
                                     // Index 4 is the first write-signal line. After the loop,
                                     // listnum is 14.

@@ -54,13 +54,13 @@ namespace WelvaVia
         /// </summary>
         private void IS_check_OK()
         {
-            if (Program_No < 16)
+            if (Program_No < Common.OUT_NUM)
             {
                 OUT_IS |= OUT_table[Program_No];
             }
-            else if (Program_No < 272)
+            else if (Program_No < Common.OUT_NUM + Common.FLG_NUM)
             {
-                Relay_IS[(Program_No - 16) / 64] |= OUT_table[(Program_No - 16) % 64];
+                Relay_IS[(Program_No - Common.OUT_NUM) / 64] |= OUT_table[(Program_No - Common.OUT_NUM) % 64];
             }
             IS_ON_FLAG = 1;
         }
@@ -71,13 +71,13 @@ namespace WelvaVia
         /// </summary>
         private void IS_check_NO()
         {
-            if (Program_No < 16)
+            if (Program_No < Common.OUT_NUM)
             {
                 OUT_IS &= ~OUT_table[Program_No];
             }
-            else if (Program_No < 272)
+            else if (Program_No < Common.OUT_NUM + Common.FLG_NUM)
             {
-                Relay_IS[(Program_No - 16) / 64] &= ~OUT_table[(Program_No - 16) % 64];
+                Relay_IS[(Program_No - Common.OUT_NUM) / 64] &= ~OUT_table[(Program_No - Common.OUT_NUM) % 64];
             }
             IS_ON_FLAG = 0;
         }
@@ -567,7 +567,7 @@ namespace WelvaVia
         /// </summary>
         private void Func_Timer()
         {
-            for (int j = 0; j < 64; j++)
+            for (int j = 0; j < Common.Tima_NUM; j++)
             {
                 if (TIM_ENA[j] != 1)
                 {
@@ -602,7 +602,7 @@ namespace WelvaVia
         /// </summary>
         private void Func_Counter()
         {
-            for (int j = 0; j < 64; j++)
+            for (int j = 0; j < Common.Counta_NUM; j++)
             {
                 if (CNT_ENA_F[j] != 1)
                 {
@@ -719,7 +719,7 @@ namespace WelvaVia
         /// <summary>Start of a run: every timer stands at its reset value and counts nothing.</summary>
         private void Func_Timer_RESET()
         {
-            for (int j = 0; j < 64; j++)
+            for (int j = 0; j < Common.Tima_NUM; j++)
             {
                 TIM_match[j] = 0;
                 TIM_Counter[j] = 0;
@@ -732,7 +732,7 @@ namespace WelvaVia
         /// <summary>Start of a run: every counter stands at its reset value with no input seen.</summary>
         private void Func_Counter_RESET()
         {
-            for (int j = 0; j < 64; j++)
+            for (int j = 0; j < Common.Counta_NUM; j++)
             {
                 for (int k = 0; k < 4; k++)
                 {

@@ -1956,7 +1956,7 @@ if (RS232_Nume == 0)
 // Order matters here. Old Serial_Next entries are cleared first and then the current scans move
 // into Serial_Next. Each request therefore lasts one cycle as Scan and one as Next. This only runs
 // when RS232_Nume is 0.
-for (int k = 0; k < 50; k++)
+for (int k = 0; k < Common.Serial_NUM; k++)
 {
 if (Serial_Next[k] == 1)
 {
@@ -1964,7 +1964,7 @@ Serial_Next[k] = 0;       //以前のOpen情報停止
 }
 }
 
-for (int l = 0; l < 50; l++)
+for (int l = 0; l < Common.Serial_NUM; l++)
 {
 if (Serial_Scan[l] == 1)
 {

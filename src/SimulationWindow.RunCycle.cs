@@ -249,7 +249,7 @@ namespace WelvaVia
 
             if (RUN_flag == 1)
             {
-                for (int j = 0; j < 64; j++)
+                for (int j = 0; j < Common.Tima_NUM; j++)
                 {
                     // リアル動作
                     if (TIM_ENA[j] == 1)
@@ -643,7 +643,7 @@ namespace WelvaVia
 
             to_temp_SET_multiselect_ONOFF = temp_SET_multiselect_ONOFF;
 
-            for (int MSnum = 0; MSnum < 64; MSnum++)
+            for (int MSnum = 0; MSnum < Common.Multi_NUM; MSnum++)
             {
                 if (charPRG_checkbox_ONOFF_ENA[MSnum] == 1)
                 {
@@ -774,7 +774,7 @@ namespace WelvaVia
                 {
                     Data_end = 0;
                     TEMP101 = 0;
-                    while (TEMP101 < 16) // バーコードの出力チェック
+                    while (TEMP101 < Common.OUT_NUM) // バーコードの出力チェック
                     {
                         //検査必要ONの場合はロジック終了を遅らせゆっくり検査させる
                         if (BarCode_ON_OUT[TEMP101] == 1)
@@ -788,7 +788,7 @@ namespace WelvaVia
                     if (BarCode_Next == 0)
                     {
                         TEMP101 = 0;
-                        while (TEMP101 < 256) // バーコードの出力チェック
+                        while (TEMP101 < Common.FLG_NUM) // バーコードの出力チェック
                         {
                             //検査必要ONの場合はロジック終了を遅らせゆっくり検査させる
                             if (BarCode_ON_Flag[TEMP101] == 1)
@@ -869,7 +869,7 @@ namespace WelvaVia
             {
                 Data_end = 0;
                 TEMP101 = 0;
-                while (TEMP101 < 16) // バーコードの出力チェック
+                while (TEMP101 < Common.OUT_NUM) // バーコードの出力チェック
                 {
                     //検査必要ONの場合はロジック終了を遅らせゆっくり検査させる
                     if (BarCode_ON_OUT[TEMP101] == 1)
@@ -883,7 +883,7 @@ namespace WelvaVia
                 if (BarCode_Next == 0)
                 {
                     TEMP101 = 0;
-                    while (TEMP101 < 256) // バーコードの出力チェック
+                    while (TEMP101 < Common.FLG_NUM) // バーコードの出力チェック
                     {
                         //検査必要ONの場合はロジック終了を遅らせゆっくり検査させる
                         if (BarCode_ON_Flag[TEMP101] == 1)

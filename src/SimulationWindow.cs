@@ -30,7 +30,7 @@ namespace WelvaVia
             // Each condition owns one output bit, OUT_table[free_No]. Results build up in
             // to_Free_OUT, and Free_OUT changes only once, after all 64 conditions, so no partial
             // result is ever visible.
-            for (free_No = 0; free_No < 64; free_No++)
+            for (free_No = 0; free_No < Common.Free_NUM; free_No++)
             {
                 // Counters and flags are per condition; leftovers from the previous condition
                 // would bleed into this one.
