@@ -652,7 +652,7 @@ namespace WelvaVia
                 catch (Exception er)
                 {
                     MessageBox.Show(er.Message);
-
+                    bRet = false;
                 }
                 finally
                 {
@@ -819,6 +819,7 @@ namespace WelvaVia
                 catch (Exception er)
                 {
                     MessageBox_Ex_Window(1, 0, er.Message);
+                    ret = false;
                 }
                 finally
                 {

@@ -544,6 +544,7 @@ namespace WelvaVia
             catch (System.Exception se)
             {
                 MessageBox.Show(se.Message);
+                return;
             }
             finally
             {
