@@ -65,13 +65,12 @@ namespace WelvaVia
         private WelvaVia.Forms.MonitorSerialWin _MonitorSerialWin = null;
         public WelvaVia.Forms.MonitorSerialWin MonitorSerialWin { get => _MonitorSerialWin; set => _MonitorSerialWin = value; }
         /// <summary>
-        /// Force-output requests are queued here and drained by the polling thread. Because this is
-        /// a Stack, the drain reverses the popped entries so requests are sent oldest first. If the
-        /// same IO is pushed twice before a drain, the newer request is sent last and is the one the
-        /// device ends up with.
+        /// Force-output requests are queued here and drained by the polling thread, oldest first. If
+        /// the same IO is queued twice before a drain, the newer request is sent last and is the one
+        /// the device ends up with.
         /// MonitorWindow_Closing sets this field to null.
         /// </summary>
-        private Stack<ForceOutputData> forceOutputDatas_Temp = new Stack<ForceOutputData>();
+        private Queue<ForceOutputData> forceOutputDatas_Temp = new Queue<ForceOutputData>();
 
         // USBデバイス
         private WinUsbDevice myWinUsbDevice = new WinUsbDevice();
@@ -2414,24 +2413,18 @@ namespace WelvaVia
 
                         // Queued force outputs are sent only after a full successful read cycle,
                         // and only while monitorData.Monitor_RunState is true. While it is false,
-                        // requests stay on the stack and are sent on a later pass.
+                        // requests stay in the queue and are sent on a later pass.
                         if (forceOutputDatas_Temp.Count > 0 && MainWindow.m_CommonData.monitorData.Monitor_RunState)
                         {
                             ForceOutputData _forceOutputData = new ForceOutputData();
-                            // Count is taken once, so exactly that many entries are popped in this
-                            // pass. Anything pushed during the drain is popped in its place or
-                            // waits for the next pass.
+                            // Count is taken once, so exactly that many entries are taken in this
+                            // pass. Anything queued during the drain waits for the next pass.
                             int Count = forceOutputDatas_Temp.Count;
-                            ForceOutputData[] _popped = new ForceOutputData[Count];
-                            for (int i = 0; i < Count; i++)
-                            {
-                                _popped[Count - 1 - i] = forceOutputDatas_Temp.Pop();
-                            }
                             for (int i = 0; i < Count; i++)
                             {
                                 // Each entry is sent with one Send_0MB_Singl call. The return
                                 // value does not stop the drain.
-                                _forceOutputData = _popped[i];
+                                _forceOutputData = forceOutputDatas_Temp.Dequeue();
                                 Common.ctrlUsbDevice.Send_0MB_Singl(_forceOutputData.IO_Type, _forceOutputData.IO_Index, _forceOutputData.OnOff);
                             }
                         }
@@ -2645,7 +2638,7 @@ namespace WelvaVia
         {
             // The request is not sent here. It is queued until the polling thread can use USB,
             // then sent with OnOff 1 for on and 0 for off. Calling this after
-            // MonitorWindow_Closing throws NullReferenceException, because the stack is set to
+            // MonitorWindow_Closing throws NullReferenceException, because the queue is set to
             // null there.
             ForceOutputData _forceOutputData = new ForceOutputData();
             _forceOutputData.IO_Type = type;
@@ -2658,7 +2651,7 @@ namespace WelvaVia
             {
                 _forceOutputData.OnOff = 0;
             }
-            forceOutputDatas_Temp.Push(_forceOutputData);
+            forceOutputDatas_Temp.Enqueue(_forceOutputData);
         }
 
         // インスタンスがロードされたら、画像OPEN
