@@ -488,19 +488,12 @@ namespace WelvaVia
                         }
 
                         // Progress and the completion message are set only when both writes
-                        // succeed. On any earlier exit, the finally below closes the window and
+                        // succeed. On every exit, the finally below closes the window and
                         // re-enables the main window.
                         MainWindow.m_CommonData.Progress = 100;
 
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
-                            if (windowPrg != null)
-                            {
-                                windowPrg.Close();
-                                windowPrg = null;
-                            }
-
-                            mainWindow.IsEnabled = true;
                             MainWindow.m_CommonData.StatusBarMsg = this.FindResource("書込みが完了しました。").ToString();
                         }));
                     }
