@@ -131,10 +131,9 @@ namespace WelvaVia
                                         /* 多重ブランケット処理 */
                                         if (Free_Com[free_No, free_data] == 88)
                                         {
-                                            // Scan back to the nearest 88 before this one to read
-                                            // the number of the bracket that encloses it. This
-                                            // relies on an 88 existing earlier in the row.
-                                            for (ssi = free_data - 1; Free_Com[free_No, ssi] != 88; ssi--)
+                                            // The scan stops at once on this bracket's own 88;
+                                            // its number follows it.
+                                            for (ssi = free_data; Free_Com[free_No, ssi] != 88; ssi--)
                                             {
                                             }
                                             {
@@ -143,8 +142,8 @@ namespace WelvaVia
                                                 // free_ji[n] is 3 past its 88, so start − 4 is the
                                                 // cell just before that 88, the connector leading
                                                 // into it. ORY_data is the index of the matching 89.
-                                                ORX_data = free_ji[XY_No2 - 2] - 4;
-                                                ORY_data = free_ji_end[XY_No2 - 2];
+                                                ORX_data = free_ji[XY_No2 - 1] - 4;
+                                                ORY_data = free_ji_end[XY_No2 - 1];
                                                 if (free_data != 0) { AND_ORX = Free_Com[free_No, ORX_data]; }
                                                 else if (free_data == 0) { AND_ORX = 0; }
                                                 // Padding (90) before a bracket is stepped over
@@ -163,8 +162,7 @@ namespace WelvaVia
                                             // AND/OR mode, and whether this is the last item
                                             // (Bra_end). An AND_ORX of 0 means there is no
                                             // connector before the bracket. A value below 0x10 is
-                                            // a plain term cell, so scanning resumes after the
-                                            // previous bracket.
+                                            // a number cell of the enclosing bracket's opening.
                                             if ((AND_ORX == 84) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; }
                                             else if ((AND_ORX == 85) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; }
                                             else if ((AND_ORX == 84) && (AND_ORY == 35)) { OR_F = 0; AND_F = 1; Bra_end = 1; }
@@ -186,8 +184,8 @@ namespace WelvaVia
                                             else if ((AND_ORX == 0) && (AND_ORY == 35)) { Bra_end = 1; }
                                             else if ((AND_ORX == 0) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; }
                                             else if ((AND_ORX == 0) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; }
-                                            else if ((AND_ORX < 0x10) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; free_data = free_ji_end[XY_No2 - 2] + 2; }
-                                            else if ((AND_ORX < 0x10) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; free_data = free_ji_end[XY_No2 - 2] + 2; }
+                                            else if ((AND_ORX < 0x10) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; free_data = free_ji_end[XY_No2 - 1] + 2; }
+                                            else if ((AND_ORX < 0x10) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; free_data = free_ji_end[XY_No2 - 1] + 2; }
                                             // brackets = 2 makes free_judg3 combine the stored
                                             // inner results instead of decoding a term.
                                             brackets = 2;
