@@ -798,9 +798,9 @@ namespace WelvaVia
                                         Common.g_Func_Serial_Read[i].Clip_End = Convert.ToInt32(data.Substring(90, 4), 16);
                                         Common.g_Func_Serial_Read[i].EndChar = SequenceChange_Reverce(data.Substring(94, 10));
 
-                                        // A line of 104 characters or fewer ends the whole section
-                                        // loop here. Later slots keep their reset values.
-                                        if (data.Length <= 104) break;
+                                        // A line of 104 characters or fewer has no extended receive
+                                        // count; the next slot is read.
+                                        if (data.Length <= 104) continue;
 
                                         // The extended receive count at 104-107 replaces the
                                         // 2-digit count read at 62.
