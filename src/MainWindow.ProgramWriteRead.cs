@@ -1066,7 +1066,7 @@ namespace WelvaVia
                     return bRet;
                 }
 
-                bRet = true;
+                bRet = false;   // true only when 0IB, 0ID and both conversions succeed
 
 
                 //Flw
