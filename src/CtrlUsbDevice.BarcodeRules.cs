@@ -262,9 +262,9 @@ namespace WelvaVia
                 // frame is filled with NUL so the unit always receives a fixed-width data part.
                 if ((dataindex + 1) % 9 == 0 || dataindex == (Common.Bar_NUM_Block - 1))
                 {
-                    if (dataStr.Length != 500)
+                    if (dataStr.Length != 501)
                     {
-                        dataStr = dataStr.PadRight(500, '\0');
+                        dataStr = dataStr.PadRight(501, '\0');
                     }
                     // sendstrlist keeps each frame body without the CRLF.
                     sendstrlist.Add(dataStr);
@@ -273,7 +273,7 @@ namespace WelvaVia
                     {
                         Console.WriteLine("f");
                     }
-                    //データ送信(502byte = データ[500byte]+'CRLF'[2byte])
+                    //データ送信(503byte = データ[501byte]+'CRLF'[2byte])
                     if (SendDataSingleRecieveAscii(dataStr, 502, ref resopon) == false)
                     {
                         ret = false;
