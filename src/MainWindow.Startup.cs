@@ -721,9 +721,9 @@ namespace WelvaVia
             m_CommonData.selItemOffItem2[9].strName[0] = this.FindResource("時間").ToString();           // 時間
             m_CommonData.selItemOffItem2[9].strCommand = 16.ToString("X4");                                     // 時間
             m_CommonData.selItemOffItem2[10].strName[0] = this.FindResource("T1").ToString();         // Ｔ１
-            m_CommonData.selItemOffItem2[10].strCommand = 16.ToString("X4");                                    // Ｔ１
+            m_CommonData.selItemOffItem2[10].strCommand = 17.ToString("X4");                                    // Ｔ１
             m_CommonData.selItemOffItem2[11].strName[0] = this.FindResource("T2").ToString();        // Ｔ２
-            m_CommonData.selItemOffItem2[11].strCommand = 16.ToString("X4");                                    // Ｔ２
+            m_CommonData.selItemOffItem2[11].strCommand = 18.ToString("X4");                                    // Ｔ２
 
             m_CommonData.selItemOffItem2[16].strName[0] = this.FindResource("次のﾊﾞｰｺｰﾄﾞ").ToString();        // 次のﾊﾞｰｺｰﾄﾞ
             m_CommonData.selItemOffItem2[16].strCommand = 19.ToString("X4");                                    // 次のﾊﾞｰｺｰﾄﾞ
