@@ -465,9 +465,10 @@ namespace WelvaVia
             catch (Exception ex)
             {
 
-                // A read exception is only written to the console. Result keeps its last value, so
-                // the finally refresh may still run.
+                // A read exception is only written to the console, and the read counts as failed,
+                // so the finally block does not report it as completed.
                 Console.WriteLine(ex.Message);													//vProgrammerLib_190
+                result = false;
 
             }
             finally
