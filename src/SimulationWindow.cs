@@ -131,14 +131,10 @@ namespace WelvaVia
                                         /* 多重ブランケット処理 */
                                         if (Free_Com[free_No, free_data] == 88)
                                         {
-                                            // The scan stops at once on this bracket's own 88;
-                                            // its number follows it.
-                                            for (ssi = free_data; Free_Com[free_No, ssi] != 88; ssi--)
                                             {
-                                            }
-                                            {
-                                                XY_No2 = Free_Com[free_No, ssi + 1] << 4 & 0xF0;
-                                                XY_No2 = XY_No2 + (Free_Com[free_No, ssi + 2] & 0xF);
+                                                // The inner bracket's number follows its own 88.
+                                                XY_No2 = Free_Com[free_No, free_data + 1] << 4 & 0xF0;
+                                                XY_No2 = XY_No2 + (Free_Com[free_No, free_data + 2] & 0xF);
                                                 // free_ji[n] is 3 past its 88, so start − 4 is the
                                                 // cell just before that 88, the connector leading
                                                 // into it. ORY_data is the index of the matching 89.
@@ -184,8 +180,8 @@ namespace WelvaVia
                                             else if ((AND_ORX == 0) && (AND_ORY == 35)) { Bra_end = 1; }
                                             else if ((AND_ORX == 0) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; }
                                             else if ((AND_ORX == 0) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; }
-                                            else if ((AND_ORX < 0x10) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; free_data = free_ji_end[XY_No2 - 1] + 2; }
-                                            else if ((AND_ORX < 0x10) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; free_data = free_ji_end[XY_No2 - 1] + 2; }
+                                            else if ((AND_ORX < 0x10) && (AND_ORY == 84)) { OR_F = 0; AND_F = 1; Bra_end = 0; }
+                                            else if ((AND_ORX < 0x10) && (AND_ORY == 85)) { AND_F = 0; OR_F = 1; AND_NG = 0; Bra_end = 0; }
                                             // brackets = 2 makes free_judg3 combine the stored
                                             // inner results instead of decoding a term.
                                             brackets = 2;
