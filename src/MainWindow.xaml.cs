@@ -337,12 +337,10 @@ namespace WelvaVia
                         // pass, so the first occurrence always keeps its name unchanged.
                         int nDup = 1;
                         string strNo = "";
-                        // A name counts as taken only if some earlier machine matches this maker,
-                        // some earlier one matches this kind, and some earlier one has this name
-                        // plus the current suffix. The three checks are separate, so they need not
-                        // be the same machine. For example, if "A" is already kept, the next "A"
-                        // becomes "A(1)", and a third becomes "A(2)".
-                        while (Maker.Contains(item.Element("Maker").Value) && Kind.Contains(item.Element("Kind").Value) && Name.Contains(item.Element("Name").Value + strNo))
+                        // A name counts as taken only if one earlier machine has this maker, this
+                        // kind and this name plus the current suffix. For example, if "A" is
+                        // already kept, the next "A" becomes "A(1)", and a third becomes "A(2)".
+                        while (Enumerable.Range(0, Name.Count).Any(k => Maker[k] == item.Element("Maker").Value && Kind[k] == item.Element("Kind").Value && Name[k] == item.Element("Name").Value + strNo))
                         {
                             strNo = "(" + nDup.ToString() + ")";
                             nDup++;
