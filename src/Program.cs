@@ -361,7 +361,7 @@ private void Num_Con_Check()
                                     TP_Num--;
                                     TP_Num2 = TP_Num;
                                     TC_Direct_Val2 = 0;
-                    				TC_Direct_Val2 = Ether_Val1[TP_Num];
+                    				TC_Direct_Val2 = TP_Val1[TP_Num];
                                 break;
 
                                 case 2://TP浮動小数点
@@ -370,13 +370,13 @@ private void Num_Con_Check()
                                     TP_Num = TP_Num + CNV_HEX(PRG_COM[Program_No, 25]);
                                     TP_Num--;
                                     TP_Num2 = TP_Num;
-                                    CNT3 = Ether_Val3[TP_Num] / 10000;
-                                    if (Ether_Val2[TP_Num] >= 10000){
+                                    CNT3 = TP_Val3[TP_Num] / 10000;
+                                    if (TP_Val2[TP_Num] >= 10000){
                                         TC_Direct_Val2 = 0;
                                         TC_Direct_Val2 = 99999;
                                     }else{
                                         TC_Direct_Val2 = 0;
-                                        TC_Direct_Val2 = (Ether_Val2[TP_Num] * 10) + CNT3;
+                                        TC_Direct_Val2 = (TP_Val2[TP_Num] * 10) + CNT3;
                                     }
                                 break;
 
@@ -444,7 +444,7 @@ private void Num_Con_Check()
                                     TP_Num--;
                                     TP_Num2 = TP_Num;
                                     TC_Direct_Val2 = 0;
-                    				TC_Direct_Val2 = Ether_Val1[TP_Num];
+                    				TC_Direct_Val2 = TP_Val1[TP_Num];
                                 break;
 
                                 case 2://TP浮動小数点
@@ -453,13 +453,13 @@ private void Num_Con_Check()
                                     TP_Num = TP_Num + CNV_HEX(PRG_COM[Program_No, 25]);
                                     TP_Num--;
                                     TP_Num2 = TP_Num;
-                                    CNT3 = Ether_Val3[TP_Num] / 10000;
-                                    if (Ether_Val2[TP_Num] >= 10000){
+                                    CNT3 = TP_Val3[TP_Num] / 10000;
+                                    if (TP_Val2[TP_Num] >= 10000){
                                         TC_Direct_Val2 = 0;
                                         TC_Direct_Val2 = 99999;
                                     }else{
                                         TC_Direct_Val2 = 0;
-                                        TC_Direct_Val2 = (Ether_Val2[TP_Num] * 10) + CNT3;
+                                        TC_Direct_Val2 = (TP_Val2[TP_Num] * 10) + CNT3;
                                     }
                                 break;
 
