@@ -530,6 +530,10 @@ private void Num_Con_Check()
                                 // are not the timer columns 15 and 16.
                                 Ser_Ine_sign1 = CNV_HEX(PRG_COM[Program_No, 22]);
                                 Ser_Ine_sign2 = CNV_HEX(PRG_COM[Program_No, 23]);
+                                // An integer operand has no fraction, so neither fraction keeps
+                                // the value of an earlier line.
+                                Ser_Direct_Few_Val1 = 0;
+                                Ser_Direct_Few_Val2 = 0;
 
                                 // Column 18 selects the first operand's source, using the same 0
                                 // to 4 coding as the timer comparison.
