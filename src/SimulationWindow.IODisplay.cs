@@ -736,9 +736,9 @@ namespace WelvaVia
 
 			for (int i= 0; i< CommonData.FREETEXT_PRO_NUM + CommonData.FREETEXT_PRO_NUM_MEMOONRY; i++)
 			{
-				// IsESONTri is not reset per slot. Once any slot sets it, later slots depend only
-				// on their edge flag.
+				// Each slot judges its own level and edge.
 				isFreeTextOut = false;
+				IsESONTri = false;
 				switch (MainWindow.m_CommonData.logFreeTextSettingData.set_1block[i].signal_joken.Tag_Kind)
 				{
 					case 1: //IN
