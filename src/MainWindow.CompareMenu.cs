@@ -200,7 +200,7 @@ namespace WelvaVia {
                         if (_class.WinComu_cbox5_Check) cboxcnt += 1;
 
                         //---本体ROM
-                        if (_class.WinComu_cbox1_Check) {
+                        if (_class.WinComu_cbox1_Check & bRet) {
                             // Each checked unit gets an equal whole-number share of the 100
                             // percent bar, truncated: with 3 units the share is 33, so UnitEnd
                             // reaches 99 and Progress is set to 100 explicitly afterwards. This
