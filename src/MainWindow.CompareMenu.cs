@@ -281,6 +281,7 @@ namespace WelvaVia {
                             }
                         } catch (Exception ex) {
                             Console.WriteLine(ex.Message);
+                            bRet = false;
                         } finally {
                             if (sr2 != null) {
                                 sr2.Close();
